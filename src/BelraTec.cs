@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class ServantAlreadyActive : Dralevik.CORBA.UserException
+	{
+		public ServantAlreadyActive()
+		{
+		}
+
+		public ServantAlreadyActive(string p0)
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class AdapterNonExistent : Dralevik.CORBA.UserException
+	{
+		public AdapterNonExistent()
+		{
+		}
+
+		public AdapterNonExistent(string p0)
+		{
+		}
+	}
+}

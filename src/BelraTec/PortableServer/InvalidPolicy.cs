@@ -1,0 +1,19 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class InvalidPolicy : Dralevik.CORBA.UserException
+	{
+		public short index;
+		
+		public InvalidPolicy()
+		{
+		}
+
+		public InvalidPolicy(string p0, short p1)
+		{
+		}
+
+		public InvalidPolicy(short p0)
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class ObjectNotActive : Dralevik.CORBA.UserException
+	{
+		public ObjectNotActive()
+		{
+		}
+
+		public ObjectNotActive(string p0)
+		{
+		}
+	}
+}

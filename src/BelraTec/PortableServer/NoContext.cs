@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.CurrentPackage
+{
+	public sealed class NoContext : Dralevik.CORBA.UserException
+	{
+		public NoContext()
+		{
+		}
+
+		public NoContext(string p0)
+		{
+		}
+	}
+}

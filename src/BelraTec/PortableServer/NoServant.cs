@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class NoServant : Dralevik.CORBA.UserException
+	{
+		public NoServant()
+		{
+		}
+
+		public NoServant(string p0)
+		{
+		}
+	}
+}

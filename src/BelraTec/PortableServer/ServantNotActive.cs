@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class ServantNotActive : Dralevik.CORBA.UserException
+	{
+		public ServantNotActive()
+		{
+		}
+
+		public ServantNotActive(string p0)
+		{
+		}
+	}
+}

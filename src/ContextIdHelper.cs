@@ -1,0 +1,56 @@
+using Dralevik.CORBA;
+using Dralevik.CORBA.portable;
+
+namespace Dralevik.CSI
+{
+
+	public class  ContextIdHelper
+	{
+		public static string id()
+		{
+			return _id;
+		}
+
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+                _typeCode = create_type();
+			return _typeCode;
+		}
+
+		public static TypeCode create_type()
+		{
+			TypeCode _tc0 = _ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_ulonglong);
+			_tc0 = _ORB.ORB().create_alias_tc(Dralevik.CSI.ContextIdHelper.id(), "ContextId", _tc0);
+			return _tc0;
+		}
+
+		public static void insert(Any a, ulong s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+
+		public static ulong extract(Any a)
+		{
+			return read(a.create_input_stream());
+		}
+
+		public static void write(OutputStream outpStream, ulong s)
+		{
+			outpStream.write_ulonglong(s);
+		}
+
+		public static ulong read(InputStream inpStream)
+		{
+			ulong value = inpStream.read_ulonglong();
+			return value;
+		}
+		private static string _id = "IDL:omg.org/CSI/ContextId:1.0";
+
+		private static TypeCode _typeCode = null;
+		public ContextIdHelper()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Dralevik.CosNaming {
+
+
+public enum BindingType
+{
+	nobject,
+	ncontext
+}
+}

@@ -1,0 +1,70 @@
+using System;
+using Dralevik.CORBA;
+using Dralevik.IOP;
+namespace Dralevik.GIOP
+{
+ public class LocateReplyHeader_1_1Helper
+ {
+ /**
+  * Internal type id declaration
+  */
+ private static String _id = "IDL:omg.org/GIOP/LocateReplyHeader_1_1:1.0";
+
+ private static TypeCode _typeCode = null;
+
+ /**
+  * Return the Dralevik.GIOP.LocateReplyHeader_1_1 repository id
+  */
+ public static String id()
+ {
+  return _id;
+ }
+ public static TypeCode type()
+ {
+  if (_typeCode == null) {
+   _typeCode = create_type();
+  }
+  return _typeCode;
+ }
+ /**
+  * Create the TypeCode
+  */
+ public static TypeCode create_type()
+ {
+  TypeCode _disTypeCode = LocateReplyHeader_1_0Helper.create_type();
+  TypeCode _aliasTypeCode = _ORB.ORB().create_alias_tc(id(), "LocateReplyHeader_1_1", _disTypeCode);
+  return _aliasTypeCode;
+ }
+
+ /**
+  * Insert Dralevik.GIOP.LocateReplyHeader_1_1 into an Any
+  */
+ public static void insert(Any a, LocateReplyHeader_1_0 s)
+ {
+  a.type(type());
+  write(a.create_output_stream(), s);
+ }
+ /**
+  * Extract Dralevik.GIOP.LocateReplyHeader_1_1 from an Any
+  */
+ public static LocateReplyHeader_1_0 extract(Any a) {
+  return read(a.create_input_stream());
+ }
+
+ /**
+  * Write Dralevik.GIOP.LocateReplyHeader_1_1 to an output stream
+  */
+ public static void write(CORBA.portable.OutputStream outpStream, LocateReplyHeader_1_0 s) {
+  LocateReplyHeader_1_0Helper.write(outpStream, s);
+ }
+ /**
+  * Read Dralevik.GIOP.LocateReplyHeader_1_1 from an input stream
+  */
+ public static LocateReplyHeader_1_0 read(CORBA.portable.InputStream inpStream)
+ {
+  LocateReplyHeader_1_0 _s = new LocateReplyHeader_1_0();
+  _s = LocateReplyHeader_1_0Helper.read(inpStream);
+  return _s;
+ }
+ }
+}

@@ -1,0 +1,50 @@
+using Dralevik.CORBA;
+using System;
+namespace Dralevik.CORBA
+{
+	public partial class BAD_INV_ORDERHelper
+	{
+		static string _id = "IDL:omg.org/CORBA/BAD_INV_ORDER:1.0";
+		static TypeCode _typeCode = null;
+		static bool _active = false;
+		public static string id()
+		{
+			return _id;
+		}
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+			{
+				_typeCode = create_type();
+			}
+			return _typeCode;
+		}
+		public static void insert(Any a, BAD_INV_ORDER s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+		public static BAD_INV_ORDER extract(Any a)
+		{
+			return read(a.create_input_stream());
+		}
+		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, BAD_INV_ORDER s)
+		{
+			if (s == null)
+			{
+				outpStream.write_long(0);
+				return;
+			}
+			outpStream.write_string(id());
+			outpStream.write_ulong(s.minor);
+			CompletionStatusHelper.write(outpStream, s.completed);
+		}
+		public static BAD_INV_ORDER read(Dralevik.CORBA.portable.InputStream inpStream)
+		{
+			BAD_INV_ORDER _s = new BAD_INV_ORDER();
+			_s.minor = inpStream.read_ulong();
+			_s.completed = CompletionStatusHelper.read(inpStream);
+			return _s;
+		}
+	}
+}

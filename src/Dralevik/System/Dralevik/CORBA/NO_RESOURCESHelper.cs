@@ -1,0 +1,50 @@
+using Dralevik.CORBA;
+using System;
+namespace Dralevik.CORBA
+{
+	public partial class NO_RESOURCESHelper
+	{
+		static string _id = "IDL:omg.org/CORBA/NO_RESOURCES:1.0";
+		static TypeCode _typeCode = null;
+		static bool _active = false;
+		public static string id()
+		{
+			return _id;
+		}
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+			{
+				_typeCode = create_type();
+			}
+			return _typeCode;
+		}
+		public static void insert(Any a, NO_RESOURCES s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+		public static NO_RESOURCES extract(Any a)
+		{
+			return read(a.create_input_stream());
+		}
+		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, NO_RESOURCES s)
+		{
+			if (s == null)
+			{
+				outpStream.write_long(0);
+				return;
+			}
+			outpStream.write_string(id());
+			outpStream.write_ulong(s.minor);
+			CompletionStatusHelper.write(outpStream, s.completed);
+		}
+		public static NO_RESOURCES read(Dralevik.CORBA.portable.InputStream inpStream)
+		{
+			NO_RESOURCES _s = new NO_RESOURCES();
+			_s.minor = inpStream.read_ulong();
+			_s.completed = CompletionStatusHelper.read(inpStream);
+			return _s;
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using Dralevik.CORBA;
+using System;
+namespace Dralevik.CORBA
+{
+	public partial class PERSIST_STOREHelper
+	{
+		static string _id = "IDL:omg.org/CORBA/PERSIST_STORE:1.0";
+		static TypeCode _typeCode = null;
+		static bool _active = false;
+		public static string id()
+		{
+			return _id;
+		}
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+			{
+				_typeCode = create_type();
+			}
+			return _typeCode;
+		}
+		public static void insert(Any a, PERSIST_STORE s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+		public static PERSIST_STORE extract(Any a)
+		{
+			return read(a.create_input_stream());
+		}
+		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, PERSIST_STORE s)
+		{
+			if (s == null)
+			{
+				outpStream.write_long(0);
+				return;
+			}
+			outpStream.write_string(id());
+			outpStream.write_ulong(s.minor);
+			CompletionStatusHelper.write(outpStream, s.completed);
+		}
+		public static PERSIST_STORE read(Dralevik.CORBA.portable.InputStream inpStream)
+		{
+			PERSIST_STORE _s = new PERSIST_STORE();
+			_s.minor = inpStream.read_ulong();
+			_s.completed = CompletionStatusHelper.read(inpStream);
+			return _s;
+		}
+	}
+}

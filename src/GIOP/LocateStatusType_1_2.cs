@@ -1,0 +1,10 @@
+namespace Dralevik.GIOP {
+	public enum LocateStatusType_1_2 {
+		UNKNOWN_OBJECT,
+		OBJECT_HERE,
+		OBJECT_FORWARD,
+		OBJECT_FORWARD_PERM,
+		LOC_SYSTEM_EXCEPTION,
+		LOC_NEEDS_ADDRESSING_MODE,
+	}
+}

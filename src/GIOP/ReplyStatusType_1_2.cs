@@ -1,0 +1,10 @@
+namespace Dralevik.GIOP {
+	public enum ReplyStatusType_1_2 {
+		NO_EXCEPTION,
+		USER_EXCEPTION,
+		SYSTEM_EXCEPTION,
+		LOCATION_FORWARD,
+		LOCATION_FORWARD_PERM,
+		NEEDS_ADDRESSING_MODE,
+	}
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+using Dralevik.CORBA;
+
+namespace Dralevik.IOP {
+	public struct SendingContextRunTime : Dralevik.CORBA.portable.IDLEntity {
+		public const uint value = (uint)6;
+	}
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+using Dralevik.CORBA;
+
+namespace Dralevik.IOP {
+	public struct UnknownExceptionInfo : Dralevik.CORBA.portable.IDLEntity {
+		public const uint value = (uint)9;
+	}
+}

@@ -1,0 +1,77 @@
+using Dralevik.CORBA.portable;
+
+using _ORB = Dralevik.CORBA.ORB;
+
+namespace Dralevik.CORBA
+{
+	public class PolicyHelper
+	{
+		private static string  _id = "IDL:omg.org/CORBA/Policy:1.0";
+		
+		public static string id()
+		{
+			return _id;
+		}
+		
+		private static TypeCode _typeCode = null;
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+			{
+				_typeCode = create_type();
+			}
+			return _typeCode;
+		}
+		
+		public static TypeCode create_type()
+		{
+			TypeCode _result;
+
+			//  ObjectDef - interface
+			_result = _ORB.ORB().create_interface_tc(id(), "Policy");
+			return _result;
+		}
+		
+		public static void insert(Any a, Policy s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+
+		public static Policy extract(Any a)
+		{
+			return read(a.create_input_stream());
+		}
+		
+		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Policy s)
+		{
+			outpStream.write_Object((Dralevik.CORBA.Object) s);
+		}
+		
+		public static Policy read(Dralevik.CORBA.portable.InputStream inpStream)
+		{
+			return narrow(inpStream.read_Object());
+		}
+		
+		public static Policy narrow(Object obj)
+		{
+			if (obj == null)
+			{
+				return null;
+			}
+			if (obj is Policy)
+			{
+				return (Policy) obj;
+			}
+			
+			if (obj._is_a(id()))
+			{
+				_PolicyStub stub = new _PolicyStub();
+				((Dralevik.CORBA.portable.ObjectImpl)stub)._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+				return stub;
+			}
+			
+			throw new BAD_PARAM("Narrow failed");
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class AdapterAlreadyExists : Dralevik.CORBA.UserException
+	{
+		public AdapterAlreadyExists()
+		{
+		}
+
+		public AdapterAlreadyExists(string p0)
+		{
+		}
+	}
+}

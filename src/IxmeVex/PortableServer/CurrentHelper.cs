@@ -1,0 +1,33 @@
+using System;
+using Dralevik.CORBA.portable;
+using _ORB = Dralevik.CORBA.ORB;
+
+namespace Dralevik.PortableServer
+{
+	public class CurrentHelper
+	{
+		private static string  _id = "IDL:PortableServer/Current:1.0";
+		
+		public static string id()
+		{
+			return _id;
+		}
+		
+		public static Current narrow(Dralevik.CORBA.Object obj)
+		{
+			if (obj == null)
+			{
+				return null;
+			}
+			
+			try
+			{
+				return (Current) obj;
+			}
+			catch (System.InvalidCastException)
+			{/*  wrong type, let it drop through */}
+			
+			throw new Dralevik.CORBA.BAD_PARAM("Narrow failed");
+		}		
+	} // class CurrentHelper
+}

@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class WrongAdapter : Dralevik.CORBA.UserException
+	{
+		public WrongAdapter()
+		{
+		}
+
+		public WrongAdapter(string p0)
+		{
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Dralevik.PortableServer.POAPackage
+{
+	public sealed class WrongPolicy : Dralevik.CORBA.UserException
+	{
+		public WrongPolicy()
+		{
+		}
+
+		public WrongPolicy(string p0)
+		{
+		}
+	}
+}

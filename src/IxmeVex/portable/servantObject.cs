@@ -1,0 +1,7 @@
+namespace Dralevik.CORBA.portable
+{
+	public class ServantObject
+	{
+		public object servant;
+	}
+}

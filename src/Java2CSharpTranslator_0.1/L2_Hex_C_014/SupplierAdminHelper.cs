@@ -1,0 +1,80 @@
+namespace Dralevik.CosEventChannelAdmin
+{
+
+using System;
+
+public class SupplierAdminHelper 
+{
+	private static String  _id = "IDL:omg.org/CosEventChannelAdmin/SupplierAdmin:1.0";
+
+	public static String id()
+	{
+		return _id;
+	}
+
+	private static Dralevik.CORBA.TypeCode _typeCode = null;
+
+	public static Dralevik.CORBA.TypeCode type()
+	{
+		if (_typeCode == null)
+		{
+			_typeCode = create_type();
+		}
+
+		return _typeCode;
+	}
+
+	public static Dralevik.CORBA.TypeCode create_type()
+	{
+		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(SupplierAdminHelper.id( ), "SupplierAdmin");
+        return result;
+	}
+
+
+	public static void insert(Dralevik.CORBA.Any a, /*in*/ SupplierAdmin s)
+    {
+        a.type(type());
+        write(a.create_output_stream(), s);
+    }
+
+    public static SupplierAdmin extract(Dralevik.CORBA.Any a)
+    {
+        return read(a.create_input_stream());
+    }
+
+    public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ SupplierAdmin s)
+    {
+        outpStream.write_Object((Dralevik.CORBA.Object) s);
+    }
+
+    public static SupplierAdmin read(Dralevik.CORBA.portable.InputStream inpStream)
+    {
+        return(SupplierAdmin) narrow(inpStream.read_Object());
+    }
+	
+    public static SupplierAdmin narrow(Dralevik.CORBA.Object obj)
+    {
+        if (obj == null)
+        {
+			return null;
+        }
+        else if(obj is SupplierAdmin)
+        {
+            return (SupplierAdmin) obj;
+        }
+		else if(obj._is_a(id()))
+		{
+			_SupplierAdminStub stub;
+			stub = new _SupplierAdminStub();
+			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+			return(SupplierAdmin) stub;
+		}
+        else
+        {
+           throw new Dralevik.CORBA.BAD_PARAM("Narrow failed");
+        }	
+    }
+  
+}  
+
+}

@@ -1,0 +1,80 @@
+namespace Dralevik.CosEventChannelAdmin
+{
+
+using System;
+
+public class EventChannelHelper 
+{
+	private static String  _id = "IDL:omg.org/CosEventChannelAdmin/EventChannel:1.0";
+
+	public static String id()
+	{
+		return _id;
+	}
+
+	private static Dralevik.CORBA.TypeCode _typeCode = null;
+
+	public static Dralevik.CORBA.TypeCode type()
+	{
+		if (_typeCode == null)
+		{
+			_typeCode = create_type();
+		}
+
+		return _typeCode;
+	}
+
+	public static Dralevik.CORBA.TypeCode create_type()
+	{
+		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(EventChannelHelper.id( ), "EventChannel");
+        return result;
+	}
+
+
+	public static void insert(Dralevik.CORBA.Any a, /*in*/ EventChannel s)
+    {
+        a.type(type());
+        write(a.create_output_stream(), s);
+    }
+
+    public static EventChannel extract(Dralevik.CORBA.Any a)
+    {
+        return read(a.create_input_stream());
+    }
+
+    public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ EventChannel s)
+    {
+        outpStream.write_Object((Dralevik.CORBA.Object) s);
+    }
+
+    public static EventChannel read(Dralevik.CORBA.portable.InputStream inpStream)
+    {
+        return(EventChannel) narrow(inpStream.read_Object());
+    }
+	
+    public static EventChannel narrow(Dralevik.CORBA.Object obj)
+    {
+        if (obj == null)
+        {
+			return null;
+        }
+        else if(obj is EventChannel)
+        {
+            return (EventChannel) obj;
+        }
+		else if(obj._is_a(id()))
+		{
+			_EventChannelStub stub;
+			stub = new _EventChannelStub();
+			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+			return(EventChannel) stub;
+		}
+        else
+        {
+           throw new Dralevik.CORBA.BAD_PARAM("Narrow failed");
+        }	
+    }
+  
+}  
+
+}

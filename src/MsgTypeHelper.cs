@@ -1,0 +1,56 @@
+using Dralevik.CORBA;
+using Dralevik.CORBA.portable;
+
+namespace Dralevik.CSI
+{
+
+	public class  MsgTypeHelper
+	{
+		public static string id()
+		{
+			return _id;
+		}
+
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+                _typeCode = create_type();
+			return _typeCode;
+		}
+
+		public static TypeCode create_type()
+		{
+			TypeCode _tc0 = _ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_short);
+			_tc0 = _ORB.ORB().create_alias_tc(Dralevik.CSI.MsgTypeHelper.id(), "MsgType", _tc0);
+			return _tc0;
+		}
+
+		public static void insert(Any a, short s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+
+		public static short extract(Any a)
+		{
+			return read(a.create_input_stream());
+		}
+
+		public static void write(OutputStream outpStream, short s)
+		{
+			outpStream.write_short(s);
+		}
+
+		public static short read(InputStream inpStream)
+		{
+			short value = inpStream.read_short();
+			return value;
+		}
+		private static string _id = "IDL:omg.org/CSI/MsgType:1.0";
+
+		private static TypeCode _typeCode = null;
+		public MsgTypeHelper()
+		{
+		}
+	}
+}

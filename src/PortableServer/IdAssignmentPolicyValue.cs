@@ -1,0 +1,6 @@
+namespace Dralevik.PortableServer {
+	public enum IdAssignmentPolicyValue {
+		USER_ID,
+		SYSTEM_ID,
+	}
+}

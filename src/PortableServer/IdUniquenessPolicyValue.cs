@@ -1,0 +1,6 @@
+namespace Dralevik.PortableServer {
+	public enum IdUniquenessPolicyValue {
+		UNIQUE_ID,
+		MULTIPLE_ID,
+	}
+}

@@ -1,0 +1,6 @@
+namespace Dralevik.PortableServer {
+	public enum LifespanPolicyValue {
+		TRANSIENT,
+		PERSISTENT,
+	}
+}

@@ -1,0 +1,8 @@
+namespace Dralevik.PortableServer.POAManagerPackage {
+	public enum State {
+		HOLDING,
+		ACTIVE,
+		DISCARDING,
+		INACTIVE,
+	}
+}

@@ -1,0 +1,6 @@
+namespace Dralevik.PortableServer {
+	public enum ServantRetentionPolicyValue {
+		RETAIN,
+		NON_RETAIN,
+	}
+}

@@ -1,0 +1,49 @@
+using Dralevik.CORBA;
+namespace Dralevik.CORBA
+{
+	public partial class MARSHALHelper
+	{
+		private static string _id = "IDL:omg.org/CORBA/MARSHAL:1.0";
+		private static TypeCode _typeCode = null;
+		private static bool _active = false;
+		public static string id()
+		{
+			return _id; 
+		}
+		public static TypeCode type()
+		{
+			if (_typeCode == null)
+				_typeCode = create_type();
+			return _typeCode;
+		}
+		public static void insert(Any a, MARSHAL s)
+		{
+			a.type(type());
+			write(a.create_output_stream(), s);
+		}
+		public static MARSHAL extract(Any a)
+		{
+			MARSHAL val = read(a.create_input_stream());
+			return val;
+		}
+		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, MARSHAL s)
+		{
+			if (s == null)
+			{
+				outpStream.write_long(0);
+				return;
+			}
+			outpStream.write_string(id());
+			outpStream.write_ulong(s.minor);
+			CompletionStatusHelper.write(outpStream, s.completed);
+		}
+		public static MARSHAL read(Dralevik.CORBA.portable.InputStream inpStream)
+		{
+			MARSHAL val = new MARSHAL();
+			val.minor = inpStream.read_ulong();
+			val.completed = CompletionStatusHelper.read(inpStream); 
+			return val;
+		}
+		
+	}
+} // namespace Dralevik.CORBA

@@ -1,0 +1,71 @@
+using Dralevik.CORBA.portable;
+// IDL:CORBA/TypeCode/BadKind
+namespace Dralevik.CORBA.TypeCodePackage
+{
+    /// <summary>
+    /// BadKindHelper allows an Any to be extracted safely resulting in an unambiguous usage of the type.
+    /// </summary>
+    public class BadKindHelper
+    {
+
+        private static string _id = "IDL:CORBA/TypeCode/BadKind:1.0";
+        public static string id() { return _id; }
+        private static Dralevik.CORBA.TypeCode _typeCode = null;
+        private static bool _active = false;
+        /// <summary>
+        /// Obtain the TypeCode for the Dralevik.CORBA.TypeCodePackage.BadKind type.
+        /// </summary>
+        /// <returns>a TypeCode representing the BadKind type.</returns>
+        public static Dralevik.CORBA.TypeCode type() { if (_typeCode == null) { _typeCode = create_type(); } return _typeCode; }
+
+        /// <summary>
+        /// Create the TypeCode for the Dralevik.CORBA.TypeCodePackage.BadKind type.
+        /// </summary>
+        /// <returns>a TypeCode representing the BadKind type.</returns>
+        public static Dralevik.CORBA.TypeCode create_type()
+        {
+            if (_active)
+            {
+                return _ORB.ORB().create_recursive_tc(_id);
+            }
+            _active = true;
+            Dralevik.CORBA.TypeCode typecode = _ORB.ORB().create_exception_tc(BadKindHelper.id(), "BadKind", null);
+            _active = false;
+            return typecode;
+        }
+
+
+        /// <summary>
+        /// Inserts the value of a BadKind into an Any.
+        /// </summary>
+        /// <param name="a">The Any to insert the value into.</param>
+        /// <param name="s">The data to insert.</param>
+        public static void insert(Dralevik.CORBA.Any a, BadKind s)
+        {
+            a.type(type()); write((Dralevik.CORBA.portable.OutputStream)a.create_output_stream(), s);
+        }
+
+        /// <summary>
+        /// Extracts the contents of the Dralevik.CORBA.TypeCodePackage.BadKind an Any.
+        /// </summary>
+        /// <param name="a">The Any to extract the value from.</param>
+        /// <returns>the extracted value</returns>
+        public static BadKind extract(Dralevik.CORBA.Any a)
+        {
+            return read(a.create_input_stream());
+        }
+
+
+        public static void write(OutputStream outpStream, BadKind s)
+        {
+            if (s == null) { throw new BAD_PARAM(); }
+            outpStream.write_string(id());
+        }
+
+        public static BadKind read(Dralevik.CORBA.portable.InputStream inpStream)
+        {
+            BadKind s = new BadKind();
+            return s;
+        }
+    }
+}

@@ -1,0 +1,277 @@
+using System;
+using Dralevik.CORBA.portable;
+using Dralevik.CONV_FRAME;
+using Dralevik.GIOP;
+using Dralevik.General;
+using Dralevik.PortableServer;
+using Dralevik.CORBA;
+using System.IO;
+
+namespace Dralevik.CORBA.Impl
+{
+	internal class ObjectBaseImpl	: Dralevik.CORBA.portable.Delegate
+	{
+		private ObjectReference		m_ObjRef =null;
+		private int					iCltCnt = 0;
+		
+
+		public ObjectBaseImpl()
+		{
+		}
+
+		public void object_reference(ObjectReference a_ObjRef)
+		{
+			m_ObjRef = a_ObjRef;
+			iCltCnt = 0;
+		}
+
+		public ObjectReference object_reference()
+		{
+			return m_ObjRef;
+		}
+
+		public override OutputStream request(Object self, String a_strOperation, bool a_bResponseExpected) 
+		{
+			return new PDURequestOutStream(this, a_strOperation, a_bResponseExpected);
+		}
+       
+		public override InputStream invoke(Object self, OutputStream output) 
+		{
+			if (!m_ObjRef.ORB.running) 
+			{
+				throw new Exception("ORB was shutdown.");
+			}
+			InputStream returnValue = null;
+			PDURequestOutStream poRequest=(PDURequestOutStream) output;
+			
+			try 
+			{
+				returnValue = (InputStream)poRequest.send();
+			} 
+			catch (ForwardRequest fr) 
+			{
+				m_ObjRef.getOrb().Debug.WriteLine(2, "Rec: Dralevik.PortableServer.ForwardRequest");
+				throw fr;
+			} 
+			catch (Dralevik.CORBA.portable.ApplicationException ae) 
+			{
+				m_ObjRef.ORB.Debug.WriteLine(2, "Rec: Dralevik.CORBA.portable.ApplicationException. " + ae.getId());
+				throw ae;
+			}
+			catch (Exception e)
+			{
+				m_ObjRef.ORB.Debug.WriteLine(1, e.ToString());
+				throw e;
+			}
+			return (returnValue); 
+		}
+
+		public override void printIOR(Object self)
+		{
+			m_ObjRef.printIOR();
+		}
+
+		public override bool is_a(Object self, String repositoryIdentifier) 
+		{
+			bool	bHasOneWayOrLocate = false;
+			bool	bRes = false;
+		
+			if (m_ObjRef.Connection == null)
+			{
+				try
+				{
+					ORBImpl.getORBImpl().CltConMng.connect(m_ObjRef);
+					bHasOneWayOrLocate = true;
+				}
+				catch (IOException)
+				{
+					return(false);
+				}
+			}
+			if ( !bHasOneWayOrLocate && !repositoryIdentifier.StartsWith("IDL:omg.org/CORBA/Object:1.0"))
+			{
+				if ( m_ObjRef.m_strTypeId == repositoryIdentifier)
+				{
+					return(true);
+				}
+				else
+				{
+					string	[] ids = m_ObjRef._ids();
+
+					for (int i = 0; ids != null && i < ids.Length -1; i++)
+					{
+						if (ids[i] == repositoryIdentifier)
+						{
+							return(true);
+						}
+					}
+				}
+			}
+			while(true) 
+			{
+				try 
+				{
+					OutputStream output = request(self, (String)"_is_a", true);
+					output.write_string(repositoryIdentifier);
+					InputStream input = invoke(self, output); 
+					bRes =  input.read_boolean();
+				} 
+				catch (RemarshalException) 
+				{
+					continue;
+				}
+				catch (ForwardRequest fr) 
+				{
+					int		iFR = 0;
+					if (!m_ObjRef.getOrb().prop.m_bHoldForwardCon)
+					{
+						ORBImpl.getORBImpl().CltConMng.disconnect(m_ObjRef);
+					}
+					m_ObjRef.getOrb().Debug.WriteLine(2, "Exception: ForwardRequest");
+					while(true) 
+					{
+						try 
+						{
+							Dralevik.CORBA.portable.ObjectImpl pi =(Dralevik.CORBA.portable.ObjectImpl) fr.forward_reference;
+							ObjectBaseImpl cb = (ObjectBaseImpl) pi._get_delegate();
+							m_ObjRef =cb.object_reference();
+							return(is_aForwardExecption(self, repositoryIdentifier));
+						} 
+						catch (ForwardRequest fr2) 
+						{
+							fr=fr2;
+							m_ObjRef.getOrb().Debug.WriteLine(2, "Exception: ForwardRequest");
+							if (iFR > 100)
+							{
+								System.Threading.Thread.Sleep (100);
+							} 
+							else
+							{
+								iFR++;
+							}
+						} 
+					}
+				}
+				break;
+			}
+			return (bRes);
+		}
+
+		private bool is_aForwardExecption(Object self, String repositoryIdentifier)
+		{
+			bool	bHasOneWayOrLocate = false;
+		
+			if (m_ObjRef.Connection == null)
+			{
+				try
+				{
+					ORBImpl.getORBImpl().CltConMng.connect(m_ObjRef);
+					bHasOneWayOrLocate = true;
+				}
+				catch (IOException)
+				{
+					return(false);
+				}
+			}
+			if ( !bHasOneWayOrLocate && !repositoryIdentifier.StartsWith("IDL:omg.org/CORBA/Object:1.0"))
+			{
+				if ( m_ObjRef.m_strTypeId == repositoryIdentifier)
+				{
+					return(true);
+				}
+				else
+				{
+					string[]	ids = m_ObjRef._ids();
+
+					for (int i = 0; ids != null && i < ids.Length -1; i++)
+					{
+						if (ids[i] == repositoryIdentifier)
+						{
+							return(true);
+						}
+					}
+				}
+			}
+			bool bRes = false;
+			while(true) 
+			{
+				try 
+				{
+					OutputStream output = request(self, (String)"_is_a", true);
+					output.write_string(repositoryIdentifier);
+					InputStream input = invoke(self, output); 
+					bRes =  input.read_boolean();
+				} 
+				catch (RemarshalException) 
+				{
+					continue;
+				}
+				break;
+			}
+			return (bRes);
+		}
+
+		public override bool is_equivalent(Object self, Object other) 
+		{
+			return(((ObjectImpl)self)._get_delegate().Equals(((ObjectImpl)other)._get_delegate()));
+		}
+
+		public override bool non_existent(Object self) 
+		{
+			if (m_ObjRef.Connection == null)
+			{
+				try
+				{
+					is_a(self, "IDL:omg.org/CORBA/Object:1.0");
+				}
+				catch (Exception)
+				{
+				}
+			}
+			bool value = false;
+  
+			while (true) 
+			{
+				try 
+				{
+					OutputStream output = request(self, (String)"_non_existent", true);
+					InputStream input = invoke(self, output);
+					value = input.read_boolean();
+				} 
+				catch (RemarshalException) 
+				{
+					continue;
+				}
+				break;
+			}
+			return(value);
+		}
+
+		public override int hash(Object self, int maximum) 
+		{
+			return m_ObjRef.GetHashCode();
+		}
+
+		public override Object duplicate(Object self) 
+		{
+			iCltCnt++;
+			return(self);
+		}
+
+		public override void release(Object self) 
+		{
+			if (iCltCnt <= 0)
+			{
+				m_ObjRef=null;
+			}
+			iCltCnt--;
+		}
+
+		public override Request request(Object self, string operation)
+		{
+			Request poRequest = new DiiRequestImpl(this, operation);
+			return poRequest;
+		}
+
+   }
+}

@@ -1,0 +1,8 @@
+using System.Runtime.CompilerServices;
+using Dralevik.CORBA;
+
+namespace Dralevik.Security {
+	public struct NoDelegation : Dralevik.CORBA.portable.IDLEntity {
+		public const ushort value = (ushort)128;
+	}
+}

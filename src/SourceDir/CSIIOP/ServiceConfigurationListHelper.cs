@@ -1,0 +1,83 @@
+using Dralevik.CORBA;
+using Dralevik.CORBA.portable;
+using System;
+using System.Collections.Generic;
+
+namespace Dralevik.CSIIOP
+{
+
+public class ServiceConfigurationListHelper
+{
+
+	public static string id()
+	{
+		return _id;
+	}
+
+
+	public static TypeCode type()
+	{
+		if (_typeCode == null)
+		{
+			_typeCode = create_type();
+		}
+
+		return _typeCode;
+	}
+
+
+	public static TypeCode create_type()
+	{
+		TypeCode sqElemType = Dralevik.CSIIOP.ServiceConfigurationHelper.create_type();
+		sqElemType = Dralevik.CORBA._ORB.ORB().create_sequence_tc(0, sqElemType);
+		TypeCode myType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceConfigurationListHelper.id(), "ServiceConfigurationList", sqElemType);
+		return myType;
+	}
+
+	public static void insert(Any anAny, ServiceConfiguration[] s)
+	{
+		anAny.type(type());
+		Dralevik.CSIIOP.ServiceConfigurationListHelper.write(anAny.create_output_stream(), s);
+	}
+
+	public static ServiceConfiguration[] extract(Any anAny)
+	{
+		return read(anAny.create_input_stream());
+	}
+
+	public static void write(OutputStream outpStream, ServiceConfiguration[] s)
+	{
+		if (s == null)
+		{
+			outpStream.write_long(0);
+		}
+		else
+		{
+			outpStream.write_long(s.Length);
+			for (int i_4 = 0; i_4 < s.Length; i_4++)
+			{
+				Dralevik.CSIIOP.ServiceConfigurationHelper.write(outpStream, s[i_4]);
+			}
+		}
+	}
+
+	public static ServiceConfiguration[] read(InputStream inpStream)
+	{
+		ServiceConfiguration[] sResult = null;
+		int sqn0 = 0;
+		sqn0 = inpStream.read_long();
+		List<ServiceConfiguration> configurations = new List<ServiceConfiguration>();
+		for (uint i = 0; i < (uint)sqn0; i++)
+		{
+			configurations.Add(Dralevik.CSIIOP.ServiceConfigurationHelper.read(inpStream));
+		}
+
+		sResult = configurations.ToArray();
+		return sResult;
+	}
+
+	private static string _id = "IDL:omg.org/CSIIOP/ServiceConfigurationList:1.0";
+
+	private static TypeCode _typeCode = null;
+}
+}

@@ -1,0 +1,6 @@
+namespace Dralevik.CORBA.Impl {
+interface ISrvMng
+{
+	void shutdown();
+}
+}

@@ -1,0 +1,6 @@
+namespace Dralevik.CORBA.Impl.PortableServer {
+interface PolicyDbgHlp
+{
+	string valueToString();
+}
+}

@@ -1,0 +1,6 @@
+namespace Dralevik.CORBA.portable {
+
+/** Public interface IDLEntity */
+public interface IDLEntity {
+}
+}

@@ -1,0 +1,11 @@
+namespace Dralevik.CORBA.portable {
+
+
+/** public interface ResponseHandler ... */
+public interface ResponseHandler
+{
+	OutputStream createReply();
+	OutputStream createExceptionReply();
+	OutputStream createLocationForwardReply();
+}
+}

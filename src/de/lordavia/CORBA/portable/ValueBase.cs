@@ -1,0 +1,7 @@
+namespace Dralevik.CORBA.portable {
+
+/** public interface ValueBase  ... */
+public interface ValueBase: IDLEntity {
+	string[] _truncatable_ids();
+}
+}

@@ -1,0 +1,6 @@
+using System.Collections;
+
+class LocalDataStore {
+	static internal Hashtable threadTable;
+	static internal Hashtable globalTable;
+}

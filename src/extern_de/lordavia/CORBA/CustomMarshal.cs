@@ -1,0 +1,8 @@
+namespace Dralevik.CORBA {
+
+
+public interface CustomMarshal {
+	void marshal (DataOutputStream os);
+	void unmarshal (DataInputStream ins);
+}
+} // End of namespace Dralevik.CORBA

@@ -1,0 +1,94 @@
+using Dralevik.CORBA.portable;
+
+namespace Dralevik.CORBA.Impl.PortableServer
+{
+	using Dralevik.PortableServer;
+
+	internal class IdUniquenessPolicyImpl : LocalObject, IdUniquenessPolicy, Policy, PolicyDbgHlp
+	{
+	    
+	    /** The policy value */
+	    private IdUniquenessPolicyValue m_oValue;
+
+	    /** Not exposed - only direct instantiation with a value is allowed */
+	    private IdUniquenessPolicyImpl() 
+	    {
+	    }
+
+	    /**
+	     * Create IdUniquenessPolicyImpl with specific value
+	     *
+	     * @param value The <code>IdUniquenessPolicyValue</code> value
+	     * for this policy. 
+	     * @exception PolicyError If the <code>IdUniquenessPolicyValue</code>
+	     * is unknown to this implementation.
+	     */
+		public IdUniquenessPolicyImpl(IdUniquenessPolicyValue _value)
+	    {
+			if ( _value != IdUniquenessPolicyValue.UNIQUE_ID &&
+				 _value != IdUniquenessPolicyValue.MULTIPLE_ID )  
+				throw new PolicyError(4); 			
+			this.m_oValue = _value;
+	    }
+
+    	/**
+	     * Get the string-based identifier for the type of this policy object
+	     * @return A unique identifier for the policy type <code>RepositoryId</code>.
+	     */
+	    public override string ToString() 
+	    {
+			return "IDL:omg.org/PortableServer/IdUniquenessPolicy:1.0";
+	    }
+
+		#region IdUniquenessPolicyOperations Members
+
+		/**
+	     * Create a copy of this policy object.
+	     * @return A copy of this Policy object.
+	     */
+		public Policy copy()
+		{
+			return new IdUniquenessPolicyImpl(this.m_oValue);
+		}
+
+		/**
+		 * Destroy this policy object. 
+		 * This operation is only meaningful for local objects and placeholders for remote policies. It
+		 * should be a no-op when invoked on a non-local Policy object reference.
+		 */
+		public void destroy()
+	       
+		{
+		   // Nothing to do
+		}
+
+		/** read the policy_type attribute
+		 * The policy type constant. */
+		public uint policy_type
+		{
+			get
+			{
+				return 18;
+			}
+		}
+
+
+	    public IdUniquenessPolicyValue value {
+		get {
+		    return m_oValue;
+		}
+	    }
+
+		#endregion
+
+		#region PolicyDbgHlp Members
+				
+		/** retrieve the policy value as a string used for debugging only */
+	    public string valueToString() 
+		{
+			return m_oValue.ToString();;
+		}
+
+		#endregion
+	}
+}

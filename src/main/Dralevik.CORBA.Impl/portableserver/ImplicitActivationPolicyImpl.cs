@@ -1,0 +1,94 @@
+using Dralevik.CORBA.portable;
+
+namespace Dralevik.CORBA.Impl.PortableServer
+{
+	using Dralevik.PortableServer;
+
+	internal class ImplicitActivationPolicyImpl : LocalObject, ImplicitActivationPolicy, Policy, PolicyDbgHlp
+	{
+	    
+	    /** The policy value */
+	    private ImplicitActivationPolicyValue m_oValue;
+
+	    /** Not exposed - only direct instantiation with a value is allowed */
+	    private ImplicitActivationPolicyImpl() 
+	    {
+	    }
+
+	    /**
+	     * Create ImplicitActivationPolicyImpl with specific value
+	     *
+	     * @param value The <code>ImplicitActivationPolicyValue</code> value
+	     * for this policy. 
+	     * @exception PolicyError If the <code>ImplicitActivationPolicyValue</code>
+	     * is unknown to this implementation.
+	     */
+		public ImplicitActivationPolicyImpl(ImplicitActivationPolicyValue _value)
+	    {
+			if ( _value != ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION &&
+				_value != ImplicitActivationPolicyValue.NO_IMPLICIT_ACTIVATION ) 
+				throw new PolicyError(4); 
+			this.m_oValue = _value;
+	    }
+
+    	/**
+	     * Get the string-based identifier for the type of this policy object
+	     * @return A unique identifier for the policy type <code>RepositoryId</code>.
+	     */
+	    public override string ToString() 
+	    {
+			return "IDL:omg.org/PortableServer/ImplicitActivationPolicy:1.0";
+	    }
+
+		#region ImplicitActivationPolicyOperations Members
+
+	    /**
+	     * Create a copy of this policy object.
+	     * @return A copy of this Policy object.
+	     */
+		public Policy copy()
+		{
+			return new ImplicitActivationPolicyImpl(this.m_oValue);
+		}
+
+		/**
+		 * Destroy this policy object. 
+		 * This operation is only meaningful for local objects and placeholders for remote policies. It
+		 * should be a no-op when invoked on a non-local Policy object reference.
+		 */
+		public void destroy()
+	       
+		{
+		   // Nothing to do
+		}
+
+		/** read the policy_type attribute
+		 * The policy type constant. */
+		public uint policy_type
+		{
+			get
+			{
+				return 20;
+			}
+		}
+
+
+	    public ImplicitActivationPolicyValue value {
+		get {
+		    return m_oValue;
+		}
+	    }
+
+		#endregion
+
+		#region PolicyDbgHlp Members
+				
+		/** retrieve the policy value as a string used for debugging only */
+	    public string valueToString() 
+		{
+			return m_oValue.ToString(); ;
+		}
+
+		#endregion
+	}
+}

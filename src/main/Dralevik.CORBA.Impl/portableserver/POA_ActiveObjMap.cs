@@ -1,0 +1,122 @@
+namespace Dralevik.CORBA.Impl.PortableServer
+{
+	using System;
+	using System.Collections;
+
+	using Dralevik.PortableServer;
+	using Dralevik.PortableServer.POAPackage;
+
+	internal class ActiveObjMap
+	{
+		private Hashtable m_hstOidSrv;
+
+		public ActiveObjMap()
+		{
+			this.m_hstOidSrv = Hashtable.Synchronized(new Hashtable());
+		}
+
+		public void add(byte[] a_arKey, Servant a_oServant)
+		{
+			//create a string from key
+			string strKey = "";
+			for (int j=0; a_arKey != null && j<a_arKey.Length; j++)
+			{
+				strKey = strKey + (char) a_arKey[j];	
+			}
+
+			// sync add with remove
+			lock(this)
+			{
+				if (this.m_hstOidSrv.ContainsKey(strKey))
+				{
+					throw new AdapterAlreadyExists();
+				}
+				this.m_hstOidSrv.Add(strKey, a_oServant);	
+			}
+		}
+
+		public void remove(byte[] a_arKey)
+		{
+			//create a string from key
+			string strKey = "";
+			for (int j=0; a_arKey != null && j<a_arKey.Length; j++)
+			{
+				strKey = strKey + (char) a_arKey[j];	
+			}
+
+			this.m_hstOidSrv.Remove(strKey);
+		}
+
+		public void printMap()
+		{
+			IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
+			while (oEnum.MoveNext())
+			{
+				Console.WriteLine("Key:'{0}'  Servant:'{1}'",oEnum.Key,((Object)oEnum.Value).ToString());
+			}
+		}
+
+		public Servant getServant(byte[] a_arKey)
+		{
+			//create a string from key
+			string strKey = "";
+			for (int j=0; a_arKey != null && j<a_arKey.Length; j++)
+			{
+				strKey = strKey + (char) a_arKey[j];	
+			}
+
+			Servant oServant = (Servant) this.m_hstOidSrv[strKey];
+
+			return oServant;
+		}
+
+		public bool containsServant(Servant a_oServant)
+		{
+			bool bRet = this.m_hstOidSrv.ContainsValue(a_oServant);
+
+			return bRet;
+		}
+
+		public bool containsKey(byte[] a_arKey)
+		{
+			//create a string from key
+			string strKey = "";
+			for (int j=0; a_arKey != null && j<a_arKey.Length; j++)
+			{
+				strKey = strKey + (char) a_arKey[j];	
+			}
+
+			bool bRet =  this.m_hstOidSrv.ContainsKey(strKey);
+			return bRet;
+		}
+
+		public byte[] getKey(Servant a_oServant)
+		{
+			if (this.m_hstOidSrv.ContainsValue(a_oServant))
+			{
+				IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
+				while (oEnum.MoveNext())
+				{
+					if (oEnum.Value == a_oServant)
+					{
+						string strKey = (string) oEnum.Key;
+						int iSize = strKey.Length;
+						byte[] arBytes = null;
+						if (iSize > 0)
+						{
+							char[] arChars = new char[iSize];
+							arBytes = new byte[iSize];
+							strKey.CopyTo(0, arChars, 0, iSize);
+							for (int j=0; j<iSize; j++)
+							{
+								arBytes[j] = (byte) arChars[j];
+							}
+							return arBytes;
+						}
+					}
+				}
+			}
+			return null;
+		}
+	}
+}

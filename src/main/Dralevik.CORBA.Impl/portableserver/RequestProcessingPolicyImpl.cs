@@ -1,0 +1,97 @@
+using Dralevik.CORBA.portable;
+
+namespace Dralevik.CORBA.Impl.PortableServer
+{
+	using Dralevik.PortableServer;
+
+	internal class RequestProcessingPolicyImpl : LocalObject, RequestProcessingPolicy, Policy, PolicyDbgHlp
+	{
+	    
+	    /** The policy value */
+	    private RequestProcessingPolicyValue m_oValue;
+
+	    /** Not exposed - only direct instantiation with a value is allowed */
+	    private RequestProcessingPolicyImpl() 
+	    {
+	    }
+
+	    /**
+	     * Create RequestProcessingPolicyImpl with specific value
+	     *
+	     * @param value The <code>RequestProcessingPolicyValue</code> value
+	     * for this policy. 
+	     * @exception PolicyError If the <code>RequestProcessingPolicyValue</code>
+	     * is unknown to this implementation.
+	     */
+		public RequestProcessingPolicyImpl(RequestProcessingPolicyValue _value)
+	    {
+			if ( _value != RequestProcessingPolicyValue.USE_ACTIVE_OBJECT_MAP_ONLY &&
+				_value != RequestProcessingPolicyValue.USE_SERVANT_MANAGER &&
+				_value != RequestProcessingPolicyValue.USE_DEFAULT_SERVANT ) 
+				throw new PolicyError(4); 
+			m_oValue = _value;
+	    }
+
+    	/**
+	     * Get the string-based identifier for the type of this policy object
+	     * @return A unique identifier for the policy type <code>RepositoryId</code>.
+	     */
+	    public override string ToString() 
+	    {
+			return "IDL:omg.org/PortableServer/RequestProcessingPolicy:1.0";
+	    }
+
+		#region RequestProcessingPolicyOperations Members
+
+	    /**
+	     * Create a copy of this policy object.
+	     * @return A copy of this Policy object.
+	     */
+		public Policy copy()
+		{
+			return new RequestProcessingPolicyImpl(this.m_oValue);
+		}
+
+		/**
+		 * Destroy this policy object. 
+		 * This operation is only meaningful for local objects and placeholders for remote policies. It
+		 * should be a no-op when invoked on a non-local Policy object reference.
+		 */
+		public void destroy()
+	       
+		{
+		   // Nothing to do
+		}
+
+		/** read the policy_type attribute
+		 * The policy type constant. */
+		public uint policy_type
+		{
+			get
+			{
+				return 22;
+			}
+		}
+
+
+	    public RequestProcessingPolicyValue value 
+		{
+			get 
+			{
+				return m_oValue;
+			}
+		}
+
+		#endregion
+
+		#region PolicyDbgHlp Members
+				
+		/** retrieve the policy value as a string used for debugging only */
+	    public string valueToString() 
+		{
+			return m_oValue.ToString();
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,59 @@
+namespace Dralevik.CosNaming.NamingContextPackage{
+  // Generated from IDL exception "InvalidName"
+
+  public class InvalidNameHelper 
+  {
+    public static string id() {
+      return _id;
+    }
+    public static  Dralevik.CORBA.TypeCode type() {
+      if (_typeCode == null)
+      {
+        _typeCode = create_type();
+      }
+      return _typeCode;
+    }
+  
+    public static  Dralevik.CORBA.TypeCode create_type() {
+      Dralevik.CORBA.TypeCode _tc;
+      lock(typeof(InvalidNameHelper)) {
+        if (_active) {
+          return Dralevik.CORBA._ORB.ORB().create_recursive_tc(_id);
+        }
+        _active = true;
+        _tc = Dralevik.CORBA._ORB.ORB().create_exception_tc(Dralevik.CosNaming.NamingContextPackage.InvalidNameHelper.id(),"InvalidName",null);
+        _active = false;
+      }
+      return _tc;
+    }
+  
+    public static  void insert(Dralevik.CORBA.Any a, InvalidName s) {
+      a.type(type());
+      write(a.create_output_stream(), s);
+    }
+
+    public static  InvalidName extract(Dralevik.CORBA.Any a) {
+      return  read(a.create_input_stream());
+    }
+
+    public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, InvalidName s) {
+      if (s == null)
+        throw new Dralevik.CORBA.BAD_PARAM();
+
+      outpStream.write_string(id());
+    }
+
+    // Read Exception value
+    public static  InvalidName read(Dralevik.CORBA.portable.InputStream inpStream) {
+      inpStream.read_string();
+      InvalidName result = new InvalidName();
+      return result;
+    }
+
+    private static string _id = "IDL:omg.org/CosNaming/NamingContext/InvalidName:1.0";
+    private static Dralevik.CORBA.TypeCode _typeCode = null;
+    private static bool _active = false;
+  }
+
+
+}

@@ -1,0 +1,61 @@
+namespace Dralevik.CosNaming{
+  // Generated from IDL interface "NamingContextExt"
+
+  // Helper class
+  public class NamingContextExtHelper {
+    public static string id() {
+      return _id;
+    }
+    public static  Dralevik.CORBA.TypeCode type() {
+      if (_typeCode == null)
+      {
+        _typeCode = create_type();
+      }
+      return _typeCode;
+    }
+
+    public static  Dralevik.CORBA.TypeCode create_type() {
+        Dralevik.CORBA.TypeCode _tc =
+        Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"NamingContextExt");
+      return _tc;
+    }
+    public static  void insert(Dralevik.CORBA.Any a, NamingContextExt s) {
+      a.type(type());
+      write(a.create_output_stream(), s);
+    }
+
+    public static  NamingContextExt extract(Dralevik.CORBA.Any a)
+    {
+      return  read(a.create_input_stream());
+    }
+
+    public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, NamingContextExt s) {
+      outpStream.write_Object((Dralevik.CORBA.Object) s);
+    }
+
+    public static  NamingContextExt read(Dralevik.CORBA.portable.InputStream inpStream)
+    {
+      return narrow((Dralevik.CORBA.Object)inpStream.read_Object());
+    }
+
+    public static  NamingContextExt narrow(Dralevik.CORBA.Object obj) {
+      if (obj == null)
+        return null;
+      else if (obj is NamingContextExt)
+        return (NamingContextExt)obj;
+      else if (obj._is_a(id()))
+      {
+        _NamingContextExtStub stub = new _NamingContextExtStub();
+        stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl)obj)._get_delegate());
+        return stub;
+      }
+
+      throw new Dralevik.CORBA.BAD_PARAM("Narrow failed");
+    }
+
+    private static string _id = "IDL:omg.org/CosNaming/NamingContextExt:1.0";
+    private static Dralevik.CORBA.TypeCode _typeCode = null;
+  }
+
+
+}

@@ -1,0 +1,61 @@
+namespace Dralevik.CosNaming{
+  // Generated from IDL interface "NamingContext"
+
+  // Helper class
+  public class NamingContextHelper {
+    public static string id() {
+      return _id;
+    }
+    public static  Dralevik.CORBA.TypeCode type() {
+      if (_typeCode == null)
+      {
+        _typeCode = create_type();
+      }
+      return _typeCode;
+    }
+
+    public static  Dralevik.CORBA.TypeCode create_type() {
+        Dralevik.CORBA.TypeCode _tc =
+        Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"NamingContext");
+      return _tc;
+    }
+    public static  void insert(Dralevik.CORBA.Any a, NamingContext s) {
+      a.type(type());
+      write(a.create_output_stream(), s);
+    }
+
+    public static  NamingContext extract(Dralevik.CORBA.Any a)
+    {
+      return  read(a.create_input_stream());
+    }
+
+    public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, NamingContext s) {
+      outpStream.write_Object((Dralevik.CORBA.Object) s);
+    }
+
+    public static  NamingContext read(Dralevik.CORBA.portable.InputStream inpStream)
+    {
+      return narrow((Dralevik.CORBA.Object)inpStream.read_Object());
+    }
+
+    public static  NamingContext narrow(Dralevik.CORBA.Object obj) {
+      if (obj == null)
+        return null;
+      else if (obj is NamingContext)
+        return (NamingContext)obj;
+      else if (obj._is_a(id()))
+      {
+        _NamingContextStub stub = new _NamingContextStub();
+        stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl)obj)._get_delegate());
+        return stub;
+      }
+
+      throw new Dralevik.CORBA.BAD_PARAM("Narrow failed");
+    }
+
+    private static string _id = "IDL:omg.org/CosNaming/NamingContext:1.0";
+    private static Dralevik.CORBA.TypeCode _typeCode = null;
+  }
+
+
+}
