@@ -1,6 +1,5 @@
 using System;
 using Dralevik;
-using Dralevik.Ref;
 using Dralevik.CosEventComm;
 
 namespace Dralevik.CosTypedEventComm {

@@ -9,7 +9,7 @@ using Dralevik.IOP;
 
 namespace Dralevik.CORBA.Impl
 {
-    internal class CDRCodecInStream : InputStream
+    internal partial class CDRCodecInStream : InputStream
     {
         public virtual uint GiopMinorVersion
         {

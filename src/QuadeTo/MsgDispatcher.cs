@@ -3,7 +3,6 @@ using  System.Collections;
 using  System.Text;
 using  System.Net.Sockets;
 using  Dralevik.GIOP;
-using  Dralevik.IO;
 using  Dralevik.CORBA;
 using  Dralevik.CORBA.Impl;
 using  Dralevik.CORBA.Impl.PortableServer;

@@ -2,7 +2,6 @@ using System;
 using Dralevik.CORBA.portable;
 using Dralevik.CONV_FRAME;
 using Dralevik.GIOP;
-using Dralevik.General;
 using Dralevik.PortableServer;
 using Dralevik.CORBA;
 using System.IO;

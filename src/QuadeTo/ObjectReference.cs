@@ -12,10 +12,6 @@ namespace Dralevik.CORBA.Impl
 	using Dralevik.IIOP;
 	using Dralevik.CORBA.portable;
 	using Dralevik.CORBA;
-	using Dralevik.General;
-	using Dralevik.MIOP.Wan;
-	using Dralevik.MIOP.Lan;
-	using Dralevik.MIOP.Obex;
 	using Dralevik.CONV_FRAME;
 	using Dralevik.GIOP;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Net.Sockets;
 using System.Threading;
-using Dralevik.IO;
 using Dralevik.MCSystem.Threading;
 
 namespace Dralevik.CORBA.Impl

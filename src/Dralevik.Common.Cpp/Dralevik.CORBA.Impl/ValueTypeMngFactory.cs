@@ -700,7 +700,7 @@ namespace Dralevik.CORBA.Impl
 
 		public static System.Array read (Dralevik.CORBA.portable.InputStream inpStream)
 		{			
-			return (System.Array)inpStream.read_value(null);
+			return (System.Array)inpStream.read_value((string) null);
 		}
 
 		public object read_value(Dralevik.CORBA.portable.InputStream inpStream)

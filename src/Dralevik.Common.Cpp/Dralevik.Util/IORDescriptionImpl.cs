@@ -1,4 +1,3 @@
-using Dralevik.COMMON;
 
 namespace Dralevik.Util
 {

@@ -37,7 +37,7 @@ namespace Dralevik.CORBA
 
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, StructMember s)
 		{
-			if (s == null)
+			if ((object)s == null)
 			{
 				throw new BAD_PARAM();
 			}

@@ -38,7 +38,7 @@ namespace Dralevik.CORBA
 
 		public virtual Dralevik.CORBA.DefinitionKind def_kind
 		{
-			get { return null; }
+			get { return DefinitionKind.dk_none; }
 		}
 
 		public virtual void destroy()

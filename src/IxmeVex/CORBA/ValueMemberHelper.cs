@@ -35,7 +35,7 @@ namespace Dralevik.CORBA
 		
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, ValueMember s)
 		{
-			if (s == null)
+			if ((object)s == null)
 			{
 				throw new BAD_PARAM();
 			}

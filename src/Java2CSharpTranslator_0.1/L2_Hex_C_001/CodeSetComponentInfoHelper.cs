@@ -36,7 +36,7 @@ public partial class CodeSetComponentInfoHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ CodeSetComponentInfo s)
     {
-		if (s == null)
+		if ((object)s == null)
 	     {
 	        throw new Dralevik.CORBA.BAD_PARAM();
 	     }

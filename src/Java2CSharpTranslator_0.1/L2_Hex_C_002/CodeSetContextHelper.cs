@@ -36,7 +36,7 @@ public partial class CodeSetContextHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ CodeSetContext s)
     {
-		if (s == null)
+		if ((object)s == null)
 	     {
 	        throw new Dralevik.CORBA.BAD_PARAM();
 	     }

@@ -5,8 +5,6 @@ using Dralevik.GIOP;
 using System.Net.Sockets;
 using Dralevik.IOP;
 using Dralevik.IIOP;
-using Dralevik.CORBA.Encoding;
-using Dralevik.IOP.CodeSetsPackage;
 
 namespace Dralevik.CORBA.Impl
 {

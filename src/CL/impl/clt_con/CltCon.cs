@@ -3,7 +3,6 @@ using Dralevik.GIOP;
 using Dralevik.MCSystem.Net.Sockets;
 using Dralevik.MCSystem.Threading;
 using Dralevik.CORBA.portable;
-using Dralevik.MCSystem.Util;
 using System;
 using System.Collections;
 using System.IO;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
-using Dralevik.CORBA.extension;
 
 namespace Dralevik.CSIIOP
 {

@@ -1,6 +1,5 @@
 using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
-using Dralevik.CORBA.extension;
 
 namespace Dralevik.CSIIOP
 {

@@ -76,4 +76,9 @@ public interface TypeCodeOperations
 }
 
 
+/** IDL signature interface TypeCode */
+public interface TypeCode : TypeCodeOperations, Object, portable.IDLEntity
+{
+}
+
 } // End of namespace Dralevik.CORBA

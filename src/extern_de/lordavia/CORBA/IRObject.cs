@@ -15,4 +15,9 @@ public interface IRObjectOperations
 	void destroy();
 }
 
+/** IDL signature interface IRObject */
+public interface IRObject : IRObjectOperations, Object, portable.IDLEntity
+{
+}
+
 } // End of namespace Dralevik.CORBA

@@ -9,4 +9,9 @@ public interface PolicyOperations {
 	Policy		copy();
 	void		destroy();
 } // End of interface PolicyOperations
+/** IDL signature interface Policy */
+public interface Policy : PolicyOperations, Object, portable.IDLEntity
+{
+}
+
 } // End of namespace Dralevik.CORBA

@@ -23,7 +23,7 @@ namespace Dralevik.CosNaming{
       return  read(a.create_input_stream());
     }
     public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, Binding s) {
-      if (s == null)
+      if ((object)s == null)
         throw new Dralevik.CORBA.BAD_PARAM();
       Dralevik.CosNaming.NameHelper.write(outpStream, s.binding_name);
       Dralevik.CosNaming.BindingTypeHelper.write(outpStream, s.binding_type);

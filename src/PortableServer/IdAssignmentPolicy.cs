@@ -1,0 +1,8 @@
+namespace Dralevik.PortableServer {
+
+/** IDL signature interface IdAssignmentPolicy */
+public interface IdAssignmentPolicy : IdAssignmentPolicyOperations, Dralevik.CORBA.Policy
+{
+} // End of interface IdAssignmentPolicy
+
+}
