@@ -9,7 +9,7 @@ using Dralevik.IOP;
 
 namespace Dralevik.CORBA.Impl
 {
-    internal partial class CDRCodecInStream : InputStream
+    internal class CDRCodecInStream : InputStream
     {
         public virtual uint GiopMinorVersion
         {
