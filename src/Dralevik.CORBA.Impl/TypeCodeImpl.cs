@@ -197,7 +197,7 @@ namespace Dralevik.CORBA.Impl {
        }
      }
   
-     private static TypeCode get_primitive_tc(TCKind a_eKind) {
+     internal static TypeCode get_primitive_tc(TCKind a_eKind) {
        loadPrimitives();
        return (TypeCode) m_arPrimitives[(int) a_eKind];
      }

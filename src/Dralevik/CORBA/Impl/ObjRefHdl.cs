@@ -60,6 +60,8 @@ namespace Dralevik.CORBA.Impl
 		{
 			m_oIOR=a_oIOR;
 			parseIOR(m_oIOR) ;
+			if (m_oIOR.profiles == null || m_oIOR.profiles.Length == 0)
+				return; // nil reference
 			m_oConType          = ConType.TCP;
 			m_strHost = InternetIOPBody.host;
 			m_usPort  = InternetIOPBody.port; 
