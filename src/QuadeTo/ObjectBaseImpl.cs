@@ -79,7 +79,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try
 				{
-					ORBImpl.getORBImpl().CltConMng.connect(m_ObjRef);
+					m_ObjRef.ORB.CltConMng.connect(m_ObjRef);
 					bHasOneWayOrLocate = true;
 				}
 				catch (IOException)
@@ -124,7 +124,7 @@ namespace Dralevik.CORBA.Impl
 					int		iFR = 0;
 					if (!m_ObjRef.getOrb().prop.m_bHoldForwardCon)
 					{
-						ORBImpl.getORBImpl().CltConMng.disconnect(m_ObjRef);
+						m_ObjRef.ORB.CltConMng.disconnect(m_ObjRef);
 					}
 					m_ObjRef.getOrb().Debug.WriteLine(2, "Exception: ForwardRequest");
 					while(true) 
@@ -164,7 +164,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try
 				{
-					ORBImpl.getORBImpl().CltConMng.connect(m_ObjRef);
+					m_ObjRef.ORB.CltConMng.connect(m_ObjRef);
 					bHasOneWayOrLocate = true;
 				}
 				catch (IOException)
