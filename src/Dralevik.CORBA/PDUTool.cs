@@ -10,7 +10,21 @@ namespace Dralevik.CORBA.Impl
 		public const uint UTF16 = 0x00010109;
 		public const uint UTF8 = 0x05010001;
 		public const uint ASCII = 0x00010001;
-		public static Dralevik.CONV_FRAME.CodeSetComponentInfo NativeCodeSetComponentInfo;
+		public const int GIOPHeaderLen = 12;
+		public const byte BIG_ENDIAN = 0;
+		/// <summary>
+		/// Code set ids as case labels.
+		/// </summary>
+		public static class CodeSetId
+		{
+			public const uint ISO8859_1 = ASCII, UTF_8 = UTF8, UTF_16 = UTF16;
+		}
+		/// <summary>
+		/// The code sets the codecs implement: char ISO 8859-1 (UTF-8 by conversion), wchar UTF-16.
+		/// </summary>
+		public static Dralevik.CONV_FRAME.CodeSetComponentInfo NativeCodeSetComponentInfo = new Dralevik.CONV_FRAME.CodeSetComponentInfo(
+			new Dralevik.CONV_FRAME.CodeSetComponent(ASCII, new uint[] { UTF8 }),
+			new Dralevik.CONV_FRAME.CodeSetComponent(UTF16, new uint[0]));
 
 
 		public static void scanGIOPHeader(
