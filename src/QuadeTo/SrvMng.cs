@@ -30,7 +30,7 @@ namespace Dralevik.CORBA.Impl
     public SrvMng(ORBImpl a_oOrb)
     {
       m_oOrb = a_oOrb;
-      a_oOrb.prop.m_strPort = (this.searchFreePort( Convert.ToInt16(a_oOrb.prop.m_strPort),(Convert.ToInt16(a_oOrb.prop.m_strPort)+Convert.ToInt16(a_oOrb.prop.m_strPortSpan)))).ToString();
+      a_oOrb.prop.m_strPort = (this.searchFreePort( Convert.ToInt32(a_oOrb.prop.m_strPort),(Convert.ToInt32(a_oOrb.prop.m_strPort)+Convert.ToInt32(a_oOrb.prop.m_strPortSpan)))).ToString();
       this.m_oSrvThdPool = a_oOrb.SrvThdPool;
       startThd();
     }
@@ -65,7 +65,7 @@ namespace Dralevik.CORBA.Impl
 
       try
       {
-        m_oTcpListener = new TcpListener((int)Convert.ToInt16(m_oOrb.prop.m_strPort));
+        m_oTcpListener = new TcpListener(Convert.ToInt32(m_oOrb.prop.m_strPort));
   
         m_oTcpListener.Start();
 
