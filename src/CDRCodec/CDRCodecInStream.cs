@@ -565,6 +565,220 @@ namespace Dralevik.CORBA.Impl
             }
         }
 
+        // m_oRecursiveRepId maps the position of a TypeCode's kind to its repository id while the
+        // TypeCode is being read, and to the finished TypeCode afterwards (target of indirections)
+        public override TypeCode read_TypeCode()
+        {
+            m_oBuffer.alignRd(4);
+            int l_iKindPos = AbsPos;
+            int l_iKind = read_long();
+            TCKind l_oKind = (TCKind) l_iKind;
+            TypeCode l_oTc;
+            TypeCode l_oContent;
+            string l_strId = null;
+            string l_strName;
+            uint l_i;
+
+            if (l_iKind == -1)
+            {
+                // indirection: the offset counts from its own position to the kind of the TypeCode meant
+                int l_iOffsetPos = AbsPos;
+                object l_oEntry = m_oRecursiveRepId[l_iOffsetPos + read_long()];
+                if (l_oEntry == null)
+                {
+                    throw new MARSHAL("Invalid TypeCode indirection");
+                }
+                if (l_oEntry is TypeCode)
+                {
+                    // a repeated TypeCode
+                    return (TypeCode) l_oEntry;
+                }
+                // a recursive TypeCode, still being read
+                return m_oORB.create_recursive_tc((string) l_oEntry);
+            }
+
+            switch (l_oKind)
+            {
+                case TCKind.tk_null:
+                case TCKind.tk_void:
+                case TCKind.tk_short:
+                case TCKind.tk_long:
+                case TCKind.tk_ushort:
+                case TCKind.tk_ulong:
+                case TCKind.tk_float:
+                case TCKind.tk_double:
+                case TCKind.tk_boolean:
+                case TCKind.tk_char:
+                case TCKind.tk_octet:
+                case TCKind.tk_any:
+                case TCKind.tk_TypeCode:
+                case TCKind.tk_Principal:
+                case TCKind.tk_longlong:
+                case TCKind.tk_ulonglong:
+                case TCKind.tk_longdouble:
+                case TCKind.tk_wchar:
+                    l_oTc = m_oORB.get_primitive_tc(l_oKind);
+                    break;
+
+                case TCKind.tk_string:
+                    l_oTc = m_oORB.create_string_tc((int) read_ulong());
+                    break;
+
+                case TCKind.tk_wstring:
+                    l_oTc = m_oORB.create_wstring_tc((int) read_ulong());
+                    break;
+
+                case TCKind.tk_fixed:
+                    l_oTc = m_oORB.create_fixed_tc(read_ushort(), read_short());
+                    break;
+
+                case TCKind.tk_objref:
+                case TCKind.tk_abstract_interface:
+                    StartEncapsulation();
+                    l_strId = read_string();
+                    l_strName = read_string();
+                    EndEncapsulation();
+                    if (l_oKind == TCKind.tk_objref)
+                    {
+                        l_oTc = m_oORB.create_interface_tc(l_strId, l_strName);
+                    }
+                    else
+                    {
+                        l_oTc = m_oORB.create_abstract_interface_tc(l_strId, l_strName);
+                    }
+                    break;
+
+                case TCKind.tk_struct:
+                case TCKind.tk_except:
+                    StartEncapsulation();
+                    l_strId = read_string();
+                    l_strName = read_string();
+                    m_oRecursiveRepId[l_iKindPos] = l_strId;
+                    StructMember[] l_arStructMembers = new StructMember[read_ulong()];
+                    for (l_i = 0; l_i < l_arStructMembers.Length; l_i++)
+                    {
+                        l_arStructMembers[l_i] = new StructMember(read_string(), read_TypeCode(), null);
+                    }
+                    EndEncapsulation();
+                    if (l_oKind == TCKind.tk_struct)
+                    {
+                        l_oTc = m_oORB.create_struct_tc(l_strId, l_strName, l_arStructMembers);
+                    }
+                    else
+                    {
+                        l_oTc = m_oORB.create_exception_tc(l_strId, l_strName, l_arStructMembers);
+                    }
+                    break;
+
+                case TCKind.tk_union:
+                    StartEncapsulation();
+                    l_strId = read_string();
+                    l_strName = read_string();
+                    m_oRecursiveRepId[l_iKindPos] = l_strId;
+                    TypeCode l_oDiscriminator = read_TypeCode();
+                    TypeCode l_oLabelType = l_oDiscriminator;
+                    while (l_oLabelType.kind() == TCKind.tk_alias)
+                    {
+                        l_oLabelType = l_oLabelType.content_type();
+                    }
+                    int l_iDefaultIndex = read_long();
+                    UnionMember[] l_arUnionMembers = new UnionMember[read_ulong()];
+                    for (l_i = 0; l_i < l_arUnionMembers.Length; l_i++)
+                    {
+                        // every label is a value of the discriminator type, the default one too
+                        Any l_oLabel = m_oORB.create_any();
+                        l_oLabel.read_value(this, l_oLabelType);
+                        if (l_i == l_iDefaultIndex)
+                        {
+                            // the default label of a TypeCode is the octet 0
+                            l_oLabel.insert_octet(0);
+                        }
+                        l_arUnionMembers[l_i] = new UnionMember(read_string(), l_oLabel, read_TypeCode(), null);
+                    }
+                    EndEncapsulation();
+                    l_oTc = m_oORB.create_union_tc(l_strId, l_strName, l_oDiscriminator, l_arUnionMembers);
+                    break;
+
+                case TCKind.tk_enum:
+                    StartEncapsulation();
+                    l_strId = read_string();
+                    l_strName = read_string();
+                    string[] l_arEnumMembers = new string[read_ulong()];
+                    for (l_i = 0; l_i < l_arEnumMembers.Length; l_i++)
+                    {
+                        l_arEnumMembers[l_i] = read_string();
+                    }
+                    EndEncapsulation();
+                    l_oTc = m_oORB.create_enum_tc(l_strId, l_strName, l_arEnumMembers);
+                    break;
+
+                case TCKind.tk_sequence:
+                case TCKind.tk_array:
+                    StartEncapsulation();
+                    l_oContent = read_TypeCode();
+                    int l_iLength = (int) read_ulong();
+                    EndEncapsulation();
+                    if (l_oKind == TCKind.tk_sequence)
+                    {
+                        l_oTc = m_oORB.create_sequence_tc(l_iLength, l_oContent);
+                    }
+                    else
+                    {
+                        l_oTc = m_oORB.create_array_tc(l_iLength, l_oContent);
+                    }
+                    break;
+
+                case TCKind.tk_alias:
+                case TCKind.tk_value_box:
+                    StartEncapsulation();
+                    l_strId = read_string();
+                    l_strName = read_string();
+                    m_oRecursiveRepId[l_iKindPos] = l_strId;
+                    l_oContent = read_TypeCode();
+                    EndEncapsulation();
+                    if (l_oKind == TCKind.tk_alias)
+                    {
+                        l_oTc = m_oORB.create_alias_tc(l_strId, l_strName, l_oContent);
+                    }
+                    else
+                    {
+                        l_oTc = m_oORB.create_value_box_tc(l_strId, l_strName, l_oContent);
+                    }
+                    break;
+
+                case TCKind.tk_value:
+                    StartEncapsulation();
+                    l_strId = read_string();
+                    l_strName = read_string();
+                    m_oRecursiveRepId[l_iKindPos] = l_strId;
+                    short l_sModifier = read_short();
+                    TypeCode l_oConcreteBase = read_TypeCode();
+                    ValueMember[] l_arValueMembers = new ValueMember[read_ulong()];
+                    for (l_i = 0; l_i < l_arValueMembers.Length; l_i++)
+                    {
+                        string l_strMemberName = read_string();
+                        TypeCode l_oMemberType = read_TypeCode();
+                        l_arValueMembers[l_i] = new ValueMember(l_strMemberName, "", l_strId, "", l_oMemberType, null, read_short());
+                    }
+                    EndEncapsulation();
+                    // a concrete base of kind tk_null means: none
+                    l_oTc = m_oORB.create_value_tc(l_strId, l_strName, l_sModifier, l_oConcreteBase, l_arValueMembers);
+                    break;
+
+                default:
+                    throw new MARSHAL("Cannot handle TypeCode with kind: " + l_iKind);
+            }
+
+            // a later indirection to this position is a repeated TypeCode
+            m_oRecursiveRepId[l_iKindPos] = l_oTc;
+            if (l_strId != null)
+            {
+                // for the values of recursive TypeCodes (read_AnyValue)
+                m_oRecursiveTCMap[l_strId] = l_oTc;
+            }
+            return l_oTc;
+        }
+
         #region read __array methods
 
         // allgemeine CORBA Methoden  siehe. OMG IDL to C++ March 1999, Table 1-18 und 1-19.

@@ -195,6 +195,7 @@ namespace Dralevik.CORBA.Impl {
          m_oMemberType[i] = members[i].type;
          m_oMemberVisibility[i] = members[i].access;
        }
+       m_iMemberCount = m_oMemberCount; m_strMemberName = m_oMemberName; m_tcMemberType = m_oMemberType;
      }
   
      private static TypeCode get_primitive_tc(TCKind a_eKind) {

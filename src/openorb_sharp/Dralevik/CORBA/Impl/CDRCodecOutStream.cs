@@ -534,7 +534,7 @@ namespace Dralevik.CORBA.Impl
 						else
 						{
 							write_long((int) l_oKind);
-							l_iBackupPos = m_oBuffer.WriteCursorPos;
+							l_iBackupPos = AbsPos;
 							m_oRecursiveRepId.Add(a_oTc.id(), l_iBackupPos);
 							m_oRecursiveTCMap[a_oTc.id()] = a_oTc;
 							// for backward ref
@@ -578,7 +578,7 @@ namespace Dralevik.CORBA.Impl
 						else
 						{
 							write_long((int) l_oKind);
-							m_oRecursiveRepId.Add(a_oTc.id(), m_oBuffer.WriteCursorPos);
+							m_oRecursiveRepId.Add(a_oTc.id(), AbsPos);
 							m_oRecursiveTCMap[a_oTc.id()] = a_oTc;
 							// for backward ref
 							StartEncapsulation();
@@ -592,8 +592,8 @@ namespace Dralevik.CORBA.Impl
 							{
 								if (l_i == a_oTc.default_index())
 								{
-									// default label value
-									write_octet( 0 );
+									// default label value: a zero of the discriminator type
+									write_AnyValue(a_oTc.discriminator_type(), new CDRCodecInStream(m_oORB, true, new byte[8]));
 								}
 								else
 								{
@@ -657,7 +657,7 @@ namespace Dralevik.CORBA.Impl
 						{
 							// for backward ref
 							write_long((int) l_oKind);
-							m_oRecursiveRepId.Add(a_oTc.id(), (m_oBuffer.WriteCursorPos));
+							m_oRecursiveRepId.Add(a_oTc.id(), (AbsPos));
 							m_oRecursiveTCMap[a_oTc.id()] = a_oTc;
 							StartEncapsulation();
 							write_string(a_oTc.id());
@@ -680,7 +680,7 @@ namespace Dralevik.CORBA.Impl
 					case TCKind.tk_value_box: 
 
 						write_long((int) l_oKind);
-						m_oRecursiveRepId.Add(a_oTc.id(), m_oBuffer.WriteCursorPos);
+						m_oRecursiveRepId[a_oTc.id()] = AbsPos;
 						m_oRecursiveTCMap[a_oTc.id()] = a_oTc;
 						StartEncapsulation();
 						write_string(a_oTc.id());
