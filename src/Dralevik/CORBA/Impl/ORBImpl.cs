@@ -375,8 +375,10 @@ namespace Dralevik.CORBA.Impl
 
 		public TypeCode get_primitive_tc(TCKind a_tcKind)
 		{
-			if ((a_tcKind > TCKind.tk_objref && a_tcKind < TCKind.tk_string) || (a_tcKind > TCKind.tk_string && a_tcKind < TCKind.tk_longlong) || a_tcKind > TCKind.tk_wstring)
+			if ((a_tcKind > TCKind.tk_Principal && a_tcKind < TCKind.tk_string) || (a_tcKind > TCKind.tk_string && a_tcKind < TCKind.tk_longlong) || a_tcKind > TCKind.tk_wstring)
 				throw new BAD_PARAM("Not a primitive kind: " + a_tcKind);
+			if (a_tcKind == TCKind.tk_string || a_tcKind == TCKind.tk_wstring)
+				return new TypeCodeImpl(a_tcKind, 0);
 			return TypeCodeImpl.get_primitive_tc(a_tcKind);
 		}
 
