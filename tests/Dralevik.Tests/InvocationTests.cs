@@ -1,0 +1,265 @@
+using System;
+using System.Threading;
+using Dralevik.CORBA;
+using Dralevik.CORBA.portable;
+using Dralevik.CosNaming;
+using Dralevik.CosNaming.NamingContextPackage;
+using Dralevik.PortableServer;
+using Xunit;
+
+namespace Dralevik.Tests
+{
+	/// Remote and collocated calls over IIOP: a hand-written servant and stub, as a program's IDL mapping would make them.
+	public class InvocationTests
+	{
+		const string ID = "IDL:dralevik/Test/Echo:1.0";
+
+		/// "echo"(string, octets) -> string, octets reversed; "user" raises NotFound; "sys" raises BAD_PARAM; "note" is oneway; "sleep"(ms).
+		class Echo : Servant, InvokeHandler
+		{
+			public string m_strNote;
+			public ManualResetEventSlim m_oNoted = new ManualResetEventSlim();
+
+			public override string[] _all_interfaces(POA a_oPoa, byte[] a_oid)
+			{
+				return new string[] { ID };
+			}
+
+			public OutputStream _invoke(string a_strOp, InputStream a_in, ResponseHandler a_resh)
+			{
+				OutputStream outp;
+				switch (a_strOp)
+				{
+					case "echo":
+						string str = a_in.read_string();
+						byte[] data = new byte[a_in.read_ulong()];
+						a_in.read_octet_array(data, 0, data.Length);
+						Array.Reverse(data);
+						outp = a_resh.createReply();
+						outp.write_string(str + "!");
+						outp.write_ulong((uint)data.Length);
+						outp.write_octet_array(data, 0, data.Length);
+						return outp;
+					case "user":
+						outp = a_resh.createExceptionReply();
+						NotFoundHelper.write(outp, new NotFound(NotFoundReason.not_context, new NameComponent[] { new NameComponent("a", "b") }));
+						return outp;
+					case "sys":
+						throw new BAD_PARAM(7, CompletionStatus.COMPLETED_NO);
+					case "note":
+						m_strNote = a_in.read_string();
+						Thread.Sleep(300);
+						m_oNoted.Set();
+						return null;
+					case "sleep":
+						Thread.Sleep(a_in.read_long());
+						return a_resh.createReply();
+				}
+				throw new BAD_OPERATION();
+			}
+		}
+
+		class EchoStub : ObjectImpl
+		{
+			public EchoStub(Dralevik.CORBA.Object a_obj)
+			{
+				_set_delegate(((ObjectImpl)a_obj)._get_delegate());
+			}
+
+			public override string[] _ids()
+			{
+				return new string[] { ID };
+			}
+
+			public string echo(string a_str, ref byte[] a_data)
+			{
+				while (true)
+				{
+					try
+					{
+						OutputStream outp = _request("echo", true);
+						outp.write_string(a_str);
+						outp.write_ulong((uint)a_data.Length);
+						outp.write_octet_array(a_data, 0, a_data.Length);
+						InputStream inp = _invoke(outp);
+						string res = inp.read_string();
+						a_data = new byte[inp.read_ulong()];
+						inp.read_octet_array(a_data, 0, a_data.Length);
+						return res;
+					}
+					catch (RemarshalException)
+					{
+					}
+				}
+			}
+
+			public void call(string a_strOp, bool a_bResp, Action<OutputStream> a_args)
+			{
+				while (true)
+				{
+					try
+					{
+						OutputStream outp = _request(a_strOp, a_bResp);
+						a_args?.Invoke(outp);
+						_invoke(outp);
+						return;
+					}
+					catch (RemarshalException)
+					{
+					}
+					catch (Dralevik.CORBA.portable.ApplicationException ae)
+					{
+						if (ae.getId() == NotFoundHelper.id())
+							throw NotFoundHelper.read(ae.getInputStream());
+						throw new MARSHAL(ae.getId());
+					}
+				}
+			}
+		}
+
+		/// Serves an Echo on a new ORB; gives the server ORB, the servant and the IOR.
+		static ORB Serve(out Echo a_oEcho, out string a_strIor, params string[] a_args)
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root, a_args);
+			a_oEcho = new Echo();
+			root.activate_object(a_oEcho);
+			a_strIor = orb.object_to_string(root.servant_to_reference(a_oEcho));
+			return orb;
+		}
+
+		static void Calls(EchoStub a_oStub, int a_iCount, int a_iSize)
+		{
+			for (int i = 0; i < a_iCount; i++)
+			{
+				byte[] data = new byte[a_iSize];
+				new Random(i).NextBytes(data);
+				byte[] back = data;
+				Assert.Equal("x" + i + "!", a_oStub.echo("x" + i, ref back));
+				Array.Reverse(back);
+				Assert.Equal(data, back);
+			}
+		}
+
+		[Fact]
+		public void TwoWayCallsToAnotherOrbShareOneConnection()
+		{
+			Echo echo;
+			string ior;
+			POA croot;
+			ORB srv = Serve(out echo, out ior);
+			ORB clt = Peers.StartOrb(out croot);
+			try
+			{
+				EchoStub stub = new EchoStub(clt.string_to_object(ior));
+				Calls(stub, 20, 100);
+				EchoStub other = new EchoStub(clt.string_to_object(ior));
+				Calls(other, 2, 10);
+				Assert.Same(((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Connection, ((Dralevik.CORBA.Impl.ObjectBaseImpl)other._get_delegate()).object_reference().Connection);
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
+		}
+
+		[Fact]
+		public void TwoWayCallToAnObjectOfTheCallersOwnOrb()
+		{
+			Echo echo;
+			string ior;
+			ORB orb = Serve(out echo, out ior);
+			try
+			{
+				EchoStub stub = new EchoStub(orb.string_to_object(ior));
+				Calls(stub, 5, 100);
+				Assert.IsType<Dralevik.CORBA.Impl.CltConInterORB>(((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Connection);
+				stub.call("note", false, o => o.write_string("own"));
+				Calls(stub, 1, 10);
+				Assert.True(echo.m_oNoted.Wait(2000));
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
+
+		/// Runs a_test with a stub on an Echo served by another ORB.
+		static void Remote(string[] a_srvArgs, string[] a_cltArgs, Action<EchoStub, Echo> a_test)
+		{
+			Echo echo;
+			string ior;
+			POA croot;
+			ORB srv = Serve(out echo, out ior, a_srvArgs);
+			ORB clt = Peers.StartOrb(out croot, a_cltArgs);
+			try
+			{
+				a_test(new EchoStub(clt.string_to_object(ior)), echo);
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
+		}
+
+		[Fact]
+		public void ExceptionsArriveAsRaised()
+		{
+			Remote(new string[0], new string[0], (stub, echo) =>
+			{
+				NotFound nf = Assert.Throws<NotFound>(() => stub.call("user", true, null));
+				Assert.Equal(NotFoundReason.not_context, nf.why);
+				Assert.Equal("b", nf.rest_of_name[0].kind);
+				BAD_PARAM bp = Assert.Throws<BAD_PARAM>(() => stub.call("sys", true, null));
+				Assert.Equal(7u, bp.minor);
+				Assert.Throws<BAD_OPERATION>(() => stub.call("nosuch", true, null));
+				Calls(stub, 1, 10);
+			});
+		}
+
+		[Fact]
+		public void OnewayDoesNotWait()
+		{
+			Remote(new string[0], new string[0], (stub, echo) =>
+			{
+				int start = Environment.TickCount;
+				stub.call("note", false, o => o.write_string("hi"));
+				Assert.True(Environment.TickCount - start < 250);
+				Assert.True(echo.m_oNoted.Wait(2000));
+				Assert.Equal("hi", echo.m_strNote);
+				Calls(stub, 1, 10);
+			});
+		}
+
+		[Fact]
+		public void ReceiveTimeoutGivesCommFailure()
+		{
+			Remote(new string[0], new string[] { "-CltRecTimeout", "300" }, (stub, echo) =>
+			{
+				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(1500)));
+			});
+		}
+
+		[Theory]
+		[InlineData("-IIOPVers 1.0 -BigEndi TRUE", "")]
+		[InlineData("-IIOPVers 1.1", "-BigEndi TRUE")]
+		[InlineData("-BigEndi TRUE", "-IIOPVers 1.1 -BigEndi FALSE")]
+		[InlineData("", "-IIOPVers 1.0 -BigEndi TRUE")]
+		public void VersionsAndByteOrdersInteroperate(string a_strSrv, string a_strClt)
+		{
+			Remote(a_strSrv.Split(' ', StringSplitOptions.RemoveEmptyEntries), a_strClt.Split(' ', StringSplitOptions.RemoveEmptyEntries), (stub, echo) =>
+			{
+				Calls(stub, 2, 1000);
+				Assert.Throws<NotFound>(() => stub.call("user", true, null));
+			});
+		}
+
+		[Fact]
+		public void MegabyteArgumentAndResultCrossWhole()
+		{
+			Remote(new string[0], new string[0], (stub, echo) => Calls(stub, 2, 1 << 20));
+		}
+	}
+}
