@@ -212,7 +212,13 @@ namespace Dralevik.CORBA.Impl
 
 		public override bool is_equivalent(Object self, Object other) 
 		{
-			return(((ObjectImpl)self)._get_delegate().Equals(((ObjectImpl)other)._get_delegate()));
+			return(addressKey() == ((ObjectBaseImpl)((ObjectImpl)other)._get_delegate()).addressKey());
+		}
+
+		/// Host, port and object key: the same for every reference to one object.
+		private string addressKey()
+		{
+			return(m_ObjRef.HostName + ":" + m_ObjRef.Port + "/" + Convert.ToHexString(m_ObjRef.get_OBJKEY() ?? new byte[0]));
 		}
 
 		public override bool non_existent(Object self) 
@@ -241,6 +247,10 @@ namespace Dralevik.CORBA.Impl
 				{
 					continue;
 				}
+				catch (OBJECT_NOT_EXIST)
+				{
+					return(true);
+				}
 				break;
 			}
 			return(value);
@@ -248,7 +258,7 @@ namespace Dralevik.CORBA.Impl
 
 		public override int hash(Object self, int maximum) 
 		{
-			return m_ObjRef.GetHashCode();
+			return (int)((uint)addressKey().GetHashCode() % ((uint)maximum + 1));
 		}
 
 		public override Object duplicate(Object self) 

@@ -261,5 +261,33 @@ namespace Dralevik.Tests
 		{
 			Remote(new string[0], new string[0], (stub, echo) => Calls(stub, 2, 1 << 20));
 		}
+
+		[Fact]
+		public void PseudoOperationsOnARemoteReference()
+		{
+			Remote(new string[0], new string[0], (stub, echo) =>
+			{
+				Assert.True(stub._is_a(ID));
+				Assert.False(stub._is_a("IDL:dralevik/Test/Other:1.0"));
+				Assert.False(stub._non_existent());
+				ORB clt = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().ORB;
+				EchoStub same = new EchoStub(clt.string_to_object(clt.object_to_string(stub)));
+				Assert.True(stub._is_equivalent(same));
+				Assert.Equal(stub._hash(1000), same._hash(1000));
+				Assert.InRange(stub._hash(10), 0, 10);
+			});
+		}
+
+		[Fact]
+		public void UnknownObjectKeyGivesObjectNotExist()
+		{
+			Remote(new string[0], new string[0], (stub, echo) =>
+			{
+				ORB clt = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().ORB;
+				EchoStub none = new EchoStub(clt.string_to_object("corbaloc::1.2@127.0.0.1:" + ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Port + "/NoSuchKey"));
+				Assert.Throws<OBJECT_NOT_EXIST>(() => none.call("echo", true, null));
+				Assert.True(none._non_existent());
+			});
+		}
 	}
 }
