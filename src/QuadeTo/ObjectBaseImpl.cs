@@ -50,7 +50,13 @@ namespace Dralevik.CORBA.Impl
 			catch (ForwardRequest fr) 
 			{
 				m_ObjRef.getOrb().Debug.WriteLine(2, "Rec: Dralevik.PortableServer.ForwardRequest");
-				throw fr;
+				if (!m_ObjRef.getOrb().prop.m_bHoldForwardCon)
+				{
+					m_ObjRef.ORB.CltConMng.disconnect(m_ObjRef);
+				}
+				// the stub marshals its request again, to the new target
+				m_ObjRef = ((ObjectBaseImpl)((ObjectImpl)fr.forward_reference)._get_delegate()).object_reference();
+				throw new RemarshalException();
 			} 
 			catch (Dralevik.CORBA.portable.ApplicationException ae) 
 			{

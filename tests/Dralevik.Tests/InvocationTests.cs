@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
@@ -186,7 +189,7 @@ namespace Dralevik.Tests
 		}
 
 		/// Runs a_test with a stub on an Echo served by another ORB.
-		static void Remote(string[] a_srvArgs, string[] a_cltArgs, Action<EchoStub, Echo> a_test)
+		static void Remote(string[] a_srvArgs, string[] a_cltArgs, Action<ORB, EchoStub, Echo> a_test)
 		{
 			Echo echo;
 			string ior;
@@ -195,7 +198,7 @@ namespace Dralevik.Tests
 			ORB clt = Peers.StartOrb(out croot, a_cltArgs);
 			try
 			{
-				a_test(new EchoStub(clt.string_to_object(ior)), echo);
+				a_test(clt, new EchoStub(clt.string_to_object(ior)), echo);
 			}
 			finally
 			{
@@ -207,7 +210,7 @@ namespace Dralevik.Tests
 		[Fact]
 		public void ExceptionsArriveAsRaised()
 		{
-			Remote(new string[0], new string[0], (stub, echo) =>
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
 				NotFound nf = Assert.Throws<NotFound>(() => stub.call("user", true, null));
 				Assert.Equal(NotFoundReason.not_context, nf.why);
@@ -222,7 +225,7 @@ namespace Dralevik.Tests
 		[Fact]
 		public void OnewayDoesNotWait()
 		{
-			Remote(new string[0], new string[0], (stub, echo) =>
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
 				int start = Environment.TickCount;
 				stub.call("note", false, o => o.write_string("hi"));
@@ -236,7 +239,7 @@ namespace Dralevik.Tests
 		[Fact]
 		public void ReceiveTimeoutGivesCommFailure()
 		{
-			Remote(new string[0], new string[] { "-CltRecTimeout", "300" }, (stub, echo) =>
+			Remote(new string[0], new string[] { "-CltRecTimeout", "300" }, (clt, stub, echo) =>
 			{
 				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(1500)));
 			});
@@ -249,7 +252,7 @@ namespace Dralevik.Tests
 		[InlineData("", "-IIOPVers 1.0 -BigEndi TRUE")]
 		public void VersionsAndByteOrdersInteroperate(string a_strSrv, string a_strClt)
 		{
-			Remote(a_strSrv.Split(' ', StringSplitOptions.RemoveEmptyEntries), a_strClt.Split(' ', StringSplitOptions.RemoveEmptyEntries), (stub, echo) =>
+			Remote(a_strSrv.Split(' ', StringSplitOptions.RemoveEmptyEntries), a_strClt.Split(' ', StringSplitOptions.RemoveEmptyEntries), (clt, stub, echo) =>
 			{
 				Calls(stub, 2, 1000);
 				Assert.Throws<NotFound>(() => stub.call("user", true, null));
@@ -259,18 +262,17 @@ namespace Dralevik.Tests
 		[Fact]
 		public void MegabyteArgumentAndResultCrossWhole()
 		{
-			Remote(new string[0], new string[0], (stub, echo) => Calls(stub, 2, 1 << 20));
+			Remote(new string[0], new string[0], (clt, stub, echo) => Calls(stub, 2, 1 << 20));
 		}
 
 		[Fact]
 		public void PseudoOperationsOnARemoteReference()
 		{
-			Remote(new string[0], new string[0], (stub, echo) =>
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
 				Assert.True(stub._is_a(ID));
 				Assert.False(stub._is_a("IDL:dralevik/Test/Other:1.0"));
 				Assert.False(stub._non_existent());
-				ORB clt = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().ORB;
 				EchoStub same = new EchoStub(clt.string_to_object(clt.object_to_string(stub)));
 				Assert.True(stub._is_equivalent(same));
 				Assert.Equal(stub._hash(1000), same._hash(1000));
@@ -281,13 +283,50 @@ namespace Dralevik.Tests
 		[Fact]
 		public void UnknownObjectKeyGivesObjectNotExist()
 		{
-			Remote(new string[0], new string[0], (stub, echo) =>
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
-				ORB clt = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().ORB;
 				EchoStub none = new EchoStub(clt.string_to_object("corbaloc::1.2@127.0.0.1:" + ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Port + "/NoSuchKey"));
 				Assert.Throws<OBJECT_NOT_EXIST>(() => none.call("echo", true, null));
 				Assert.True(none._non_existent());
 			});
+		}
+
+		[Fact]
+		public void LocationForwardFromOmniMapperIsFollowed()
+		{
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
+			{
+				string cfg = Path.GetTempFileName();
+				File.WriteAllText(cfg, "Echo " + clt.object_to_string(stub) + "\n");
+				int port = Peers.FreePort();
+				Process mapper = Process.Start(new ProcessStartInfo("omniMapper", "-port " + port + " -config " + cfg) { RedirectStandardOutput = true });
+				try
+				{
+					for (int i = 0; i < 50 && !Listens(port); i++)
+						Thread.Sleep(50);
+					EchoStub fwd = new EchoStub(clt.string_to_object("corbaloc::127.0.0.1:" + port + "/Echo"));
+					Calls(fwd, 2, 10);
+				}
+				finally
+				{
+					mapper.Kill();
+					mapper.WaitForExit();
+					File.Delete(cfg);
+				}
+			});
+		}
+
+		static bool Listens(int a_iPort)
+		{
+			try
+			{
+				new TcpClient("127.0.0.1", a_iPort).Close();
+				return true;
+			}
+			catch (SocketException)
+			{
+				return false;
+			}
 		}
 	}
 }
