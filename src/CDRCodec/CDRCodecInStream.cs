@@ -1634,6 +1634,9 @@ namespace Dralevik.CORBA.Impl
             oBuffer.ReadCursorPos = 12;
             uint retVal = 0;
 
+            // a LocateReply starts with its request id in every version
+            if (oBuffer.getStream()[7] == (byte)MsgType_1_1.LocateReply)
+                return this.read_ulong();
             switch (PDUTool.getGIOPMinor(oBuffer.getStream()))
             {
                 case 0:

@@ -93,9 +93,8 @@ namespace Dralevik.CORBA.Impl
 					m_oObj.object_reference().AdressingMode = this.read_short();
 					return;
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_FORWARD_PERM:
-					throw new NO_IMPLEMENT("GIOP.LocateStatusType_1_2.OBJECT_FORWARD_PERM");
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_FORWARD:
-					throw new NO_IMPLEMENT(".LocateStatusType_1_2.OBJECT_FORWARD");
+					throw new Dralevik.PortableServer.ForwardRequest(this.read_Object());
 				case Dralevik.GIOP.LocateStatusType_1_2.UNKNOWN_OBJECT:
 					throw new OBJECT_NOT_EXIST();
 				case Dralevik.GIOP.LocateStatusType_1_2.LOC_SYSTEM_EXCEPTION:

@@ -31,6 +31,17 @@ namespace Dralevik.CORBA.Impl
 
 		public override OutputStream request(Object self, String a_strOperation, bool a_bResponseExpected) 
 		{
+			if (m_ObjRef.Connection == null && m_ObjRef.ORB.prop.m_bLocateRequest)
+			{
+				try
+				{
+					new PDULocateRequestOutStream(this).send();
+				}
+				catch (ForwardRequest fr)
+				{
+					forward(fr);
+				}
+			}
 			return new PDURequestOutStream(this, a_strOperation, a_bResponseExpected);
 		}
        
@@ -50,13 +61,7 @@ namespace Dralevik.CORBA.Impl
 			catch (ForwardRequest fr) 
 			{
 				m_ObjRef.getOrb().Debug.WriteLine(2, "Rec: Dralevik.PortableServer.ForwardRequest");
-				if (!m_ObjRef.getOrb().prop.m_bHoldForwardCon)
-				{
-					m_ObjRef.ORB.CltConMng.disconnect(m_ObjRef);
-				}
-				// the stub marshals its request again, to the new target
-				m_ObjRef = ((ObjectBaseImpl)((ObjectImpl)fr.forward_reference)._get_delegate()).object_reference();
-				throw new RemarshalException();
+				forward(fr);
 			} 
 			catch (Dralevik.CORBA.portable.ApplicationException ae) 
 			{
@@ -69,6 +74,17 @@ namespace Dralevik.CORBA.Impl
 				throw e;
 			}
 			return (returnValue); 
+		}
+
+		/// Switches to the forwarded reference; the stub marshals its request again, to the new target.
+		private void forward(ForwardRequest a_fr)
+		{
+			if (!m_ObjRef.getOrb().prop.m_bHoldForwardCon)
+			{
+				m_ObjRef.ORB.CltConMng.disconnect(m_ObjRef);
+			}
+			m_ObjRef = ((ObjectBaseImpl)((ObjectImpl)a_fr.forward_reference)._get_delegate()).object_reference();
+			throw new RemarshalException();
 		}
 
 		public override void printIOR(Object self)

@@ -291,10 +291,12 @@ namespace Dralevik.Tests
 			});
 		}
 
-		[Fact]
-		public void LocationForwardFromOmniMapperIsFollowed()
+		[Theory]
+		[InlineData("-LocReq FALSE")]
+		[InlineData("-LocReq TRUE")]
+		public void LocationForwardFromOmniMapperIsFollowed(string a_strClt)
 		{
-			Remote(new string[0], new string[0], (clt, stub, echo) =>
+			Remote(new string[0], a_strClt.Split(' '), (clt, stub, echo) =>
 			{
 				string cfg = Path.GetTempFileName();
 				File.WriteAllText(cfg, "Echo " + clt.object_to_string(stub) + "\n");
