@@ -58,7 +58,7 @@ namespace Dralevik.CORBA.Impl
     }
     private void LocateRequest(SrvMsg a_oMsg)
     {
-      PDULocateRequestInStream oPDU = new PDULocateRequestInStream(m_oOrb,a_oMsg.MsgStream,a_oMsg.SrvCon);
+      PDULocateRequestInStream oPDU = new PDULocateRequestInStream(m_oOrb,a_oMsg.MsgStream,a_oMsg.InterOrbHdl==-1 ? (object)a_oMsg.SrvCon : a_oMsg.InterOrbHdl);
       oPDU.createPDUReply(LocateStatusType_1_2.OBJECT_HERE);
       oPDU.reply();
     }

@@ -172,7 +172,7 @@ namespace Dralevik.Tests
 		{
 			Echo echo;
 			string ior;
-			ORB orb = Serve(out echo, out ior);
+			ORB orb = Serve(out echo, out ior, "-LocReq", "TRUE");
 			try
 			{
 				EchoStub stub = new EchoStub(orb.string_to_object(ior));
