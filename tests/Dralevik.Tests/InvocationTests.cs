@@ -330,5 +330,53 @@ namespace Dralevik.Tests
 				return false;
 			}
 		}
+
+		[Fact]
+		public void FragmentedGiop12RequestIsReassembled()
+		{
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
+			{
+				Dralevik.CORBA.Impl.ObjectReference oref = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference();
+				// GIOP 1.2 Request body, little endian: header fields, then the arguments at an 8-aligned offset
+				MemoryStream body = new MemoryStream();
+				BinaryWriter w = new BinaryWriter(body);
+				Action<int> align = n => { while ((body.Length + 12) % n != 0) w.Write((byte)0); };
+				w.Write(5u); w.Write((byte)3); w.Write(new byte[3]); w.Write((short)0); align(4);
+				w.Write((uint)oref.get_OBJKEY().Length); w.Write(oref.get_OBJKEY()); align(4);
+				w.Write(5u); w.Write("echo\0".ToCharArray()); align(4); w.Write(0u); align(8);
+				w.Write(5u); w.Write("frag\0".ToCharArray()); align(4); w.Write(100u); w.Write(new byte[99]); w.Write((byte)42);
+				byte[] b = body.ToArray();
+				using (TcpClient tcp = new TcpClient("127.0.0.1", int.Parse(oref.Port)))
+				{
+					NetworkStream ns = tcp.GetStream();
+					int first = b.Length / 16 * 8;
+					Send(ns, 0, 3, b[..first]);
+					Send(ns, 7, 3, BitConverter.GetBytes(5u), b[first..(first + 8)]);
+					Send(ns, 7, 1, BitConverter.GetBytes(5u), b[(first + 8)..]);
+					tcp.ReceiveTimeout = 3000;
+					byte[] reply = new byte[64];
+					int n = 0;
+					while (n < 41)
+						n += ns.Read(reply, n, reply.Length - n);
+					Assert.Equal(1, reply[7]);
+					Assert.Equal(5u, BitConverter.ToUInt32(reply, 12));
+					Assert.Equal(0u, BitConverter.ToUInt32(reply, 16));
+					Assert.Equal("frag!", System.Text.Encoding.ASCII.GetString(reply, 28, 5));
+					Assert.Equal(42, reply[40]);
+				}
+			});
+		}
+
+		/// Writes one little endian GIOP 1.2 message of a_type with a_flags (1 little endian, 2 more fragments follow).
+		static void Send(NetworkStream a_ns, byte a_type, byte a_flags, params byte[][] a_parts)
+		{
+			int len = 0;
+			foreach (byte[] p in a_parts)
+				len += p.Length;
+			a_ns.Write(new byte[] { (byte)'G', (byte)'I', (byte)'O', (byte)'P', 1, 2, a_flags, a_type });
+			a_ns.Write(BitConverter.GetBytes((uint)len));
+			foreach (byte[] p in a_parts)
+				a_ns.Write(p);
+		}
 	}
 }
