@@ -5,6 +5,8 @@ using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
+using Dralevik.CosEventChannelAdmin;
+using Dralevik.CosEventComm;
 using Dralevik.CosNaming;
 using Dralevik.CosNaming.NamingContextPackage;
 using Dralevik.PortableServer;
@@ -377,6 +379,52 @@ namespace Dralevik.Tests
 			a_ns.Write(BitConverter.GetBytes((uint)len));
 			foreach (byte[] p in a_parts)
 				a_ns.Write(p);
+		}
+
+		class Consumer : PushConsumerPOA
+		{
+			public string m_strGot;
+			public ManualResetEventSlim m_oGot = new ManualResetEventSlim();
+
+			public override void push(Any a_data)
+			{
+				m_strGot = a_data.extract_string();
+				m_oGot.Set();
+			}
+		}
+
+		[Fact]
+		public void OmniEventsPushesToAConsumerServedHere()
+		{
+			string dir = Directory.CreateTempSubdirectory().FullName;
+			int port = Peers.FreePort();
+			Process events = Process.Start(new ProcessStartInfo("omniEvents", "-f -p " + port + " -l " + dir + " -t " + dir + "/trace -ORBendPointPublish giop:tcp:127.0.0.1:" + port) { RedirectStandardOutput = true });
+			POA root;
+			ORB orb = Peers.StartOrb(out root);
+			try
+			{
+				for (int i = 0; i < 50 && !Listens(port); i++)
+					Thread.Sleep(50);
+				string chan = Peers.Run("eventc", "-v corbaloc::127.0.0.1:" + port + "/omniEvents").Split('\n')[0].Trim();
+				EventChannel channel = EventChannelHelper.narrow(orb.string_to_object(chan));
+				Consumer consumer = new Consumer();
+				root.activate_object(consumer);
+				channel.for_consumers().obtain_push_supplier().connect_push_consumer(PushConsumerHelper.narrow(root.servant_to_reference(consumer)));
+				ProxyPushConsumer proxy = channel.for_suppliers().obtain_push_consumer();
+				proxy.connect_push_supplier(null);
+				Any any = orb.create_any();
+				any.insert_string("from omniEvents");
+				proxy.push(any);
+				Assert.True(consumer.m_oGot.Wait(3000));
+				Assert.Equal("from omniEvents", consumer.m_strGot);
+			}
+			finally
+			{
+				orb.destroy();
+				events.Kill();
+				events.WaitForExit();
+				Directory.Delete(dir, true);
+			}
 		}
 	}
 }
