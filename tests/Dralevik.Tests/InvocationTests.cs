@@ -426,5 +426,30 @@ namespace Dralevik.Tests
 				Directory.Delete(dir, true);
 			}
 		}
+
+		/// Needs Example.dll beside the tests (a ProjectReference to ../../example/Example.csproj).
+		[Fact]
+		public void ExampleProgramServesAndCallsInTwoProcesses()
+		{
+			string dll = Path.Combine(AppContext.BaseDirectory, "Example.dll");
+			string ior = Path.GetTempFileName();
+			File.Delete(ior);
+			Process srv = Process.Start(new ProcessStartInfo("dotnet", dll + " server " + ior + " -ORBEndpoint iiop://127.0.0.1:" + Peers.FreePort()) { RedirectStandardOutput = true });
+			try
+			{
+				System.Threading.Tasks.Task<string> ready = srv.StandardOutput.ReadLineAsync();
+				Assert.True(ready.Wait(5000));
+				Assert.Equal("server ready", ready.Result);
+				Assert.Equal("event 1 from ExampleServer", Peers.Run("dotnet", dll + " client " + ior + " -ORBEndpoint iiop://127.0.0.1:" + Peers.FreePort() + " stop").Trim());
+				Assert.True(srv.WaitForExit(5000));
+				Assert.Equal(0, srv.ExitCode);
+			}
+			finally
+			{
+				if (!srv.HasExited)
+					srv.Kill();
+				File.Delete(ior);
+			}
+		}
 	}
 }
