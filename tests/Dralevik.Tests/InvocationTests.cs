@@ -160,6 +160,14 @@ namespace Dralevik.Tests
 				Calls(stub, 20, 100);
 				EchoStub other = new EchoStub(clt.string_to_object(ior));
 				Calls(other, 2, 10);
+				System.Threading.Tasks.Task[] tasks = new System.Threading.Tasks.Task[4];
+				for (int t = 0; t < tasks.Length; t++)
+				{
+					EchoStub by = t % 2 == 0 ? stub : other;
+					int size = 100 + t;
+					tasks[t] = System.Threading.Tasks.Task.Factory.StartNew(() => Calls(by, 25, size), System.Threading.Tasks.TaskCreationOptions.LongRunning);
+				}
+				Assert.True(System.Threading.Tasks.Task.WaitAll(tasks, 5000));
 				Assert.Same(((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Connection, ((Dralevik.CORBA.Impl.ObjectBaseImpl)other._get_delegate()).object_reference().Connection);
 			}
 			finally
@@ -303,11 +311,9 @@ namespace Dralevik.Tests
 				string cfg = Path.GetTempFileName();
 				File.WriteAllText(cfg, "Echo " + clt.object_to_string(stub) + "\n");
 				int port = Peers.FreePort();
-				Process mapper = Process.Start(new ProcessStartInfo("omniMapper", "-port " + port + " -config " + cfg) { RedirectStandardOutput = true });
+				Process mapper = StartPeer("omniMapper", "-v -port " + port + " -config " + cfg, "omniMapper running");
 				try
 				{
-					for (int i = 0; i < 50 && !Listens(port); i++)
-						Thread.Sleep(50);
 					EchoStub fwd = new EchoStub(clt.string_to_object("corbaloc::127.0.0.1:" + port + "/Echo"));
 					Calls(fwd, 2, 10);
 				}
@@ -320,17 +326,15 @@ namespace Dralevik.Tests
 			});
 		}
 
-		static bool Listens(int a_iPort)
+		/// Starts an omniORB peer and waits (bounded) until it prints a line that starts with a_strReady.
+		static Process StartPeer(string a_strFile, string a_strArgs, string a_strReady)
 		{
-			try
+			Process p = Process.Start(new ProcessStartInfo(a_strFile, a_strArgs) { RedirectStandardOutput = true });
+			System.Threading.Tasks.Task<string> line;
+			while ((line = p.StandardOutput.ReadLineAsync()).Wait(5000) && line.Result != null && !line.Result.StartsWith(a_strReady))
 			{
-				new TcpClient("127.0.0.1", a_iPort).Close();
-				return true;
 			}
-			catch (SocketException)
-			{
-				return false;
-			}
+			return p;
 		}
 
 		[Fact]
@@ -403,9 +407,9 @@ namespace Dralevik.Tests
 			ORB orb = Peers.StartOrb(out root);
 			try
 			{
-				for (int i = 0; i < 50 && !Listens(port); i++)
-					Thread.Sleep(50);
-				string chan = Peers.Run("eventc", "-v corbaloc::127.0.0.1:" + port + "/omniEvents").Split('\n')[0].Trim();
+				string chan = "";
+				for (int i = 0; i < 50 && !chan.StartsWith("IOR:"); i++)
+					chan = Peers.Run("eventc", "-v corbaloc::127.0.0.1:" + port + "/omniEvents").Split('\n')[0].Trim();
 				EventChannel channel = EventChannelHelper.narrow(orb.string_to_object(chan));
 				Consumer consumer = new Consumer();
 				root.activate_object(consumer);
@@ -432,6 +436,7 @@ namespace Dralevik.Tests
 		public void ExampleProgramServesAndCallsInTwoProcesses()
 		{
 			string dll = Path.Combine(AppContext.BaseDirectory, "Example.dll");
+			Assert.True(File.Exists(dll), "Example.dll is not beside the tests: the test project needs <ProjectReference Include=\"../../example/Example.csproj\" />");
 			string ior = Path.GetTempFileName();
 			File.Delete(ior);
 			Process srv = Process.Start(new ProcessStartInfo("dotnet", dll + " server " + ior + " -ORBEndpoint iiop://127.0.0.1:" + Peers.FreePort()) { RedirectStandardOutput = true });
