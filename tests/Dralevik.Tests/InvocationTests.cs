@@ -191,6 +191,12 @@ namespace Dralevik.Tests
 				stub.call("note", false, o => o.write_string("own"));
 				Calls(stub, 1, 10);
 				Assert.True(echo.m_oNoted.Wait(2000));
+				stub.call("sys", false, null);
+				Thread.Sleep(200);
+				Calls(stub, 1, 10);
+				Assert.Throws<NotFound>(() => stub.call("user", true, null));
+				Assert.Throws<BAD_PARAM>(() => stub.call("sys", true, null));
+				Calls(stub, 1, 1 << 20);
 			}
 			finally
 			{
@@ -243,6 +249,9 @@ namespace Dralevik.Tests
 				Assert.True(echo.m_oNoted.Wait(2000));
 				Assert.Equal("hi", echo.m_strNote);
 				Calls(stub, 1, 10);
+				stub.call("sys", false, null);
+				Thread.Sleep(200);
+				Calls(stub, 3, 10);
 			});
 		}
 
@@ -343,11 +352,11 @@ namespace Dralevik.Tests
 			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
 				Dralevik.CORBA.Impl.ObjectReference oref = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference();
-				// GIOP 1.2 Request body, little endian: header fields, then the arguments at an 8-aligned offset
+				// GIOP 1.2 Request body, little endian: header fields (response flags 1, SYNC_WITH_SERVER, wants a reply), then the arguments at an 8-aligned offset
 				MemoryStream body = new MemoryStream();
 				BinaryWriter w = new BinaryWriter(body);
 				Action<int> align = n => { while ((body.Length + 12) % n != 0) w.Write((byte)0); };
-				w.Write(5u); w.Write((byte)3); w.Write(new byte[3]); w.Write((short)0); align(4);
+				w.Write(5u); w.Write((byte)1); w.Write(new byte[3]); w.Write((short)0); align(4);
 				w.Write((uint)oref.get_OBJKEY().Length); w.Write(oref.get_OBJKEY()); align(4);
 				w.Write(5u); w.Write("echo\0".ToCharArray()); align(4); w.Write(0u); align(8);
 				w.Write(5u); w.Write("frag\0".ToCharArray()); align(4); w.Write(100u); w.Write(new byte[99]); w.Write((byte)42);

@@ -106,6 +106,11 @@ namespace Dralevik.CORBA.Impl
 		}
 		public void reply()
 		{
+			// a oneway request gets no reply, not even for an exception
+			if (!m_bResponseExpected)
+			{
+				return;
+			}
 			if (m_oSystemException != null) 
 			{ 
 				m_oReply = createPDUReply(ReplyStatusType_1_2.SYSTEM_EXCEPTION);
@@ -152,7 +157,7 @@ namespace Dralevik.CORBA.Impl
 					RequestHeader_1_2 srvRequestInfo_1_2  = RequestHeader_1_2Helper.read(this);
 					m_oRequestHeader = srvRequestInfo_1_2;
 					m_uiRequestId		= srvRequestInfo_1_2.request_id;
-					if (srvRequestInfo_1_2.response_flags == 3) {  m_bResponseExpected	= true; }else{ m_bResponseExpected = false; }
+					if ((srvRequestInfo_1_2.response_flags & 1) != 0) {  m_bResponseExpected	= true; }else{ m_bResponseExpected = false; }
 					extractContextInfos(m_oORB, srvRequestInfo_1_2.service_context);
 					switch (srvRequestInfo_1_2.target.discriminator)
 					{
