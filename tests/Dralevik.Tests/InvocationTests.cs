@@ -177,31 +177,48 @@ namespace Dralevik.Tests
 			}
 		}
 
-		[Fact]
-		public void TwoWayCallToAnObjectOfTheCallersOwnOrb()
+		/// Runs a_test with a stub on an Echo served by the caller's own ORB (the InterORB path).
+		static void Local(Action<EchoStub, Echo> a_test, params string[] a_args)
 		{
 			Echo echo;
 			string ior;
-			ORB orb = Serve(out echo, out ior, "-LocReq", "TRUE");
+			ORB orb = Serve(out echo, out ior, a_args);
 			try
 			{
 				EchoStub stub = new EchoStub(orb.string_to_object(ior));
-				Calls(stub, 5, 100);
+				a_test(stub, echo);
 				Assert.IsType<Dralevik.CORBA.Impl.CltConInterORB>(((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Connection);
-				stub.call("note", false, o => o.write_string("own"));
-				Calls(stub, 1, 10);
-				Assert.True(echo.m_oNoted.Wait(2000));
-				stub.call("sys", false, null);
-				Thread.Sleep(200);
-				Calls(stub, 1, 10);
-				Assert.Throws<NotFound>(() => stub.call("user", true, null));
-				Assert.Throws<BAD_PARAM>(() => stub.call("sys", true, null));
-				Calls(stub, 1, 1 << 20);
 			}
 			finally
 			{
 				orb.destroy();
 			}
+		}
+
+		[Fact]
+		public void TwoWayCallToAnObjectOfTheCallersOwnOrb()
+		{
+			Local((stub, echo) => Calls(stub, 5, 100));
+		}
+
+		[Fact]
+		public void CollocatedErrorPathsKeepRepliesApart()
+		{
+			Local((stub, echo) =>
+			{
+				// a oneway that raises must leave no reply behind for this thread's next call
+				stub.call("sys", false, null);
+				stub.call("note", false, o => o.write_string("own"));
+				Assert.True(echo.m_oNoted.Wait(2000));
+				Calls(stub, 1, 10);
+				Assert.Throws<NotFound>(() => stub.call("user", true, null));
+				Assert.Throws<BAD_PARAM>(() => stub.call("sys", true, null));
+				Calls(stub, 1, 1 << 20);
+				// the late reply of a timed out call is not taken for the next call's
+				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(600)));
+				Thread.Sleep(500);
+				Calls(stub, 2, 10);
+			}, "-LocReq", "TRUE", "-CltRecTimeout", "300");
 		}
 
 		/// Runs a_test with a stub on an Echo served by another ORB.

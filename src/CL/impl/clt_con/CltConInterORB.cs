@@ -46,12 +46,19 @@ namespace Dralevik.CORBA.Impl
 			int iInterORBHdl = Dralevik.MCSystem.Threading.Thread.CurrentThread.GetHashCode();
 			int iStart = Environment.TickCount;
 			byte[] oMsg;
-			while ((oMsg = m_oOrbImp.Loopback.recInterORBMsg(iInterORBHdl)) == null)
+			Buffer oBuffer;
+			do
 			{
-				if (m_oOrbImp.prop.m_iCltRecTimeOut > 0 && Environment.TickCount - iStart > m_oOrbImp.prop.m_iCltRecTimeOut)
-					throw new IOException("Timeout received");
+				while ((oMsg = m_oOrbImp.Loopback.recInterORBMsg(iInterORBHdl)) == null)
+				{
+					if (m_oOrbImp.prop.m_iCltRecTimeOut > 0 && Environment.TickCount - iStart > m_oOrbImp.prop.m_iCltRecTimeOut)
+						throw new IOException("Timeout received");
+				}
+				oBuffer = new Buffer(PDUTool.MsgIsBigEndianCoded(oMsg), oMsg);
 			}
-			return new Buffer(PDUTool.MsgIsBigEndianCoded(oMsg), oMsg);
+			// a late reply to an earlier call of this thread that timed out is dropped
+			while (new CDRCodecInStream(m_oOrbImp).getMsgId(oBuffer) != uiReplyId);
+			return oBuffer;
 		}
 	}
 }
