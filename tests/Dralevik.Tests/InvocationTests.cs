@@ -277,7 +277,10 @@ namespace Dralevik.Tests
 		{
 			Remote(new string[0], new string[] { "-CltRecTimeout", "300" }, (clt, stub, echo) =>
 			{
-				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(1500)));
+				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(800)));
+				// the reference connects again once the server is free
+				Thread.Sleep(800);
+				Calls(stub, 2, 10);
 			});
 		}
 
