@@ -286,9 +286,9 @@ namespace Dralevik.Tests
 
 		[Theory]
 		[InlineData("-IIOPVers 1.0 -BigEndi TRUE", "")]
-		[InlineData("-IIOPVers 1.1", "-BigEndi TRUE")]
+		[InlineData("-IIOPVers 1.1", "-BigEndi TRUE -LocReq TRUE")]
 		[InlineData("-BigEndi TRUE", "-IIOPVers 1.1 -BigEndi FALSE")]
-		[InlineData("", "-IIOPVers 1.0 -BigEndi TRUE")]
+		[InlineData("", "-IIOPVers 1.0 -BigEndi TRUE -LocReq TRUE")]
 		public void VersionsAndByteOrdersInteroperate(string a_strSrv, string a_strClt)
 		{
 			Remote(a_strSrv.Split(' ', StringSplitOptions.RemoveEmptyEntries), a_strClt.Split(' ', StringSplitOptions.RemoveEmptyEntries), (clt, stub, echo) =>
