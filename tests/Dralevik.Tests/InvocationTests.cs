@@ -198,7 +198,12 @@ namespace Dralevik.Tests
 		[Fact]
 		public void TwoWayCallToAnObjectOfTheCallersOwnOrb()
 		{
-			Local((stub, echo) => Calls(stub, 5, 100));
+			Local((stub, echo) =>
+			{
+				Calls(stub, 5, 100);
+				Assert.True(stub._is_a(ID));
+				Assert.False(stub._non_existent());
+			});
 		}
 
 		[Fact]
