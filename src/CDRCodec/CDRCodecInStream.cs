@@ -1292,7 +1292,7 @@ namespace Dralevik.CORBA.Impl
             {
                 // ISO 8859-1
                 case 0x00010001:
-                    retValue = System.Text.Encoding.Default.BodyName;
+                    retValue = "ISO-8859-1";
                     break;
                 case 0x00010109:
                     retValue = "UTF-16";

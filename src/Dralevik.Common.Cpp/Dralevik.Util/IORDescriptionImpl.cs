@@ -104,7 +104,7 @@ namespace Dralevik.Util
 				"@" + HostName + ":" +
 					m_oObjRefHdl.Port + "/" +
 
-					Dralevik.CORBA.Impl.PortableServer.POAImpl.ArrayToString( m_oObjRefHdl.ObjectKey );
+					Dralevik.CORBA.Impl.CorbaLoc.parseKeyFromByte( m_oObjRefHdl.ObjectKey );
 
 			}
 		}

@@ -332,7 +332,7 @@ namespace Dralevik.CORBA.Impl
 		/// </summary>
 		private IOR toIOR(string a_strIOR)
 		{
-			if (a_strIOR.StartsWith("IOR:"))			
+			if (a_strIOR.StartsWith("IOR:",StringComparison.OrdinalIgnoreCase))			
 				StringifiedToIOR(a_strIOR);
 			else
 				if (a_strIOR.StartsWith("corbaloc:"))			
@@ -387,7 +387,7 @@ namespace Dralevik.CORBA.Impl
 				{
 					//corbaname#COSNAME
 					//=> insert nameservice loc and resolve corbaloc
-					CorbaLocToIOR(m_oOrb.prop.m_strNameServiceRef);
+					m_oIOR = toIOR(m_oOrb.prop.m_strNameServiceRef);
 				}
 				else
 				{
@@ -421,13 +421,20 @@ namespace Dralevik.CORBA.Impl
 				oStream[i] = (byte)(n1 * 16 + n2);
 			}
 			CDRCodecInStream oIOStream=null;
-			oIOStream=new CDRCodecInStream(m_oOrb,true,oStream);
-			if (oIOStream.read_boolean()==true)
-				oIOStream.BigEndianess=false;
-			else
-				oIOStream.BigEndianess=true;
+			try
+			{
+				oIOStream=new CDRCodecInStream(m_oOrb,true,oStream);
+				if (oIOStream.read_boolean()==true)
+					oIOStream.BigEndianess=false;
+				else
+					oIOStream.BigEndianess=true;
 
-			m_oIOR = Dralevik.IOP.IORHelper.read(oIOStream);			
+				m_oIOR = Dralevik.IOP.IORHelper.read(oIOStream);			
+			}
+			catch (System.Exception)
+			{
+				throw new Dralevik.CORBA.INV_OBJREF("Invalid IOR:'"+a_strIORStringified+"'");
+			}
 		}
 
 		///<summary>
@@ -701,8 +708,8 @@ namespace Dralevik.CORBA.Impl
 				{
 					a_strPath=a_strPath.Remove(0,2);
 				}
-				//remove leading "/"
-				else if (a_strPath.IndexOf("/")==0)
+				//remove leading "/" before a drive letter
+				else if (a_strPath.IndexOf("/")==0 && a_strPath.IndexOf(":")==2)
 				{
 					a_strPath=a_strPath.Remove(0,1);
 				}
@@ -716,7 +723,7 @@ namespace Dralevik.CORBA.Impl
 			catch (System.Exception)
 			{
 			}
-			throw new System.ApplicationException("Can't read URL:" + a_strPath);
+			throw new Dralevik.CORBA.INV_OBJREF("Can't read URL:" + a_strPath);
 		}
 		/// <summary>
 		/// Read remote IOR from HTTP server
