@@ -103,12 +103,12 @@ namespace Dralevik.Tests
 		}
 
 		[Theory]
-		[InlineData("1.0")]
-		[InlineData("1.2")]
-		public void CatiorReadsOurIor(string a_strVers)
+		[InlineData("1.0", "true")]
+		[InlineData("1.2", "false")]
+		public void CatiorReadsOurIor(string a_strVers, string a_strBigEndian)
 		{
 			POA root;
-			ORB orb = Peers.StartOrb(out root, "-IIOPVers", a_strVers);
+			ORB orb = Peers.StartOrb(out root, "-IIOPVers", a_strVers, "-BigEndi", a_strBigEndian);
 			try
 			{
 				string ior = Serve(orb, root);
