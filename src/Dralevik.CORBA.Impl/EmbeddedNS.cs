@@ -52,7 +52,7 @@ namespace Dralevik.CORBA.Impl {
 			string path;
 			try {
 				// assume that the dll is in the same directory with the target exe.
-				path = AppDomain.CurrentDomain.BaseDirectory + "\\MCnsCore.dll";
+				path = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "MCnsCore.dll");
 				assembly = Assembly.LoadFrom(path);
 			}
 			catch {
