@@ -387,7 +387,7 @@ namespace Dralevik.CORBA.Impl
 				{
 					//corbaname#COSNAME
 					//=> insert nameservice loc and resolve corbaloc
-					CorbaLocToIOR(m_oOrb.prop.m_strNameServiceRef);
+					CorbaLocToIOR("corbaloc:rir:/NameService");
 				}
 				else
 				{
@@ -702,7 +702,7 @@ namespace Dralevik.CORBA.Impl
 					a_strPath=a_strPath.Remove(0,2);
 				}
 				//remove leading "/"
-				else if (a_strPath.IndexOf("/")==0)
+				else if (a_strPath.IndexOf("/")==0 && a_strPath.IndexOf(':')==2)
 				{
 					a_strPath=a_strPath.Remove(0,1);
 				}
