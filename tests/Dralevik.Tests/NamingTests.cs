@@ -101,6 +101,7 @@ namespace Dralevik.Tests
 		{
 			WithOrb((orb, obj, nc) =>
 			{
+				Assert.IsType<_NamingContextExtStub>(nc);
 				string ior = orb.object_to_string(obj);
 				NamingContext ctx = nc.bind_new_context(nc.to_name("t.ctx"));
 				nc.bind(nc.to_name("t.ctx/o"), obj);
