@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using Dralevik.CORBA;
+using Dralevik.CORBA.portable;
+using Dralevik.CosEventChannelAdmin;
+using Dralevik.CosEventComm;
+using Dralevik.PortableServer;
+using Xunit;
+
+namespace Dralevik.Tests
+{
+	/// CosEvent through omniEvents; CosTypedEvent between two ORBs of this process.
+	public class EventTests
+	{
+		static string m_strShim = null;
+
+		/// Push consumer servant (skeleton or tie delegate) that queues what it gets.
+		class Consumer : PushConsumerPOA, PushConsumerOperations
+		{
+			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
+			public override void push(Any a_data) { m_oGot.Add(a_data); }
+			public override void disconnect_push_consumer() { m_oGot.Add(null); }
+		}
+
+		class Supplier : PushSupplierPOA
+		{
+			public ManualResetEventSlim m_oGone = new ManualResetEventSlim();
+			public override void disconnect_push_supplier() { m_oGone.Set(); }
+		}
+
+		class PullCons : PullConsumerPOA { }
+
+		/// omniEvents on a free loopback port (its wildcard listen socket is bound to 127.0.0.1 by an LD_PRELOAD shim), data in a temp folder.
+		static Process StartEvents(out int a_iPort, out string a_strDir)
+		{
+			a_strDir = Directory.CreateTempSubdirectory("ev").FullName;
+			lock (typeof(EventTests))
+			{
+				if (m_strShim == null)
+				{
+					string c = Path.Combine(a_strDir, "lo.c");
+					File.WriteAllText(c, "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <netinet/in.h>\n"
+						+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
+						+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
+						+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, (struct sockaddr *)&b, l); }\n");
+					string so = Path.Combine(Path.GetTempPath(), "dralevik-lo-" + Environment.ProcessId + ".so");
+					Peers.Run("gcc", "-shared -fPIC -include arpa/inet.h -o " + so + " " + c + " -ldl");
+					m_strShim = so;
+				}
+			}
+			a_iPort = Peers.FreePort();
+			ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + a_iPort + " -l " + a_strDir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + a_iPort) { RedirectStandardError = true, RedirectStandardOutput = true };
+			psi.Environment["LD_PRELOAD"] = m_strShim;
+			Process p = Process.Start(psi);
+			for (int i = 0; i < 100; i++, Thread.Sleep(50))
+			{
+				try
+				{
+					new TcpClient("127.0.0.1", a_iPort).Close();
+					break;
+				}
+				catch (SocketException) { }
+			}
+			return p;
+		}
+
+		/// A new channel from omniEvents' EventChannelFactory (CosLifeCycle create_object, key "EventChannel"/"object interface").
+		static EventChannel NewChannel(ORB a_oOrb, int a_iPort)
+		{
+			ObjectImpl f = (ObjectImpl)a_oOrb.string_to_object("corbaloc::127.0.0.1:" + a_iPort + "/omniEvents");
+			OutputStream o = f._request("create_object", true);
+			o.write_ulong(1);
+			o.write_string("EventChannel");
+			o.write_string("object interface");
+			o.write_ulong(0);
+			InputStream i = f._invoke(o);
+			return EventChannelHelper.narrow(i.read_Object());
+		}
+
+		static void Stop(ORB a_oOrb, Process a_oEv, string a_strDir)
+		{
+			a_oOrb.destroy();
+			a_oEv.Kill();
+			a_oEv.WaitForExit();
+			Directory.Delete(a_strDir, true);
+		}
+
+		static Any[] Events(ORB a_oOrb)
+		{
+			Any[] a = new Any[4];
+			for (int i = 0; i < a.Length; i++)
+				a[i] = a_oOrb.create_any();
+			a[0].insert_string("first");
+			a[1].insert_long(-42);
+			a[2].insert_double(2.5);
+			a[3].insert_boolean(true);
+			return a;
+		}
+
+		static void AssertEvents(Any[] a_sent, Func<Any> a_next)
+		{
+			foreach (Any s in a_sent)
+			{
+				Any r = a_next();
+				Assert.NotNull(r);
+				Assert.True(s.type().equal(r.type()));
+				Assert.True(s.equal(r));
+			}
+		}
+
+		[Fact]
+		public void PushedEventsArriveInOrderAtPushConsumerAndTie()
+		{
+			POA root;
+			int port;
+			string dir;
+			ORB orb = Peers.StartOrb(out root);
+			Process ev = StartEvents(out port, out dir);
+			try
+			{
+				EventChannel ch = NewChannel(orb, port);
+				Consumer c1 = new Consumer(), c2 = new Consumer();
+				ProxyPushSupplier ps1 = ch.for_consumers().obtain_push_supplier(), ps2 = ch.for_consumers().obtain_push_supplier();
+				ps1.connect_push_consumer(c1._this(orb));
+				ps2.connect_push_consumer(new PushConsumerPOATie(c2)._this(orb));
+				Supplier sup = new Supplier();
+				ProxyPushConsumer pc = ch.for_suppliers().obtain_push_consumer();
+				pc.connect_push_supplier(sup._this(orb));
+				Any[] sent = Events(orb);
+				foreach (Any a in sent)
+					pc.push(a);
+				AssertEvents(sent, () => { Any r; c1.m_oGot.TryTake(out r, 3000); return r; });
+				AssertEvents(sent, () => { Any r; c2.m_oGot.TryTake(out r, 3000); return r; });
+				pc.disconnect_push_consumer();
+				Assert.True(sup.m_oGone.Wait(3000));
+				ps1.disconnect_push_supplier();
+				Any gone;
+				Assert.True(c1.m_oGot.TryTake(out gone, 3000));
+				Assert.Null(gone);
+			}
+			finally
+			{
+				Stop(orb, ev, dir);
+			}
+		}
+	}
+}
