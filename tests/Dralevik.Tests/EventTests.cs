@@ -147,5 +147,52 @@ namespace Dralevik.Tests
 				Stop(orb, ev, dir);
 			}
 		}
+
+		[Fact]
+		public void PushedEventsArriveInOrderByPullAndTryPull()
+		{
+			POA root;
+			int port;
+			string dir;
+			ORB orb = Peers.StartOrb(out root);
+			Process ev = StartEvents(out port, out dir);
+			try
+			{
+				EventChannel ch = NewChannel(orb, port);
+				ProxyPullSupplier pl = ch.for_consumers().obtain_pull_supplier();
+				pl.connect_pull_consumer(new PullCons()._this(orb));
+				ProxyPushConsumer pc = ch.for_suppliers().obtain_push_consumer();
+				pc.connect_push_supplier(null);
+				Any[] sent = Events(orb);
+				foreach (Any a in sent)
+					pc.push(a);
+				int n = 0;
+				AssertEvents(sent, () =>
+				{
+					bool has = false;
+					Any r = null;
+					for (int i = 0; i < 60 && !has; i++, Thread.Sleep(50))
+					{
+						try
+						{
+							r = n < 2 ? pl.pull() : pl.try_pull(out has);
+							has |= n < 2;
+						}
+						catch (TRANSIENT) { }	/// omniEvents answers pull() with TRANSIENT (minor CallTimedout) while no event is there; omniORB clients retry
+					}
+					n++;
+					return r;
+				});
+				bool more;
+				pl.try_pull(out more);
+				Assert.False(more);
+				pl.disconnect_pull_supplier();
+				pc.disconnect_push_consumer();
+			}
+			finally
+			{
+				Stop(orb, ev, dir);
+			}
+		}
 	}
 }
