@@ -194,5 +194,36 @@ namespace Dralevik.Tests
 				Stop(orb, ev, dir);
 			}
 		}
+
+		[Fact]
+		public void ChannelRaisesAlreadyConnectedAndDisconnected()
+		{
+			POA root;
+			int port;
+			string dir;
+			ORB orb = Peers.StartOrb(out root);
+			Process ev = StartEvents(out port, out dir);
+			try
+			{
+				EventChannel ch = NewChannel(orb, port);
+				ProxyPushConsumer pc = ch.for_suppliers().obtain_push_consumer();
+				pc.connect_push_supplier(new Supplier()._this(orb));
+				Assert.Throws<AlreadyConnected>(() => pc.connect_push_supplier(new Supplier()._this(orb)));
+				ProxyPushSupplier ps = ch.for_consumers().obtain_push_supplier();
+				ps.connect_push_consumer(new Consumer()._this(orb));
+				Assert.Throws<AlreadyConnected>(() => ps.connect_push_consumer(new Consumer()._this(orb)));
+				ProxyPullSupplier pl = ch.for_consumers().obtain_pull_supplier();
+				pl.connect_pull_consumer(null);
+				Assert.Throws<AlreadyConnected>(() => pl.connect_pull_consumer(null));
+				pl.disconnect_pull_supplier();
+				Assert.Throws<Disconnected>(() => pl.pull());
+				bool has;
+				Assert.Throws<Disconnected>(() => pl.try_pull(out has));
+			}
+			finally
+			{
+				Stop(orb, ev, dir);
+			}
+		}
 	}
 }
