@@ -12,7 +12,7 @@ using System;
         }
 
         private String[] ids = {  "IDL:omg.org/CosEventChannelAdmin/ProxyPushSupplier:1.0",
-        "IDL:CosEventComm/PushSupplier:1.0"};
+        "IDL:omg.org/CosEventComm/PushSupplier:1.0"};
 
         public ProxyPushSupplier _this()
         {

@@ -22,7 +22,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
-						if (_exception_id == "IDL:CosEventChannelAdmin/AlreadyConnected:1.0") {
+						if (_exception_id == "IDL:omg.org/CosEventChannelAdmin/AlreadyConnected:1.0") {
 							throw Dralevik.CosEventChannelAdmin.AlreadyConnectedHelper.read(_exception.getInputStream());
 						}
 						throw new MARSHAL(_exception_id);
@@ -45,7 +45,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
-						if (_exception_id == "IDL:CosEventComm/Disconnected:1.0") {
+						if (_exception_id == "IDL:omg.org/CosEventComm/Disconnected:1.0") {
 							throw Dralevik.CosEventComm.DisconnectedHelper.read(_exception.getInputStream());
 						}
 						throw new MARSHAL(_exception_id);

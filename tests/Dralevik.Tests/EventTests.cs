@@ -8,6 +8,7 @@ using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
 using Dralevik.CosEventChannelAdmin;
 using Dralevik.CosEventComm;
+using Dralevik.CosTypedEventChannelAdmin;
 using Dralevik.PortableServer;
 using Xunit;
 
@@ -33,6 +34,82 @@ namespace Dralevik.Tests
 		}
 
 		class PullCons : PullConsumerPOA { }
+
+		/// Minimal typed channel of a caller: one typed consumer admin, one typed supplier admin, one proxy each, for the one key m_strKey.
+		class TChan : TypedEventChannelPOA
+		{
+			public TypedConsumerAdmin m_oCons;
+			public TypedSupplierAdmin m_oSups;
+			public override TypedConsumerAdmin for_consumers() { return m_oCons; }
+			public override TypedSupplierAdmin for_suppliers() { return m_oSups; }
+		}
+
+		class TCons : TypedConsumerAdminPOA
+		{
+			public ProxyPushSupplier m_oProxy;
+			public override ProxyPushSupplier obtain_typed_push_supplier(string a_strKey)
+			{
+				if (a_strKey != m_strKey)
+					throw new NoSuchImplementation();
+				return m_oProxy;
+			}
+		}
+
+		class TSups : TypedSupplierAdminPOA
+		{
+			public TypedProxyPushConsumer m_oProxy;
+			public override TypedProxyPushConsumer obtain_typed_push_consumer(string a_strKey)
+			{
+				if (a_strKey != m_strKey)
+					throw new InterfaceNotSupported();
+				return m_oProxy;
+			}
+		}
+
+		class TProxy : TypedProxyPushConsumerPOA
+		{
+			public Dralevik.CORBA.Object m_oTyped;
+			bool m_bConnected = false, m_bGone = false;
+			public override void connect_push_supplier(PushSupplier a_oSup)
+			{
+				if (m_bConnected)
+					throw new AlreadyConnected();
+				m_bConnected = true;
+			}
+			public override void push(Any a_data)
+			{
+				if (m_bGone)
+					throw new Disconnected();
+			}
+			public override void disconnect_push_consumer() { m_bGone = true; }
+			public override Dralevik.CORBA.Object get_typed_consumer() { return m_oTyped; }
+		}
+
+		class PSup : ProxyPushSupplierPOA
+		{
+			public PushConsumer m_oCons;
+			public override void connect_push_consumer(PushConsumer a_oCons) { m_oCons = a_oCons; }
+		}
+
+		/// The typed interface the test channel serves (its typed consumer is a PushConsumer).
+		static string m_strKey = "IDL:omg.org/CosEventComm/PushConsumer:1.0";
+
+		/// The typed channel served by ORB a_oSrv, as ORB a_oClt sees it through the typed stubs; a_oTyped is the channel's typed consumer.
+		static TypedEventChannel TypedChannel(ORB a_oSrv, ORB a_oClt, Consumer a_oTyped, out PSup a_oPSup)
+		{
+			a_oPSup = new PSup();
+			TChan ch = new TChan();
+			ch.m_oCons = new TCons() { m_oProxy = a_oPSup._this(a_oSrv) }._this(a_oSrv);
+			ch.m_oSups = new TSups() { m_oProxy = new TProxy() { m_oTyped = a_oTyped._this(a_oSrv) }._this(a_oSrv) }._this(a_oSrv);
+			return TypedEventChannelHelper.narrow(a_oClt.string_to_object(a_oSrv.object_to_string(ch._this(a_oSrv))));
+		}
+
+		/// Remote _is_a of each id on a fresh reference to a_oObj in ORB a_oOrb.
+		static void AssertIsA(ORB a_oOrb, Dralevik.CORBA.Object a_oObj, params string[] a_ids)
+		{
+			foreach (string id in a_ids)
+				Assert.True(a_oOrb.string_to_object(a_oOrb.object_to_string(a_oObj))._is_a(id), id);
+		}
 
 		/// omniEvents on a free loopback port (its wildcard listen socket is bound to 127.0.0.1 by an LD_PRELOAD shim), data in a temp folder.
 		static Process StartEvents(out int a_iPort, out string a_strDir)
@@ -223,6 +300,65 @@ namespace Dralevik.Tests
 			finally
 			{
 				Stop(orb, ev, dir);
+			}
+		}
+
+		[Fact]
+		public void TypedChannelOfOneOrbIsUsedFromAnother()
+		{
+			POA root;
+			ORB srv = Peers.StartOrb(out root), clt = Peers.StartOrb(out root);
+			try
+			{
+				Consumer typed = new Consumer(), c = new Consumer();
+				PSup psup;
+				TypedEventChannel ch = TypedChannel(srv, clt, typed, out psup);
+				TypedConsumerAdmin ca = ch.for_consumers();
+				ProxyPushSupplier ps = ca.obtain_typed_push_supplier(m_strKey);
+				ps.connect_push_consumer(c._this(clt));
+				TypedProxyPushConsumer tp = ch.for_suppliers().obtain_typed_push_consumer(m_strKey);
+				PushConsumer tc = PushConsumerHelper.narrow(tp.get_typed_consumer());
+				Any[] sent = Events(clt);
+				foreach (Any a in sent)
+					tc.push(a);
+				AssertEvents(sent, () => { Any r; typed.m_oGot.TryTake(out r, 3000); return r; });
+				psup.m_oCons.push(sent[0]);
+				AssertEvents(new Any[] { sent[0] }, () => { Any r; c.m_oGot.TryTake(out r, 3000); return r; });
+				AssertIsA(clt, ca, "IDL:omg.org/CosEventChannelAdmin/ConsumerAdmin:1.0");
+				AssertIsA(clt, ch.for_suppliers(), "IDL:omg.org/CosEventChannelAdmin/SupplierAdmin:1.0");
+				AssertIsA(clt, ps, "IDL:omg.org/CosEventComm/PushSupplier:1.0");
+				AssertIsA(clt, tp, "IDL:omg.org/CosEventChannelAdmin/ProxyPushConsumer:1.0", "IDL:omg.org/CosEventComm/PushConsumer:1.0", "IDL:omg.org/CosTypedEventComm/TypedPushConsumer:1.0");
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
+		}
+
+		[Fact]
+		public void TypedChannelExceptionsArriveAsThemselves()
+		{
+			POA root;
+			ORB srv = Peers.StartOrb(out root), clt = Peers.StartOrb(out root);
+			try
+			{
+				PSup psup;
+				TypedEventChannel ch = TypedChannel(srv, clt, new Consumer(), out psup);
+				Assert.Throws<NoSuchImplementation>(() => ch.for_consumers().obtain_typed_push_supplier("IDL:Nope:1.0"));
+				Assert.Throws<InterfaceNotSupported>(() => ch.for_suppliers().obtain_typed_push_consumer("IDL:Nope:1.0"));
+				TypedProxyPushConsumer tp = ch.for_suppliers().obtain_typed_push_consumer(m_strKey);
+				tp.connect_push_supplier(null);
+				Assert.Throws<AlreadyConnected>(() => tp.connect_push_supplier(null));
+				tp.disconnect_push_consumer();
+				Assert.Throws<Disconnected>(() => tp.push(Events(clt)[0]));
+				ProxyPushConsumer pc = ProxyPushConsumerHelper.narrow(clt.string_to_object(clt.object_to_string(tp)));
+				Assert.Throws<Disconnected>(() => pc.push(Events(clt)[0]));
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
 			}
 		}
 	}

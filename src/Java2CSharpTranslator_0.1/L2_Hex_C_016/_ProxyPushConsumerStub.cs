@@ -64,7 +64,7 @@ public class _ProxyPushConsumerStub : Dralevik.CORBA.portable.ObjectImpl, ProxyP
 				catch(Dralevik.CORBA.portable.ApplicationException e) 
 				{
 					String _id = e.getId();
-					if (_id.Equals("IDL:CosEventComm/Disconnected:1.0"))
+					if (_id.Equals("IDL:omg.org/CosEventComm/Disconnected:1.0"))
 					throw Dralevik.CosEventComm.DisconnectedHelper.read(e.getInputStream());
 					throw new Dralevik.CORBA.MARSHAL(_id);
 				}

@@ -100,7 +100,7 @@ namespace Dralevik.CosTypedEventChannelAdmin
   
     private string[] ids = {
 	"IDL:omg.org/CosTypedEventChannelAdmin/TypedConsumerAdmin:1.0",
-	"IDL:CosEventChannelAdmin/ConsumerAdmin:1.0",
+	"IDL:omg.org/CosEventChannelAdmin/ConsumerAdmin:1.0",
     };
 
 

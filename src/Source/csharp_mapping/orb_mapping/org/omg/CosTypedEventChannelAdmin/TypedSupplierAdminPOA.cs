@@ -100,7 +100,7 @@ namespace Dralevik.CosTypedEventChannelAdmin
   
     private string[] ids = {
 	"IDL:omg.org/CosTypedEventChannelAdmin/TypedSupplierAdmin:1.0",
-	"IDL:CosEventChannelAdmin/SupplierAdmin:1.0",
+	"IDL:omg.org/CosEventChannelAdmin/SupplierAdmin:1.0",
     };
 
 
