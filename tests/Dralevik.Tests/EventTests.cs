@@ -17,14 +17,13 @@ namespace Dralevik.Tests
 	/// CosEvent through omniEvents; CosTypedEvent between two ORBs of this process.
 	public class EventTests
 	{
-		static string m_strShim = null;
-
-		/// Push consumer servant (skeleton or tie delegate) that queues what it gets.
+		/// Push consumer servant (skeleton, or delegate of a tie) that queues what it gets; null marks a disconnect.
 		class Consumer : PushConsumerPOA, PushConsumerOperations
 		{
 			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
 			public override void push(Any a_data) { m_oGot.Add(a_data); }
 			public override void disconnect_push_consumer() { m_oGot.Add(null); }
+			public Any next() { Any r; m_oGot.TryTake(out r, 3000); return r; }
 		}
 
 		class Supplier : PushSupplierPOA
@@ -35,7 +34,7 @@ namespace Dralevik.Tests
 
 		class PullCons : PullConsumerPOA { }
 
-		/// Minimal typed channel of a caller: one typed consumer admin, one typed supplier admin, one proxy each, for the one key m_strKey.
+		/// Minimal typed channel of a caller: one admin of each kind, one proxy each, for the one key m_strKey.
 		class TChan : TypedEventChannelPOA
 		{
 			public TypedConsumerAdmin m_oCons;
@@ -91,79 +90,82 @@ namespace Dralevik.Tests
 			public override void connect_push_consumer(PushConsumer a_oCons) { m_oCons = a_oCons; }
 		}
 
-		/// The typed interface the test channel serves (its typed consumer is a PushConsumer).
+		/// The typed interface of the test channel (its typed consumer is a PushConsumer).
 		static string m_strKey = "IDL:omg.org/CosEventComm/PushConsumer:1.0";
 
-		/// The typed channel served by ORB a_oSrv, as ORB a_oClt sees it through the typed stubs; a_oTyped is the channel's typed consumer.
-		static TypedEventChannel TypedChannel(ORB a_oSrv, ORB a_oClt, Consumer a_oTyped, out PSup a_oPSup)
+		/// Runs a_job with an ORB and a new channel of an omniEvents started on a free loopback port, data in a temp folder.
+		/// omniEvents always listens on the wildcard address: an LD_PRELOAD shim binds its sockets to 127.0.0.1 instead.
+		static void WithChannel(Action<ORB, EventChannel> a_job)
 		{
-			a_oPSup = new PSup();
-			TChan ch = new TChan();
-			ch.m_oCons = new TCons() { m_oProxy = a_oPSup._this(a_oSrv) }._this(a_oSrv);
-			ch.m_oSups = new TSups() { m_oProxy = new TProxy() { m_oTyped = a_oTyped._this(a_oSrv) }._this(a_oSrv) }._this(a_oSrv);
-			return TypedEventChannelHelper.narrow(a_oClt.string_to_object(a_oSrv.object_to_string(ch._this(a_oSrv))));
-		}
-
-		/// Remote _is_a of each id on a fresh reference to a_oObj in ORB a_oOrb.
-		static void AssertIsA(ORB a_oOrb, Dralevik.CORBA.Object a_oObj, params string[] a_ids)
-		{
-			foreach (string id in a_ids)
-				Assert.True(a_oOrb.string_to_object(a_oOrb.object_to_string(a_oObj))._is_a(id), id);
-		}
-
-		/// omniEvents on a free loopback port (its wildcard listen socket is bound to 127.0.0.1 by an LD_PRELOAD shim), data in a temp folder.
-		static Process StartEvents(out int a_iPort, out string a_strDir)
-		{
-			a_strDir = Directory.CreateTempSubdirectory("ev").FullName;
-			lock (typeof(EventTests))
+			string dir = Directory.CreateTempSubdirectory("ev").FullName, so = Path.Combine(dir, "lo.so");
+			File.WriteAllText(Path.Combine(dir, "lo.c"), "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
+				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
+				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
+				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, a->sa_family == AF_INET || a->sa_family == AF_INET6 ? (struct sockaddr *)&b : a, l); }\n");
+			int port = Peers.FreePort();
+			POA root;
+			Process ev = null;
+			ORB orb = Peers.StartOrb(out root);
+			try
 			{
-				if (m_strShim == null)
-				{
-					string c = Path.Combine(a_strDir, "lo.c");
-					File.WriteAllText(c, "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <netinet/in.h>\n"
-						+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
-						+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
-						+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, (struct sockaddr *)&b, l); }\n");
-					string so = Path.Combine(Path.GetTempPath(), "dralevik-lo-" + Environment.ProcessId + ".so");
-					Peers.Run("gcc", "-shared -fPIC -include arpa/inet.h -o " + so + " " + c + " -ldl");
-					m_strShim = so;
-				}
+				Peers.Run("gcc", "-shared -fPIC -o " + so + " " + dir + "/lo.c -ldl");
+				Assert.True(File.Exists(so), "gcc made no shim");
+				ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + port + " -l " + dir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + port) { RedirectStandardError = true, RedirectStandardOutput = true };
+				psi.Environment["LD_PRELOAD"] = so;
+				ev = Process.Start(psi);
+				for (int i = 0; i < 100 && !Connects(port); i++)
+					Thread.Sleep(50);
+				/// the channel from omniEvents' EventChannelFactory (CosLifeCycle create_object, key "EventChannel"/"object interface", no criteria)
+				ObjectImpl f = (ObjectImpl)orb.string_to_object("corbaloc::127.0.0.1:" + port + "/omniEvents");
+				OutputStream o = f._request("create_object", true);
+				o.write_ulong(1);
+				o.write_string("EventChannel");
+				o.write_string("object interface");
+				o.write_ulong(0);
+				a_job(orb, EventChannelHelper.narrow(f._invoke(o).read_Object()));
 			}
-			a_iPort = Peers.FreePort();
-			ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + a_iPort + " -l " + a_strDir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + a_iPort) { RedirectStandardError = true, RedirectStandardOutput = true };
-			psi.Environment["LD_PRELOAD"] = m_strShim;
-			Process p = Process.Start(psi);
-			for (int i = 0; i < 100; i++, Thread.Sleep(50))
+			finally
 			{
-				try
+				if (ev != null)
 				{
-					new TcpClient("127.0.0.1", a_iPort).Close();
-					break;
+					ev.Kill();
+					ev.WaitForExit();
 				}
-				catch (SocketException) { }
+				orb.destroy();
+				Directory.Delete(dir, true);
 			}
-			return p;
 		}
 
-		/// A new channel from omniEvents' EventChannelFactory (CosLifeCycle create_object, key "EventChannel"/"object interface").
-		static EventChannel NewChannel(ORB a_oOrb, int a_iPort)
+		static bool Connects(int a_iPort)
 		{
-			ObjectImpl f = (ObjectImpl)a_oOrb.string_to_object("corbaloc::127.0.0.1:" + a_iPort + "/omniEvents");
-			OutputStream o = f._request("create_object", true);
-			o.write_ulong(1);
-			o.write_string("EventChannel");
-			o.write_string("object interface");
-			o.write_ulong(0);
-			InputStream i = f._invoke(o);
-			return EventChannelHelper.narrow(i.read_Object());
+			try
+			{
+				new TcpClient("127.0.0.1", a_iPort).Close();
+				return true;
+			}
+			catch (SocketException)
+			{
+				return false;
+			}
 		}
 
-		static void Stop(ORB a_oOrb, Process a_oEv, string a_strDir)
+		/// Runs a_job with a caller's typed channel served by one ORB, seen through the typed stubs of another; a_oTyped is its typed consumer.
+		static void WithTypedChannel(Consumer a_oTyped, PSup a_oPSup, Action<ORB, TypedEventChannel> a_job)
 		{
-			a_oOrb.destroy();
-			a_oEv.Kill();
-			a_oEv.WaitForExit();
-			Directory.Delete(a_strDir, true);
+			POA root;
+			ORB srv = Peers.StartOrb(out root), clt = Peers.StartOrb(out root);
+			try
+			{
+				TChan ch = new TChan();
+				ch.m_oCons = new TCons() { m_oProxy = a_oPSup._this(srv) }._this(srv);
+				ch.m_oSups = new TSups() { m_oProxy = new TProxy() { m_oTyped = a_oTyped._this(srv) }._this(srv) }._this(srv);
+				a_job(clt, TypedEventChannelHelper.narrow(clt.string_to_object(srv.object_to_string(ch._this(srv)))));
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
 		}
 
 		static Any[] Events(ORB a_oOrb)
@@ -184,22 +186,22 @@ namespace Dralevik.Tests
 			{
 				Any r = a_next();
 				Assert.NotNull(r);
-				Assert.True(s.type().equal(r.type()));
-				Assert.True(s.equal(r));
+				Assert.True(s.type().equal(r.type()) && s.equal(r));
 			}
+		}
+
+		/// Remote _is_a of each id on a fresh reference to a_oObj in ORB a_oOrb.
+		static void AssertIsA(ORB a_oOrb, Dralevik.CORBA.Object a_oObj, params string[] a_ids)
+		{
+			foreach (string id in a_ids)
+				Assert.True(a_oOrb.string_to_object(a_oOrb.object_to_string(a_oObj))._is_a(id), id);
 		}
 
 		[Fact]
 		public void PushedEventsArriveInOrderAtPushConsumerAndTie()
 		{
-			POA root;
-			int port;
-			string dir;
-			ORB orb = Peers.StartOrb(out root);
-			Process ev = StartEvents(out port, out dir);
-			try
+			WithChannel((orb, ch) =>
 			{
-				EventChannel ch = NewChannel(orb, port);
 				Consumer c1 = new Consumer(), c2 = new Consumer();
 				ProxyPushSupplier ps1 = ch.for_consumers().obtain_push_supplier(), ps2 = ch.for_consumers().obtain_push_supplier();
 				ps1.connect_push_consumer(c1._this(orb));
@@ -210,32 +212,23 @@ namespace Dralevik.Tests
 				Any[] sent = Events(orb);
 				foreach (Any a in sent)
 					pc.push(a);
-				AssertEvents(sent, () => { Any r; c1.m_oGot.TryTake(out r, 3000); return r; });
-				AssertEvents(sent, () => { Any r; c2.m_oGot.TryTake(out r, 3000); return r; });
+				AssertEvents(sent, c1.next);
+				AssertEvents(sent, c2.next);
+				ps1.disconnect_push_supplier();
+				Assert.Null(c1.next());
+				pc.push(sent[1]);
+				AssertEvents(new Any[] { sent[1] }, c2.next);
+				Assert.False(c1.m_oGot.TryTake(out _, 300));
 				pc.disconnect_push_consumer();
 				Assert.True(sup.m_oGone.Wait(3000));
-				ps1.disconnect_push_supplier();
-				Any gone;
-				Assert.True(c1.m_oGot.TryTake(out gone, 3000));
-				Assert.Null(gone);
-			}
-			finally
-			{
-				Stop(orb, ev, dir);
-			}
+			});
 		}
 
 		[Fact]
 		public void PushedEventsArriveInOrderByPullAndTryPull()
 		{
-			POA root;
-			int port;
-			string dir;
-			ORB orb = Peers.StartOrb(out root);
-			Process ev = StartEvents(out port, out dir);
-			try
+			WithChannel((orb, ch) =>
 			{
-				EventChannel ch = NewChannel(orb, port);
 				ProxyPullSupplier pl = ch.for_consumers().obtain_pull_supplier();
 				pl.connect_pull_consumer(new PullCons()._this(orb));
 				ProxyPushConsumer pc = ch.for_suppliers().obtain_push_consumer();
@@ -248,7 +241,7 @@ namespace Dralevik.Tests
 				{
 					bool has = false;
 					Any r = null;
-					for (int i = 0; i < 60 && !has; i++, Thread.Sleep(50))
+					for (int i = 0; i < 60 && !has; i++, Thread.Sleep(has ? 0 : 50))
 					{
 						try
 						{
@@ -263,26 +256,14 @@ namespace Dralevik.Tests
 				bool more;
 				pl.try_pull(out more);
 				Assert.False(more);
-				pl.disconnect_pull_supplier();
-				pc.disconnect_push_consumer();
-			}
-			finally
-			{
-				Stop(orb, ev, dir);
-			}
+			});
 		}
 
 		[Fact]
 		public void ChannelRaisesAlreadyConnectedAndDisconnected()
 		{
-			POA root;
-			int port;
-			string dir;
-			ORB orb = Peers.StartOrb(out root);
-			Process ev = StartEvents(out port, out dir);
-			try
+			WithChannel((orb, ch) =>
 			{
-				EventChannel ch = NewChannel(orb, port);
 				ProxyPushConsumer pc = ch.for_suppliers().obtain_push_consumer();
 				pc.connect_push_supplier(new Supplier()._this(orb));
 				Assert.Throws<AlreadyConnected>(() => pc.connect_push_supplier(new Supplier()._this(orb)));
@@ -296,23 +277,16 @@ namespace Dralevik.Tests
 				Assert.Throws<Disconnected>(() => pl.pull());
 				bool has;
 				Assert.Throws<Disconnected>(() => pl.try_pull(out has));
-			}
-			finally
-			{
-				Stop(orb, ev, dir);
-			}
+			});
 		}
 
 		[Fact]
 		public void TypedChannelOfOneOrbIsUsedFromAnother()
 		{
-			POA root;
-			ORB srv = Peers.StartOrb(out root), clt = Peers.StartOrb(out root);
-			try
+			Consumer typed = new Consumer(), c = new Consumer();
+			PSup psup = new PSup();
+			WithTypedChannel(typed, psup, (clt, ch) =>
 			{
-				Consumer typed = new Consumer(), c = new Consumer();
-				PSup psup;
-				TypedEventChannel ch = TypedChannel(srv, clt, typed, out psup);
 				TypedConsumerAdmin ca = ch.for_consumers();
 				ProxyPushSupplier ps = ca.obtain_typed_push_supplier(m_strKey);
 				ps.connect_push_consumer(c._this(clt));
@@ -321,30 +295,21 @@ namespace Dralevik.Tests
 				Any[] sent = Events(clt);
 				foreach (Any a in sent)
 					tc.push(a);
-				AssertEvents(sent, () => { Any r; typed.m_oGot.TryTake(out r, 3000); return r; });
+				AssertEvents(sent, typed.next);
 				psup.m_oCons.push(sent[0]);
-				AssertEvents(new Any[] { sent[0] }, () => { Any r; c.m_oGot.TryTake(out r, 3000); return r; });
+				AssertEvents(new Any[] { sent[0] }, c.next);
 				AssertIsA(clt, ca, "IDL:omg.org/CosEventChannelAdmin/ConsumerAdmin:1.0");
 				AssertIsA(clt, ch.for_suppliers(), "IDL:omg.org/CosEventChannelAdmin/SupplierAdmin:1.0");
 				AssertIsA(clt, ps, "IDL:omg.org/CosEventComm/PushSupplier:1.0");
 				AssertIsA(clt, tp, "IDL:omg.org/CosEventChannelAdmin/ProxyPushConsumer:1.0", "IDL:omg.org/CosEventComm/PushConsumer:1.0", "IDL:omg.org/CosTypedEventComm/TypedPushConsumer:1.0");
-			}
-			finally
-			{
-				clt.destroy();
-				srv.destroy();
-			}
+			});
 		}
 
 		[Fact]
 		public void TypedChannelExceptionsArriveAsThemselves()
 		{
-			POA root;
-			ORB srv = Peers.StartOrb(out root), clt = Peers.StartOrb(out root);
-			try
+			WithTypedChannel(new Consumer(), new PSup(), (clt, ch) =>
 			{
-				PSup psup;
-				TypedEventChannel ch = TypedChannel(srv, clt, new Consumer(), out psup);
 				Assert.Throws<NoSuchImplementation>(() => ch.for_consumers().obtain_typed_push_supplier("IDL:Nope:1.0"));
 				Assert.Throws<InterfaceNotSupported>(() => ch.for_suppliers().obtain_typed_push_consumer("IDL:Nope:1.0"));
 				TypedProxyPushConsumer tp = ch.for_suppliers().obtain_typed_push_consumer(m_strKey);
@@ -352,14 +317,10 @@ namespace Dralevik.Tests
 				Assert.Throws<AlreadyConnected>(() => tp.connect_push_supplier(null));
 				tp.disconnect_push_consumer();
 				Assert.Throws<Disconnected>(() => tp.push(Events(clt)[0]));
+				/// the same through the untyped stub (omniEvents accepts a push after disconnect, so this path is taken here)
 				ProxyPushConsumer pc = ProxyPushConsumerHelper.narrow(clt.string_to_object(clt.object_to_string(tp)));
 				Assert.Throws<Disconnected>(() => pc.push(Events(clt)[0]));
-			}
-			finally
-			{
-				clt.destroy();
-				srv.destroy();
-			}
+			});
 		}
 	}
 }
