@@ -18,7 +18,7 @@ namespace Dralevik.Tests
 	public class EventTests
 	{
 		/// Push consumer servant (skeleton, or delegate of a tie) that queues what it gets; null marks a disconnect.
-		class Consumer : PushConsumerPOA, PushConsumerOperations
+		class Consumer : PushConsumerPOA
 		{
 			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
 			public override void push(Any a_data) { m_oGot.Add(a_data); }
