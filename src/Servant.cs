@@ -28,6 +28,8 @@ using System;
         /// Obtain a reference to this CORBA Object using a given ORB
         /// </summary>
         public virtual Dralevik.CORBA.Object _this_object ( Dralevik.CORBA.ORB a_oOrb) {
+            if (_delegate == null)
+                a_oOrb.set_delegate(this);
             try {
                 return _default_POA().servant_to_reference(this);
             } catch (InvalidCastException) {
