@@ -38,7 +38,7 @@ namespace Dralevik.CORBA.Impl
 		{
 			if (!m_ObjRef.ORB.running) 
 			{
-				throw new Exception("ORB was shutdown.");
+				throw new BAD_INV_ORDER("ORB was shutdown.", 0x4f4d0004, CompletionStatus.COMPLETED_NO);
 			}
 			InputStream returnValue = null;
 			PDURequestOutStream poRequest=(PDURequestOutStream) output;

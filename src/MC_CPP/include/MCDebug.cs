@@ -124,7 +124,7 @@ namespace Dralevik.CORBA.Impl
 				String msecs = DateTime.Now.Millisecond.ToString();
 				
 
-				uint streamlen = a_uiStreamLen - a_uiStreamStartPos;
+				uint streamlen = a_uiStreamLen;
 
 
 				String strThread = "NN";

@@ -460,7 +460,7 @@ namespace Dralevik.CORBA.Impl
 				if( strMachineArgs.Length>=2 && strMachineArgs[1]!="")
 				{
 					m_oOrb.prop.m_strPort     = strMachineArgs[1];
-					m_oOrb.prop.m_strPortSpan = "1";
+					m_oOrb.prop.m_strPortSpan = "0";
 				}
 				else
 				{  

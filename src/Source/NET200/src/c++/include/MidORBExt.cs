@@ -26,7 +26,7 @@ namespace Dralevik.CORBA.Impl
 
 	    public static Hashtable getConfig(ORB a_oORB)
 		{
-			return ORBImpl.getORBImpl().getConfig();
+			return ((ORBImpl)(ORB)a_oORB).getConfig();
 		}
 
 		public static void setAlias(ORB a_oORB, String a_strAlias,String a_strObjKey)
