@@ -1,0 +1,261 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
+using System.Net.Sockets;
+using System.Threading;
+using Dralevik.CORBA;
+using Dralevik.CORBA.Impl;
+using Dralevik.CosEventComm;
+using Dralevik.PortableServer;
+using Xunit;
+
+namespace Dralevik.Tests
+{
+	/// ORB start, command-line options, debug log, run/shutdown/destroy (issue 3).
+	public class OrbOptionsTests
+	{
+		static int m_iCount = 0;
+
+		class Supplier : PullSupplierPOA
+		{
+			public int m_iSleep = 0;
+
+			public override Any pull()
+			{
+				Thread.Sleep(m_iSleep);
+				Any any = _ORB.ORB().create_any();
+				any.insert_string("event");
+				return any;
+			}
+		}
+
+		static ORB Init(params string[] a_args)
+		{
+			return _ORB.init(a_args, "Opt" + Interlocked.Increment(ref m_iCount));
+		}
+
+		static int Port(ORB a_oOrb)
+		{
+			return Convert.ToInt32(((ORBImpl)a_oOrb).prop.m_strPort);
+		}
+
+		/// A served supplier on its own ORB; returns its stringified reference.
+		static string Serve(out ORB a_oOrb, Supplier a_oServant, params string[] a_args)
+		{
+			POA root;
+			a_oOrb = Peers.StartOrb(out root, a_args);
+			root.activate_object(a_oServant);
+			return a_oOrb.object_to_string(root.servant_to_reference(a_oServant));
+		}
+
+		static int EstablishedTo(int a_iPort)
+		{
+			return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.RemoteEndPoint.Port == a_iPort && c.State == TcpState.Established);
+		}
+
+		[Fact]
+		public void StartListensOnTheEndpointPortWithIdAndLog()
+		{
+			int port = Peers.FreePort();
+			string log = Path.GetTempFileName();
+			string id = "OptSrv" + Interlocked.Increment(ref m_iCount);
+			ORB orb = _ORB.init(new[] { "-ORBEndpoint", "iiop://127.0.0.1:" + port, "-TP", "2", "-ORBId", id, "-ORBDebug", "OUT", log, "LEVEL", "5" }, "Ignored");
+			try
+			{
+				Assert.Equal(id, orb.id());
+				Assert.Equal(port, Port(orb));
+				using (TcpClient c = new TcpClient())
+					c.Connect(IPAddress.Loopback, port);
+			}
+			finally
+			{
+				orb.destroy();
+			}
+			string text = File.ReadAllText(log);
+			File.Delete(log);
+			Assert.Contains("Read Option -ORBEndpoint", text);
+			Assert.Contains("Found:" + port, text);
+			Assert.Contains("Start SrvMng", text);
+			Assert.Equal(2, text.Split("New server working thread").Length - 1);
+			Assert.EndsWith("Close Logfile", text.TrimEnd());
+			TcpListener l = new TcpListener(IPAddress.Any, port);
+			l.Start();
+			l.Stop();
+		}
+
+		[Fact]
+		public void PortRules()
+		{
+			int port = Peers.FreePort();
+			ORB high = Init("-ORBPort", port.ToString());
+			Assert.True(port > 32767);
+			Assert.Equal(port, Port(high));
+			try
+			{
+				// an explicit port without a span binds only that port; a span moves on from a busy one
+				Assert.ThrowsAny<Exception>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + port));
+				ORB moved = Init("-ORBEndpoint", "iiop://127.0.0.1:" + port + ":portspan:5");
+				Assert.InRange(Port(moved), port + 1, port + 5);
+				moved.destroy();
+			}
+			finally
+			{
+				high.destroy();
+			}
+		}
+
+		[Fact]
+		public void SslIsRefusedUnknownOptionSkippedConfigIsTheOrbsOwn()
+		{
+			ApplicationException ex = Assert.Throws<ApplicationException>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort(), "-ConType", "SSL"));
+			Assert.StartsWith("SSL is not supported", ex.Message);
+			ORB a = Init("-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort());
+			ORB b = Init("-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort(), "-Foo", "bar", "-LocalParam", "OptKey", "-TP", "1");
+			try
+			{
+				Assert.Equal(1, ((ORBImpl)b).prop.m_iAnzSrvThreads);
+				Assert.True(_ORB.getConfig(b).ContainsKey("OptKey"));
+				Assert.False(_ORB.getConfig(a).ContainsKey("OptKey"));
+			}
+			finally
+			{
+				a.destroy();
+				b.destroy();
+			}
+		}
+
+		[Fact]
+		public void RunReturnsOnShutdownAndLaterCallsRaiseBadInvOrder()
+		{
+			ORB srv;
+			string ior = Serve(out srv, new Supplier());
+			ORB clt = Init();
+			try
+			{
+				PullSupplier remote = PullSupplierHelper.narrow(clt.string_to_object(ior));
+				PullSupplier local = PullSupplierHelper.narrow(srv.string_to_object(ior));
+				Thread runner = new Thread(srv.run);
+				runner.Start();
+				Assert.Equal("event", remote.pull().extract_string());
+				Assert.False(runner.Join(200));
+				new Thread(() => srv.shutdown(false)).Start();
+				Assert.True(runner.Join(3000));
+				Stopwatch sw = Stopwatch.StartNew();
+				Assert.Throws<BAD_INV_ORDER>(() => local.pull());
+				Assert.True(sw.ElapsedMilliseconds < 1000);
+			}
+			finally
+			{
+				srv.destroy();
+				clt.destroy();
+			}
+		}
+
+		[Fact]
+		public void ClientTimeoutsAndRetriesEndInCommFailure()
+		{
+			ORB srv;
+			string ior = Serve(out srv, new Supplier() { m_iSleep = 1500 });
+			ORB retry = Init("-ConnectRetries", "3:200");
+			ORB rec = Init("-CltRecTimeout", "300", "-CltSndTimeout", "300");
+			try
+			{
+				Dralevik.CORBA.Object closed = retry.string_to_object("corbaloc::127.0.0.1:" + Peers.FreePort() + "/RootPOA/-MC-/x");
+				Stopwatch sw = Stopwatch.StartNew();
+				Assert.Throws<COMM_FAILURE>(() => PullSupplierHelper.narrow(closed).pull());
+				Assert.InRange(sw.ElapsedMilliseconds, 550, 3000);
+				PullSupplier slow = PullSupplierHelper.narrow(rec.string_to_object(ior));
+				sw.Restart();
+				Assert.Throws<COMM_FAILURE>(() => slow.pull());
+				Assert.InRange(sw.ElapsedMilliseconds, 250, 1200);
+			}
+			finally
+			{
+				srv.destroy();
+				retry.destroy();
+				rec.destroy();
+			}
+		}
+
+		[Fact]
+		public void ConnectionsArePerClientOrPerObject()
+		{
+			ORB srv;
+			string ior = Serve(out srv, new Supplier());
+			ORB shared = Init();
+			ORB own = Init("-CltConnection", "perobject");
+			try
+			{
+				foreach (ORB clt in new[] { shared, own })
+				{
+					ObjectReference r1 = (ObjectReference)clt.string_to_object(ior), r2 = (ObjectReference)clt.string_to_object(ior);
+					PullSupplierHelper.narrow(r1).pull();
+					PullSupplierHelper.narrow(r2).pull();
+					Assert.Equal(clt == shared, r1.Connection == r2.Connection);
+				}
+			}
+			finally
+			{
+				srv.destroy();
+				shared.destroy();
+				own.destroy();
+			}
+		}
+
+		[Fact]
+		public void ServerClosesIdleConnection()
+		{
+			ORB srv;
+			string ior = Serve(out srv, new Supplier(), "-SrvIdleTimeout", "300");
+			ORB clt = Init();
+			try
+			{
+				PullSupplier s = PullSupplierHelper.narrow(clt.string_to_object(ior));
+				s.pull();
+				Assert.Equal(1, EstablishedTo(Port(srv)));
+				Thread.Sleep(900);
+				Assert.Equal(0, EstablishedTo(Port(srv)));
+				Assert.Equal("event", s.pull().extract_string());
+			}
+			finally
+			{
+				srv.destroy();
+				clt.destroy();
+			}
+		}
+
+		[Fact]
+		public void DebugLogStartsLevelsAndStops()
+		{
+			StringWriter w = new StringWriter(), w2 = new StringWriter();
+			ORB orb = _ORB.init(new[] { "-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort() }, "OptDbg" + Interlocked.Increment(ref m_iCount), w);
+			try
+			{
+				Dralevik.Util.Debug d = (Dralevik.Util.Debug)Dralevik.Util.Factory.createUtil(orb, "Debug");
+				d.WriteLine(10, "level ten");
+				orb.setDebugLevel(3);
+				d.WriteLine(4, "level four");
+				d.WriteLine(3, "dump", new byte[] { 0x41, 0x42, 0x43, 0x44, 0x45, 0x46 }, 2, 3);
+				orb.deinitDebug();
+				d.WriteLine(1, "after deinit");
+				orb.initDebug(w2);
+				d.WriteLine(1, "to second writer");
+			}
+			finally
+			{
+				orb.destroy();
+			}
+			string s = w.ToString();
+			Assert.Contains("Read Option -ORBEndpoint", s);
+			Assert.Contains("level ten", s);
+			Assert.DoesNotContain("level four", s);
+			Assert.Contains("|43|44|45|", s);
+			Assert.EndsWith("Close Logfile", s.TrimEnd());
+			Assert.DoesNotContain("after deinit", s + w2);
+			Assert.Contains("to second writer", w2.ToString());
+		}
+	}
+}
