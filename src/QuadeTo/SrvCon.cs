@@ -189,6 +189,11 @@ namespace Dralevik.CORBA.Impl
         m_bTimedOut = true;
         m_oOrb.Debug.WriteLine(5, "Server idle timeout. Close connection.");
         sendCloseConnection();
+        try
+        {
+          closeConnection();
+        }
+        catch {}
       }
     }
     /* end SRV_IDLE_TIMEOUT */

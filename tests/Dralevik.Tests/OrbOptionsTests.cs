@@ -1,9 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
-using System.Net.NetworkInformation;
 using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
@@ -49,11 +47,6 @@ namespace Dralevik.Tests
 			a_oOrb = Peers.StartOrb(out root, a_args);
 			root.activate_object(a_oServant);
 			return a_oOrb.object_to_string(root.servant_to_reference(a_oServant));
-		}
-
-		static int EstablishedTo(int a_iPort)
-		{
-			return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpConnections().Count(c => c.RemoteEndPoint.Port == a_iPort && c.State == TcpState.Established);
 		}
 
 		[Fact]
@@ -208,22 +201,32 @@ namespace Dralevik.Tests
 		[Fact]
 		public void ServerClosesIdleConnection()
 		{
-			ORB srv;
-			string ior = Serve(out srv, new Supplier(), "-SrvIdleTimeout", "300");
-			ORB clt = Init();
+			POA root;
+			ORB srv = Peers.StartOrb(out root, "-SrvIdleTimeout", "300");
 			try
 			{
-				PullSupplier s = PullSupplierHelper.narrow(clt.string_to_object(ior));
-				s.pull();
-				Assert.Equal(1, EstablishedTo(Port(srv)));
-				Thread.Sleep(900);
-				Assert.Equal(0, EstablishedTo(Port(srv)));
-				Assert.Equal("event", s.pull().extract_string());
+				using (TcpClient c = new TcpClient())
+				{
+					c.Connect(IPAddress.Loopback, Port(srv));
+					c.ReceiveTimeout = 2000;
+					NetworkStream s = c.GetStream();
+					// GIOP 1.0 LocateRequest, id 1, key "x"
+					s.Write(new byte[] { 0x47, 0x49, 0x4f, 0x50, 1, 0, 0, 3, 0, 0, 0, 9, 0, 0, 0, 1, 0, 0, 0, 1, 0x78 });
+					byte[] buf = new byte[64];
+					int n = 0, r;
+					Stopwatch sw = Stopwatch.StartNew();
+					while ((r = s.Read(buf, n, buf.Length - n)) > 0)
+						n += r;
+					// LocateReply, then CloseConnection after the idle time, then end of stream
+					Assert.Equal(32, n);
+					Assert.Equal(4, buf[7]);
+					Assert.Equal(5, buf[27]);
+					Assert.InRange(sw.ElapsedMilliseconds, 250, 1500);
+				}
 			}
 			finally
 			{
 				srv.destroy();
-				clt.destroy();
 			}
 		}
 
