@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -20,19 +21,22 @@ namespace Dralevik.Tests
 		class Supplier : PullSupplierPOA
 		{
 			public int m_iSleep = 0;
+			public ORB m_oOrb;
 
 			public override Any pull()
 			{
 				Thread.Sleep(m_iSleep);
-				Any any = _ORB.ORB().create_any();
+				Any any = m_oOrb.create_any();
 				any.insert_string("event");
 				return any;
 			}
 		}
 
+		/// An ORB on 127.0.0.1 at a free port; the options may change it.
 		static ORB Init(params string[] a_args)
 		{
-			return _ORB.init(a_args, "Opt" + Interlocked.Increment(ref m_iCount));
+			string[] args = new string[] { "-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort() };
+			return _ORB.init(args.Concat(a_args).ToArray(), "Opt" + Interlocked.Increment(ref m_iCount));
 		}
 
 		static int Port(ORB a_oOrb)
@@ -45,6 +49,7 @@ namespace Dralevik.Tests
 		{
 			POA root;
 			a_oOrb = Peers.StartOrb(out root, a_args);
+			a_oServant.m_oOrb = a_oOrb;
 			root.activate_object(a_oServant);
 			return a_oOrb.object_to_string(root.servant_to_reference(a_oServant));
 		}
@@ -89,7 +94,7 @@ namespace Dralevik.Tests
 			try
 			{
 				// an explicit port without a span binds only that port; a span moves on from a busy one
-				Assert.ThrowsAny<Exception>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + port));
+				Assert.ThrowsAny<Dralevik.CORBA.SystemException>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + port));
 				ORB moved = Init("-ORBEndpoint", "iiop://127.0.0.1:" + port + ":portspan:5");
 				Assert.InRange(Port(moved), port + 1, port + 5);
 				moved.destroy();
@@ -103,10 +108,10 @@ namespace Dralevik.Tests
 		[Fact]
 		public void SslIsRefusedUnknownOptionSkippedConfigIsTheOrbsOwn()
 		{
-			ApplicationException ex = Assert.Throws<ApplicationException>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort(), "-ConType", "SSL"));
+			ApplicationException ex = Assert.Throws<ApplicationException>(() => Init("-ConType", "SSL"));
 			Assert.StartsWith("SSL is not supported", ex.Message);
-			ORB a = Init("-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort());
-			ORB b = Init("-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort(), "-Foo", "bar", "-LocalParam", "OptKey", "-TP", "1");
+			ORB a = Init();
+			ORB b = Init("-Foo", "bar", "-LocalParam", "OptKey", "-TP", "1");
 			try
 			{
 				Assert.Equal(1, ((ORBImpl)b).prop.m_iAnzSrvThreads);
