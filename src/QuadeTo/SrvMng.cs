@@ -32,6 +32,8 @@ namespace Dralevik.CORBA.Impl
       m_oOrb = a_oOrb;
       a_oOrb.prop.m_strPort = (this.searchFreePort( Convert.ToInt32(a_oOrb.prop.m_strPort),(Convert.ToInt32(a_oOrb.prop.m_strPort)+Convert.ToInt32(a_oOrb.prop.m_strPortSpan)))).ToString();
       this.m_oSrvThdPool = a_oOrb.SrvThdPool;
+      m_oTcpListener = new TcpListener(Convert.ToInt32(m_oOrb.prop.m_strPort));
+      m_oTcpListener.Start();
       startThd();
     }
 
@@ -65,10 +67,6 @@ namespace Dralevik.CORBA.Impl
 
       try
       {
-        m_oTcpListener = new TcpListener(Convert.ToInt32(m_oOrb.prop.m_strPort));
-  
-        m_oTcpListener.Start();
-
         while (m_bRun)
         {
           Socket  soc = m_oTcpListener.AcceptSocket();

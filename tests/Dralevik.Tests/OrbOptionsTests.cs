@@ -165,7 +165,8 @@ namespace Dralevik.Tests
 				Stopwatch sw = Stopwatch.StartNew();
 				Assert.Throws<COMM_FAILURE>(() => PullSupplierHelper.narrow(closed).pull());
 				Assert.InRange(sw.ElapsedMilliseconds, 550, 3000);
-				PullSupplier slow = PullSupplierHelper.narrow(rec.string_to_object(ior));
+				_PullSupplierStub slow = new _PullSupplierStub();
+				slow._set_delegate(((Dralevik.CORBA.portable.ObjectImpl)rec.string_to_object(ior))._get_delegate());
 				sw.Restart();
 				Assert.Throws<COMM_FAILURE>(() => slow.pull());
 				Assert.InRange(sw.ElapsedMilliseconds, 250, 1200);
