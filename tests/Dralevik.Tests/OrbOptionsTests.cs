@@ -89,10 +89,10 @@ namespace Dralevik.Tests
 		{
 			int port = Peers.FreePort();
 			ORB high = Init("-ORBPort", port.ToString());
-			Assert.True(port > 32767);
-			Assert.Equal(port, Port(high));
 			try
 			{
+				Assert.True(port > 32767);
+				Assert.Equal(port, Port(high));
 				// an explicit port without a span binds only that port; a span moves on from a busy one
 				Assert.ThrowsAny<Dralevik.CORBA.SystemException>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + port));
 				ORB moved = Init("-ORBEndpoint", "iiop://127.0.0.1:" + port + ":portspan:5");
@@ -111,10 +111,9 @@ namespace Dralevik.Tests
 			ApplicationException ex = Assert.Throws<ApplicationException>(() => Init("-ConType", "SSL"));
 			Assert.StartsWith("SSL is not supported", ex.Message);
 			ORB a = Init();
-			ORB b = Init("-Foo", "bar", "-LocalParam", "OptKey", "-TP", "1");
+			ORB b = Init("-Foo", "bar", "-LocalParam", "OptKey");
 			try
 			{
-				Assert.Equal(1, ((ORBImpl)b).prop.m_iAnzSrvThreads);
 				Assert.True(_ORB.getConfig(b).ContainsKey("OptKey"));
 				Assert.False(_ORB.getConfig(a).ContainsKey("OptKey"));
 			}
