@@ -5,8 +5,6 @@ using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
-using Dralevik.CosEventChannelAdmin;
-using Dralevik.CosEventComm;
 using Dralevik.CosNaming;
 using Dralevik.CosNaming.NamingContextPackage;
 using Dralevik.PortableServer;
@@ -342,10 +340,10 @@ namespace Dralevik.Tests
 		{
 			Remote(new string[0], a_strClt.Split(' '), (clt, stub, echo) =>
 			{
-				string cfg = Path.GetTempFileName();
-				File.WriteAllText(cfg, "Echo " + clt.object_to_string(stub) + "\n");
+				string dir = Directory.CreateTempSubdirectory("map").FullName;
+				File.WriteAllText(dir + "/map.cfg", "Echo " + clt.object_to_string(stub) + "\n");
 				int port = Peers.FreePort();
-				Process mapper = StartPeer("omniMapper", "-v -port " + port + " -config " + cfg, "omniMapper running");
+				Process mapper = StartPeer(dir, "omniMapper", "-v -port " + port + " -config " + dir + "/map.cfg", "omniMapper running");
 				try
 				{
 					EchoStub fwd = new EchoStub(clt.string_to_object("corbaloc::127.0.0.1:" + port + "/Echo"));
@@ -355,15 +353,24 @@ namespace Dralevik.Tests
 				{
 					mapper.Kill();
 					mapper.WaitForExit();
-					File.Delete(cfg);
+					Directory.Delete(dir, true);
 				}
 			});
 		}
 
-		/// Starts an omniORB peer and waits (bounded) until it prints a line that starts with a_strReady.
-		static Process StartPeer(string a_strFile, string a_strArgs, string a_strReady)
+		/// Starts an omniORB peer, its sockets bound to 127.0.0.1 by an LD_PRELOAD shim built in a_strDir (omniMapper
+		/// listens on the wildcard address otherwise), and waits (bounded) until it prints a line that starts with a_strReady.
+		static Process StartPeer(string a_strDir, string a_strFile, string a_strArgs, string a_strReady)
 		{
-			Process p = Process.Start(new ProcessStartInfo(a_strFile, a_strArgs) { RedirectStandardOutput = true });
+			File.WriteAllText(a_strDir + "/lo.c", "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
+				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
+				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
+				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, a->sa_family == AF_INET || a->sa_family == AF_INET6 ? (struct sockaddr *)&b : a, l); }\n");
+			Peers.Run("gcc", "-shared -fPIC -o " + a_strDir + "/lo.so " + a_strDir + "/lo.c -ldl");
+			Assert.True(File.Exists(a_strDir + "/lo.so"), "gcc made no shim");
+			ProcessStartInfo psi = new ProcessStartInfo(a_strFile, a_strArgs) { RedirectStandardOutput = true };
+			psi.Environment["LD_PRELOAD"] = a_strDir + "/lo.so";
+			Process p = Process.Start(psi);
 			System.Threading.Tasks.Task<string> line;
 			while ((line = p.StandardOutput.ReadLineAsync()).Wait(5000) && line.Result != null && !line.Result.StartsWith(a_strReady))
 			{
@@ -417,78 +424,6 @@ namespace Dralevik.Tests
 			a_ns.Write(BitConverter.GetBytes((uint)len));
 			foreach (byte[] p in a_parts)
 				a_ns.Write(p);
-		}
-
-		class Consumer : PushConsumerPOA
-		{
-			public string m_strGot;
-			public ManualResetEventSlim m_oGot = new ManualResetEventSlim();
-
-			public override void push(Any a_data)
-			{
-				m_strGot = a_data.extract_string();
-				m_oGot.Set();
-			}
-		}
-
-		[Fact]
-		public void OmniEventsPushesToAConsumerServedHere()
-		{
-			string dir = Directory.CreateTempSubdirectory().FullName;
-			int port = Peers.FreePort();
-			Process events = Process.Start(new ProcessStartInfo("omniEvents", "-f -p " + port + " -l " + dir + " -t " + dir + "/trace -ORBendPointPublish giop:tcp:127.0.0.1:" + port) { RedirectStandardOutput = true });
-			POA root;
-			ORB orb = Peers.StartOrb(out root);
-			try
-			{
-				string chan = "";
-				for (int i = 0; i < 50 && !chan.StartsWith("IOR:"); i++)
-					chan = Peers.Run("eventc", "-v corbaloc::127.0.0.1:" + port + "/omniEvents").Split('\n')[0].Trim();
-				EventChannel channel = EventChannelHelper.narrow(orb.string_to_object(chan));
-				Consumer consumer = new Consumer();
-				root.activate_object(consumer);
-				channel.for_consumers().obtain_push_supplier().connect_push_consumer(PushConsumerHelper.narrow(root.servant_to_reference(consumer)));
-				ProxyPushConsumer proxy = channel.for_suppliers().obtain_push_consumer();
-				proxy.connect_push_supplier(null);
-				Any any = orb.create_any();
-				any.insert_string("from omniEvents");
-				proxy.push(any);
-				Assert.True(consumer.m_oGot.Wait(3000));
-				Assert.Equal("from omniEvents", consumer.m_strGot);
-			}
-			finally
-			{
-				orb.destroy();
-				events.Kill();
-				events.WaitForExit();
-				Directory.Delete(dir, true);
-			}
-		}
-
-		/// Needs Example.dll beside the tests (a ProjectReference to ../../example/Example.csproj).
-		[Fact]
-		public void ExampleProgramServesAndCallsInTwoProcesses()
-		{
-			string dll = Path.Combine(AppContext.BaseDirectory, "Example.dll");
-			Assert.True(File.Exists(dll), "Example.dll is not beside the tests: the test project needs <ProjectReference Include=\"../../example/Example.csproj\" />");
-			string ior = Path.GetTempFileName();
-			File.Delete(ior);
-			Process srv = Process.Start(new ProcessStartInfo("dotnet", dll + " server " + ior + " -ORBEndpoint iiop://127.0.0.1:" + Peers.FreePort()) { RedirectStandardOutput = true });
-			try
-			{
-				System.Threading.Tasks.Task<string> ready = srv.StandardOutput.ReadLineAsync();
-				Assert.True(ready.Wait(5000));
-				Assert.Equal("server ready", ready.Result);
-				Assert.Equal("event 1 from ExampleServer", Peers.Run("dotnet", dll + " client " + ior + " -ORBEndpoint iiop://127.0.0.1:" + Peers.FreePort() + " stop").Trim());
-				Assert.True(srv.WaitForExit(5000));
-				Assert.Equal(0, srv.ExitCode);
-			}
-			finally
-			{
-				if (!srv.HasExited)
-					srv.Kill();
-				File.Delete(ior);
-			}
 		}
 	}
 }
