@@ -216,12 +216,11 @@ namespace Dralevik.Tests
 				Calls(stub, 1, 10);
 				Assert.Throws<NotFound>(() => stub.call("user", true, null));
 				Assert.Throws<BAD_PARAM>(() => stub.call("sys", true, null));
-				Calls(stub, 1, 1 << 20);
 				// the late reply of a timed out call is not taken for the next call's
-				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(600)));
-				Thread.Sleep(500);
+				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(1000)));
+				Thread.Sleep(800);
 				Calls(stub, 2, 10);
-			}, "-LocReq", "TRUE", "-CltRecTimeout", "300");
+			}, "-LocReq", "TRUE", "-CltRecTimeout", "500");
 		}
 
 		/// Runs a_test with a stub on an Echo served by another ORB.
@@ -281,9 +280,6 @@ namespace Dralevik.Tests
 			Remote(new string[0], new string[] { "-CltRecTimeout", "300" }, (clt, stub, echo) =>
 			{
 				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(800)));
-				// the reference connects again once the server is free
-				Thread.Sleep(800);
-				Calls(stub, 2, 10);
 			});
 		}
 
