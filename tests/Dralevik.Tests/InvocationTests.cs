@@ -17,11 +17,13 @@ namespace Dralevik.Tests
 	{
 		const string ID = "IDL:dralevik/Test/Echo:1.0";
 
-		/// "echo"(string, octets) -> string, octets reversed; "user" raises NotFound; "sys" raises BAD_PARAM; "note" is oneway; "sleep"(ms).
+		/// "echo"(string, octets) -> string, octets reversed; "user" raises NotFound; "sys" raises BAD_PARAM; "note" is oneway; "sleep"(ms); "stop" shuts its ORB down.
 		class Echo : Servant, InvokeHandler
 		{
 			public string m_strNote;
 			public ManualResetEventSlim m_oNoted = new ManualResetEventSlim();
+			public ORB m_oOrb;
+			public bool m_bStopped;
 
 			public override string[] _all_interfaces(POA a_oPoa, byte[] a_oid)
 			{
@@ -56,6 +58,11 @@ namespace Dralevik.Tests
 						return null;
 					case "sleep":
 						Thread.Sleep(a_in.read_long());
+						return a_resh.createReply();
+					case "stop":
+						m_oOrb.shutdown(false);
+						Thread.Sleep(300);
+						m_bStopped = true;
 						return a_resh.createReply();
 				}
 				throw new BAD_OPERATION();
@@ -125,7 +132,7 @@ namespace Dralevik.Tests
 		{
 			POA root;
 			ORB orb = Peers.StartOrb(out root, a_args);
-			a_oEcho = new Echo();
+			a_oEcho = new Echo { m_oOrb = orb };
 			root.activate_object(a_oEcho);
 			a_strIor = orb.object_to_string(root.servant_to_reference(a_oEcho));
 			return orb;
@@ -280,6 +287,19 @@ namespace Dralevik.Tests
 			Remote(new string[0], new string[] { "-CltRecTimeout", "300" }, (clt, stub, echo) =>
 			{
 				Assert.Throws<COMM_FAILURE>(() => stub.call("sleep", true, o => o.write_long(800)));
+			});
+		}
+
+		[Fact]
+		public void DestroyAfterShutdownInARequestWaitsForItsReply()
+		{
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
+			{
+				System.Threading.Tasks.Task call = System.Threading.Tasks.Task.Factory.StartNew(() => stub.call("stop", true, null), System.Threading.Tasks.TaskCreationOptions.LongRunning);
+				echo.m_oOrb.run();
+				echo.m_oOrb.destroy();
+				Assert.True(echo.m_bStopped);
+				Assert.True(call.Wait(2000));
 			});
 		}
 

@@ -37,6 +37,13 @@ namespace Dralevik.CORBA.Impl {
       }
     }
 
+    /// Waits until every worker, told to stop by shutdownAll, has finished its request (and sent its reply).
+    public void joinAll() {
+      for (int i = 0; i < m_arThreadPool.Count; i++) {
+        ((SrvThd)m_arThreadPool[i]).join();
+      }
+    }
+
     public void activateThd() {
       for (int i = 0; i < m_oOrb.SrvThdPool.count; i++) {
         SrvThd t = (SrvThd)m_arThreadPool[i];
@@ -97,6 +104,8 @@ namespace Dralevik.CORBA.Impl {
     //--- flags for thread management
     private bool m_bRun = true;
     private bool m_bWaiting = false;
+    private System.Threading.Thread m_oSysThread;
+    private System.Threading.ManualResetEvent m_oDone = new System.Threading.ManualResetEvent(false);
 
     public SrvThd(ORBImpl a_oOrb, ISrvMsgQueue a_oMsgQueue, string a_strName) {
         m_strThdNam = a_strName;
@@ -143,6 +152,13 @@ namespace Dralevik.CORBA.Impl {
       cont();      
     } //shutdown
 
+    /// Waits until this worker, once told to stop, has left its loop; the worker itself does not wait for itself.
+    public void join() {
+      if (!m_bRun && System.Threading.Thread.CurrentThread != m_oSysThread) {
+        m_oDone.WaitOne();
+      } //if
+    } //join
+
     public void dispatchMsg() {
       // Get the message from the queue, means the first message
       SrvMsg aSrvMsg = m_oMsgQueue.getMsg();
@@ -155,6 +171,7 @@ namespace Dralevik.CORBA.Impl {
     } //disatchMsg
 
     public void WorkingLoop() {
+		  m_oSysThread = System.Threading.Thread.CurrentThread;
 		  try {
 		    Thread oThread = Thread.CurrentThread;
 
@@ -179,6 +196,7 @@ namespace Dralevik.CORBA.Impl {
 		  } catch(Exception e) {
         m_oOrb.Debug.WriteLine(1, "Exception:" + e.Message, e.ToString());
 		  } //catch
+      m_oDone.Set();
     } //method
 
   } //class

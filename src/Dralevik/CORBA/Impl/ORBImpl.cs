@@ -315,6 +315,8 @@ namespace Dralevik.CORBA.Impl
 			Debug.WriteLine(1, "ORB shutdown");
 			m_oSrvMng.shutdown();
 			SrvThdPool.shutdownAll();
+			if (a_bWaitForCompletion)
+				SrvThdPool.joinAll();
 			CltConMng.disconnectAll();
 			m_oShutdown.Set();
 		}
@@ -322,6 +324,8 @@ namespace Dralevik.CORBA.Impl
 		public void destroy()
 		{
 			shutdown(true);
+			// requests still running after a shutdown(false) finish and send their replies first
+			SrvThdPool.joinAll();
 			if (m_bEmbeddedNSStarted)
 				EmbeddedNS.destroy();
 			m_bEmbeddedNSStarted = false;

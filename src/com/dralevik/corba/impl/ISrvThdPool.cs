@@ -8,6 +8,7 @@ interface ISrvThdPool
 	int count { get; }
 
 	void shutdownAll();
+	void joinAll();
 	void activateThd();
 	void addWorkerThread();
 }
