@@ -29,6 +29,8 @@ using System;
         /// </summary>
         public virtual Dralevik.CORBA.Object _this_object ( Dralevik.CORBA.ORB a_oOrb) {
             try {
+                if (_delegate == null)
+                    a_oOrb.set_delegate(this);
                 return _default_POA().servant_to_reference(this);
             } catch (InvalidCastException) {
                 throw new Dralevik.CORBA.BAD_PARAM("POA Servant requires an instanceof Dralevik.CORBA.ORB");

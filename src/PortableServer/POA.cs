@@ -24,6 +24,8 @@ namespace Dralevik.PortableServer {
 
 		POAManager the_POAManager { get; }
 
+		POAManagerFactory the_POAManagerFactory { get; }
+
 		Servant get_servant();
 
 		void set_servant(

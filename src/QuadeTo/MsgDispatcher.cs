@@ -147,6 +147,11 @@ namespace Dralevik.CORBA.Impl
     public void dispatch(SrvMsg a_oMsg)
     {
       if (a_oMsg == null) return;
+      if (a_oMsg.MsgType == SrvMsgType.MsgTyp.PoaRequest)
+      {
+        rootRequestToPOA(a_oMsg.SrvReq);
+        return;
+      }
       if (!PDUTool.startsWithGIOP(a_oMsg.MsgStream))
       {
         NoGiopMsg(a_oMsg);

@@ -14,6 +14,7 @@ namespace Dralevik.PortableServer.POAPackage
 
 		public InvalidPolicy(short p0)
 		{
+			index = p0;
 		}
 	}
 }

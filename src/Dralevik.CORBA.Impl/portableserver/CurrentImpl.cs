@@ -78,6 +78,8 @@ namespace Dralevik.CORBA.Impl.PortableServer
 				{
 					throw new NoContext();		// no current invocation
 				}
+				if (oInvokeContext == null)
+					throw new NoContext();
 
 				this.m_oOrb.Debug.WriteLine(5, "CurrentImpl::InvokeContext ok");
 				return oInvokeContext;
@@ -170,7 +172,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return this.m_oServant._this_object();
+				return this.m_oPOA.create_reference_with_id(this.m_ObjId, this.m_oServant._all_interfaces(this.m_oPOA, this.m_ObjId)[0]);
 			}
 		}
 

@@ -62,7 +62,7 @@ namespace Dralevik.CORBA.Impl
 			}
 			try
 			{
-				return m_oPOA.servant_to_reference(a_self);
+				return (m_oSelfPOA != null ? m_oSelfPOA : m_oPOA).servant_to_reference(a_self);
 			}
 			catch(Dralevik.PortableServer.POAPackage.ServantNotActive e)
 			{

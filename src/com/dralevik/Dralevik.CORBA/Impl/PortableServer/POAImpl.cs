@@ -110,6 +110,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
 
             setPOAManger(a_oPOAManager, a_oPOAParent);
             setPolicys(a_oPolicies);
+            checkPolicyCombination(a_oPolicies);
             writeNewPOADbg();
 
             /// Set full name.
@@ -161,6 +162,9 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             Policy [] a_oPolicies) {
             if (m_oDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
+            }
+            if (m_oPoaMap.hasChildAdapter(a_strAdapterName)) {
+                throw new Dralevik.PortableServer.POAPackage.AdapterAlreadyExists();
             }
             POAImpl a_Req = new POAImpl(m_oOrb, a_strAdapterName,
                  this, a_oPOAMng, a_oPolicies);
@@ -526,8 +530,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                     throw new
                         Dralevik.PortableServer.POAPackage.WrongPolicy();
                 }
-                if (!checkPolicy(create_id_assignment_policy(
-                    Dralevik.PortableServer.IdAssignmentPolicyValue.USER_ID))
+                if (!checkPolicy(create_id_uniqueness_policy(
+                    Dralevik.PortableServer.IdUniquenessPolicyValue.UNIQUE_ID))
                     && !checkPolicy(
                     create_implicit_activation_policy(
                     Dralevik.PortableServer.ImplicitActivationPolicyValue.
@@ -626,8 +630,11 @@ namespace Dralevik.CORBA.Impl.PortableServer {
 
             /// Check if there a connect servant.
             try {
-                servant._object_id();
-                return servant._this_object();
+                if (m_oOrb.getPOACurrent().get_servant() == servant &&
+                    m_oOrb.getPOACurrent().get_POA() == this) {
+                    return m_oOrb.getPOACurrent().get_reference();
+                }
+                throw new Dralevik.PortableServer.CurrentPackage.NoContext();
             } catch (Exception ) {
                 if (!checkPolicy(create_servant_retention_policy(
                     Dralevik.PortableServer.ServantRetentionPolicyValue.RETAIN)))
@@ -637,7 +644,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 }
                 if (!checkPolicy(create_id_uniqueness_policy(
                     Dralevik.PortableServer.IdUniquenessPolicyValue.UNIQUE_ID))
-                    && checkPolicy(
+                    && !checkPolicy(
                     create_implicit_activation_policy(
                     Dralevik.PortableServer.ImplicitActivationPolicyValue.
                     IMPLICIT_ACTIVATION))) {
@@ -804,8 +811,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             }
 
             if (m_oActiveObjMap.containsKey(createObjKey(a_oId))) {
-                return m_oActiveObjMap.getServant(
-                    createObjKey(a_oId))._this_object();
+                return m_oOrb.getReference(this, createObjKey(a_oId),
+                    m_oActiveObjMap.getServant(createObjKey(a_oId))._all_interfaces(this, a_oId)[0]);
             } else {
                 throw new
                     Dralevik.PortableServer.POAPackage.ObjectNotActive();
@@ -925,7 +932,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             Dralevik.PortableServer.Servant serv = null;
             if (!m_oActiveObjMap.containsKey(a_SrvReq.getObjKey())) {
                 if (m_oDefaultServant == null) {
-                    throw new INV_OBJREF();
+                    throw new OBJECT_NOT_EXIST();
                 }
                 serv = m_oDefaultServant;
                 m_oOrb.Debug.WriteLine(5,
@@ -1202,6 +1209,9 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             while (m_oQueue.Count > 0) {
                 ServerRequestImpl oReq;
                 lock (m_oSync) {
+                    if (m_oQueue.Count == 0) {
+                        return;
+                    }
                     oReq = (ServerRequestImpl) m_oQueue.Dequeue ();
                 }
                 m_oOrb.SrvThdPool.AddMsg(oReq);
@@ -1232,6 +1242,11 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                     m_oThreadAccess = true;
                 }
             }
+            /// Requests that waited for this one.
+            if (m_poaManager.get_state() ==
+                Dralevik.PortableServer.POAManagerPackage.State.ACTIVE) {
+                dequeueRequest();
+            }
         } // Fin exitPOA.
 
         /// <summary>
@@ -1245,11 +1260,13 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 Dralevik.PortableServer.ThreadPolicyValue.ORB_CTRL_MODEL))){
                 return true;
             }
-            if (checkPolicy(create_thread_policy(
-                Dralevik.PortableServer.ThreadPolicyValue.SINGLE_THREAD_MODEL))
-                && !enterPOA())  {
-                enqueueRequest(a_SrvReq);
-                return false;
+            lock (this) {
+                if (checkPolicy(create_thread_policy(
+                    Dralevik.PortableServer.ThreadPolicyValue.SINGLE_THREAD_MODEL))
+                    && !enterPOA())  {
+                    enqueueRequest(a_SrvReq);
+                    return false;
+                }
             }
             return true;
         } // fin checkSingleThd.
@@ -1276,11 +1293,11 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             switch (m_poaManager.get_state()) {
                 /// Mesage queue must be forwared.
                 case Dralevik.PortableServer.POAManagerPackage.State.ACTIVE:
+                case Dralevik.PortableServer.POAManagerPackage.State.DISCARDING:
+                case Dralevik.PortableServer.POAManagerPackage.State.INACTIVE:
                     dequeueRequest();
                     break;
                 case Dralevik.PortableServer.POAManagerPackage.State.HOLDING:
-                case Dralevik.PortableServer.POAManagerPackage.State.DISCARDING:
-                case Dralevik.PortableServer.POAManagerPackage.State.INACTIVE:
                     break;
             }
         } // fin newState.
@@ -1356,7 +1373,10 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             POAImpl a_oPOAParent) {
             /// Create new PoaManger for Rootpoa.
             if (a_oPOAManager == null && a_oPOAParent == null) {
-                m_poaManager = new POAManagerImpl(m_oOrb, "RootPOAManager");
+                m_poaManager = (POAManagerImpl)m_oOrb.POAManagerFactory.find("RootPOAManager");
+                if (m_poaManager == null) {
+                    m_poaManager = (POAManagerImpl)m_oOrb.POAManagerFactory.create_POAManager("RootPOAManager", null);
+                }
             } else if (a_oPOAManager == null && a_oPOAParent != null) {
                 m_poaManager = (POAManagerImpl)a_oPOAParent.the_POAManager;
             } else {
@@ -1497,6 +1517,38 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 m_oPolicies [i] = (Policy) alPolicies [i];
             }
         } // fin addMissingPolicies.
+
+        /// <summary>
+        /// Check that the policies fit together, else InvalidPolicy
+        /// with the index of the given policy that does not fit.
+        /// </summary>
+        /// <param name="a_oPolicies">Policies given to create_POA.</param>
+        private void checkPolicyCombination(Policy [] a_oPolicies) {
+            String strWrong = null;
+            if (checkPolicy(create_implicit_activation_policy(
+                Dralevik.PortableServer.ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION)) &&
+                (checkPolicy(create_id_assignment_policy(
+                Dralevik.PortableServer.IdAssignmentPolicyValue.USER_ID)) ||
+                checkPolicy(create_servant_retention_policy(
+                Dralevik.PortableServer.ServantRetentionPolicyValue.NON_RETAIN)))) {
+                strWrong = Dralevik.PortableServer.ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION.ToString();
+            } else if (checkPolicy(create_servant_retention_policy(
+                Dralevik.PortableServer.ServantRetentionPolicyValue.NON_RETAIN)) &&
+                checkPolicy(create_request_processing_policy(
+                Dralevik.PortableServer.RequestProcessingPolicyValue.USE_ACTIVE_OBJECT_MAP_ONLY))) {
+                strWrong = Dralevik.PortableServer.ServantRetentionPolicyValue.NON_RETAIN.ToString();
+            } else if (checkPolicy(create_request_processing_policy(
+                Dralevik.PortableServer.RequestProcessingPolicyValue.USE_DEFAULT_SERVANT)) &&
+                !checkPolicy(create_id_uniqueness_policy(
+                Dralevik.PortableServer.IdUniquenessPolicyValue.MULTIPLE_ID))) {
+                strWrong = Dralevik.PortableServer.RequestProcessingPolicyValue.USE_DEFAULT_SERVANT.ToString();
+            }
+            for (short i = 0; strWrong != null && i < a_oPolicies.Length; i++) {
+                if (((PolicyDbgHlp)a_oPolicies[i]).valueToString() == strWrong) {
+                    throw new Dralevik.PortableServer.POAPackage.InvalidPolicy(i);
+                }
+            }
+        } // fin checkPolicyCombination.
 
         /// <summary>
         /// Check policy.
