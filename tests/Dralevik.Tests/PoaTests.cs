@@ -13,11 +13,12 @@ namespace Dralevik.Tests
 	/// Serving objects through the POA, called from a second ORB over IIOP.
 	public class PoaTests
 	{
-		/// A supplier whose pull() answers with the object id the POA Current gives for the call.
+		/// A supplier whose pull() answers with the object id the POA Current gives for the call,
+		/// and notes the call's POA, reference and servant, its own _this() and a new servant's _this().
 		class Supplier : PullSupplierPOA
 		{
 			public string m_strPoa;
-			public Dralevik.CORBA.Object m_oRef;
+			public Dralevik.CORBA.Object m_oRef, m_oThis, m_oMade;
 			public Servant m_oServant;
 			public override Any pull()
 			{
@@ -25,6 +26,8 @@ namespace Dralevik.Tests
 				m_strPoa = cur.get_POA().the_name;
 				m_oRef = cur.get_reference();
 				m_oServant = cur.get_servant();
+				m_oThis = _this_object();
+				m_oMade = new Supplier()._this_object(_orb());
 				Any a = _orb().create_any();
 				a.insert_string(Encoding.Latin1.GetString(cur.get_object_id()));
 				return a;
@@ -90,6 +93,9 @@ namespace Dralevik.Tests
 				poa.activate_object_with_id(Id("alice"), t);
 				Assert.Equal("alice", Pull(Remote(srv, clt, t._this())));
 				Assert.Equal("alice", Pull(Remote(srv, clt, poa.id_to_reference(Id("alice")))));
+				Assert.IsType<Supplier>(root.reference_to_servant(t.m_oMade));
+				Supplier u = new Supplier();
+				Assert.Same(u, ((POA)clt.resolve_initial_references("RootPOA")).reference_to_servant(u._this(clt)));
 			});
 		}
 
@@ -105,6 +111,7 @@ namespace Dralevik.Tests
 				Assert.Same(s, poa.get_servant());
 				Assert.Equal("x", Pull(Remote(srv, clt, poa.create_reference_with_id(Id("x"), PullSupplierHelper.id()))));
 				Assert.Equal("y", Pull(Remote(srv, clt, poa.create_reference_with_id(Id("y"), PullSupplierHelper.id()))));
+				Assert.Equal(Id("y"), poa.reference_to_id(s.m_oThis));
 				Assert.Same(s, poa.id_to_servant(Id("z")));
 			});
 		}
@@ -248,6 +255,9 @@ namespace Dralevik.Tests
 				Assert.Throws<WrongPolicy>(() => usr.create_reference(PullSupplierHelper.id()));
 				Assert.Throws<WrongPolicy>(() => usr.get_servant());
 				Assert.Throws<WrongPolicy>(() => usr.servant_to_id(s));
+				Assert.Throws<WrongPolicy>(() => usr.servant_to_reference(s));
+				POA mi = Child(root, "MI", root.create_id_uniqueness_policy(IdUniquenessPolicyValue.MULTIPLE_ID), root.create_implicit_activation_policy(ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION));
+				Assert.NotEqual(mi.reference_to_id(mi.servant_to_reference(t)), mi.reference_to_id(mi.servant_to_reference(t)));
 				usr.activate_object_with_id(Id("1"), s);
 				usr.activate_object_with_id(Id("2"), s);
 				Assert.Throws<ObjectAlreadyActive>(() => usr.activate_object_with_id(Id("1"), t));
