@@ -81,6 +81,12 @@ namespace Dralevik.Tests
 			return a_oRef.pull().extract_string();
 		}
 
+		/// A call on a thread of its own (the thread pool may be slow to grow).
+		static Task<string> Start(PullSupplier a_oRef)
+		{
+			return Task.Factory.StartNew(() => Pull(a_oRef), TaskCreationOptions.LongRunning);
+		}
+
 		[Fact]
 		public void ActivatedObjectIsCalledFromAnotherOrb()
 		{
@@ -126,14 +132,14 @@ namespace Dralevik.Tests
 				PullSupplier r = Remote(srv, clt, new Supplier()._this(srv));
 				m.hold_requests(false);
 				Assert.Equal(Dralevik.PortableServer.POAManagerPackage.State.HOLDING, m.get_state());
-				Task<string> call = Task.Run(() => Pull(r));
+				Task<string> call = Start(r);
 				Assert.False(call.Wait(300));
 				m.activate();
 				Assert.True(call.Wait(2000));
 				m.discard_requests(false);
 				Assert.Throws<TRANSIENT>(() => Pull(r));
 				m.hold_requests(false);
-				call = Task.Run(() => Pull(r));
+				call = Start(r);
 				Thread.Sleep(200);
 				m.deactivate(false, false);
 				Assert.Throws<OBJ_ADAPTER>(() => { try { call.Wait(2000); } catch (AggregateException e) { throw e.InnerException; } });
@@ -204,7 +210,12 @@ namespace Dralevik.Tests
 				Supplier s = new Supplier();
 				PullSupplier rb = Remote(srv, clt, b.servant_to_reference(s));
 				Assert.Equal(b.servant_to_id(s), Id(Pull(rb)));
+				root.the_POAManager.hold_requests(false);
+				Task<string> held = Start(rb);
+				Thread.Sleep(200);
 				a.destroy(false, false);
+				root.the_POAManager.activate();
+				Assert.Throws<OBJECT_NOT_EXIST>(() => { try { held.Wait(2000); } catch (AggregateException e) { throw e.InnerException; } });
 				Assert.Empty(root.the_children);
 				Assert.Throws<AdapterNonExistent>(() => root.find_POA("A", false));
 				Assert.Throws<OBJECT_NOT_EXIST>(() => b.the_name);
@@ -222,7 +233,7 @@ namespace Dralevik.Tests
 				POA poa = Child(root, "Single", root.create_thread_policy(ThreadPolicyValue.SINGLE_THREAD_MODEL), root.create_implicit_activation_policy(ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION));
 				Slow s = new Slow();
 				PullSupplier r = Remote(srv, clt, poa.servant_to_reference(s));
-				Task<string>[] calls = { Task.Run(() => Pull(r)), Task.Run(() => Pull(r)), Task.Run(() => Pull(r)) };
+				Task<string>[] calls = { Start(r), Start(r), Start(r) };
 				Assert.True(Task.WaitAll(calls, 3000));
 				Assert.Equal(1, s.m_iMax);
 			});
@@ -310,7 +321,7 @@ namespace Dralevik.Tests
 				Supplier s = new Supplier();
 				poa.activate_object(s);
 				PullSupplier r = Remote(srv, clt, poa.servant_to_reference(s));
-				Task<string> call = Task.Run(() => Pull(r));
+				Task<string> call = Start(r);
 				Assert.False(call.Wait(300));
 				root.the_POAManager.hold_requests(false);
 				m.activate();

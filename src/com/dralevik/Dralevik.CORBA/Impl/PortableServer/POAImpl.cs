@@ -214,6 +214,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             } else {
                 m_oOrb.removeRootPOA();
             }
+            /// Queued requests go their way again: to OBJECT_NOT_EXIST.
+            dequeueRequest();
         } // Fin destroy.
 
         /// <summary>
