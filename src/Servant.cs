@@ -31,8 +31,6 @@ using System;
             if (_delegate == null)
                 a_oOrb.set_delegate(this);
             try {
-                if (_delegate == null)
-                    a_oOrb.set_delegate(this);
                 return _default_POA().servant_to_reference(this);
             } catch (InvalidCastException) {
                 throw new Dralevik.CORBA.BAD_PARAM("POA Servant requires an instanceof Dralevik.CORBA.ORB");
