@@ -204,7 +204,7 @@ namespace Dralevik.CORBA.Impl
   
     if (m_oOrb.prop.m_hashObjKeyAlias.ContainsKey(oid))
     {
-      Encoding ae = Encoding.Default;
+      Encoding ae = Encoding.Latin1;
       a_oSrvReq.setObjKey(ae.GetBytes((string)m_oOrb.prop.m_hashObjKeyAlias[oid]));
     }
 	

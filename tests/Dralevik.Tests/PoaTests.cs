@@ -173,9 +173,12 @@ namespace Dralevik.Tests
 				string loc = "corbaloc::127.0.0.1:" + ((Dralevik.CORBA.Impl.ORBImpl)srv).prop.m_strPort + "/";
 				POA named = Child(root, "Named", root.create_id_assignment_policy(IdAssignmentPolicyValue.USER_ID));
 				named.activate_object_with_id(Id("bob"), new Supplier());
+				named.activate_object_with_id(Id("\u00e9ve"), new Supplier());
 				POA dflt = Child(root, "Dflt", root.create_request_processing_policy(RequestProcessingPolicyValue.USE_DEFAULT_SERVANT), root.create_id_uniqueness_policy(IdUniquenessPolicyValue.MULTIPLE_ID));
 				dflt.set_servant(new Supplier());
 				_ORB.setAlias(srv, "Bob2", "RootPOA/Named/-MC-/bob");
+				_ORB.setAlias(srv, "Eve", "RootPOA/Named/-MC-/\u00e9ve");
+				Assert.Equal("\u00e9ve", Pull(PullSupplierHelper.narrow(clt.string_to_object(loc + "Eve"))));
 				Assert.Equal("bob", Pull(PullSupplierHelper.narrow(clt.string_to_object(loc + "Bob"))));
 				Assert.Equal("bob", Pull(PullSupplierHelper.narrow(clt.string_to_object(loc + "Bob2"))));
 				Assert.Equal("bob", Pull(PullSupplierHelper.narrow(clt.string_to_object(loc + "RootPOA/Named/-MC-/bob"))));
@@ -277,6 +280,7 @@ namespace Dralevik.Tests
 				Assert.Same(s, usr.id_to_servant(Id("2")));
 				Assert.Same(s, usr.reference_to_servant(usr.id_to_reference(Id("2"))));
 				Assert.Throws<WrongAdapter>(() => usr.reference_to_id(root.servant_to_reference(t)));
+				Assert.Throws<WrongAdapter>(() => usr.reference_to_id(srv.string_to_object("corbaloc::127.0.0.1:1/RootPOA/U")));
 				Assert.Throws<ServantAlreadyActive>(() => root.activate_object(t));
 				Assert.Equal(root.servant_to_id(t), root.reference_to_id(root.servant_to_reference(t)));
 				Dralevik.CORBA.Object later = root.create_reference(PullSupplierHelper.id());

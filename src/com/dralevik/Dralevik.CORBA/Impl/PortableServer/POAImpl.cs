@@ -760,7 +760,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 key = ob.object_reference().get_OBJKEY();
             }
             for (int i = 0; i < prefix.Length; i++) {
-                if (prefix[i] != key[i]) {
+                if (i >= key.Length || prefix[i] != key[i]) {
                     throw new
                         Dralevik.PortableServer.POAPackage.WrongAdapter();
                 }
