@@ -66,11 +66,6 @@ namespace Dralevik.Tests
 			return stub;
 		}
 
-		static Policy[] Policies(POA a_oPoa, LifespanPolicyValue a_l, IdAssignmentPolicyValue a_a, ServantRetentionPolicyValue a_r, RequestProcessingPolicyValue a_p)
-		{
-			return new Policy[] { a_oPoa.create_lifespan_policy(a_l), a_oPoa.create_id_assignment_policy(a_a), a_oPoa.create_servant_retention_policy(a_r), a_oPoa.create_request_processing_policy(a_p) };
-		}
-
 		static POA Child(POA a_oParent, string a_strName, params Policy[] a_arPolicies)
 		{
 			return a_oParent.create_POA(a_strName, null, a_arPolicies);
