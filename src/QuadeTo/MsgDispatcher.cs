@@ -147,6 +147,11 @@ namespace Dralevik.CORBA.Impl
     public void dispatch(SrvMsg a_oMsg)
     {
       if (a_oMsg == null) return;
+      if (a_oMsg.MsgType == SrvMsgType.MsgTyp.PoaRequest)
+      {
+        rootRequestToPOA(a_oMsg.SrvReq);
+        return;
+      }
       if (!PDUTool.startsWithGIOP(a_oMsg.MsgStream))
       {
         NoGiopMsg(a_oMsg);
@@ -199,7 +204,7 @@ namespace Dralevik.CORBA.Impl
   
     if (m_oOrb.prop.m_hashObjKeyAlias.ContainsKey(oid))
     {
-      Encoding ae = Encoding.Default;
+      Encoding ae = Encoding.Latin1;
       a_oSrvReq.setObjKey(ae.GetBytes((string)m_oOrb.prop.m_hashObjKeyAlias[oid]));
     }
 	
