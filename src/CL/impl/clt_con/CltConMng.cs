@@ -171,7 +171,8 @@ namespace Dralevik.CORBA.Impl
 		/// </summary>
 		public void disconnectAll()
 		{
-			foreach (CltCon con in m_oConHash.Values)
+			// a copy: a call that fails meanwhile removes its connection from m_oConHash
+			foreach (CltCon con in new ArrayList(m_oConHash.Values))
 			{
 				con.disconnect(false);
 			}
