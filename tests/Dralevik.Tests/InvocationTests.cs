@@ -151,6 +151,19 @@ namespace Dralevik.Tests
 			}
 		}
 
+		/// Four threads of their own make 25 calls each, on a_oStub1 and a_oStub2 in turn; each reply must reach its caller.
+		static void CallsInParallel(EchoStub a_oStub1, EchoStub a_oStub2)
+		{
+			System.Threading.Tasks.Task[] tasks = new System.Threading.Tasks.Task[4];
+			for (int t = 0; t < tasks.Length; t++)
+			{
+				EchoStub by = t % 2 == 0 ? a_oStub1 : a_oStub2;
+				int size = 100 + t;
+				tasks[t] = System.Threading.Tasks.Task.Factory.StartNew(() => Calls(by, 25, size), System.Threading.Tasks.TaskCreationOptions.LongRunning);
+			}
+			Assert.True(System.Threading.Tasks.Task.WaitAll(tasks, 5000));
+		}
+
 		[Fact]
 		public void TwoWayCallsToAnotherOrbShareOneConnection()
 		{
@@ -165,14 +178,7 @@ namespace Dralevik.Tests
 				Calls(stub, 20, 100);
 				EchoStub other = new EchoStub(clt.string_to_object(ior));
 				Calls(other, 2, 10);
-				System.Threading.Tasks.Task[] tasks = new System.Threading.Tasks.Task[4];
-				for (int t = 0; t < tasks.Length; t++)
-				{
-					EchoStub by = t % 2 == 0 ? stub : other;
-					int size = 100 + t;
-					tasks[t] = System.Threading.Tasks.Task.Factory.StartNew(() => Calls(by, 25, size), System.Threading.Tasks.TaskCreationOptions.LongRunning);
-				}
-				Assert.True(System.Threading.Tasks.Task.WaitAll(tasks, 5000));
+				CallsInParallel(stub, other);
 				Assert.Same(((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference().Connection, ((Dralevik.CORBA.Impl.ObjectBaseImpl)other._get_delegate()).object_reference().Connection);
 			}
 			finally
@@ -206,6 +212,7 @@ namespace Dralevik.Tests
 			Local((stub, echo) =>
 			{
 				Calls(stub, 5, 100);
+				CallsInParallel(stub, stub);
 				Assert.True(stub._is_a(ID));
 				Assert.False(stub._non_existent());
 			});
