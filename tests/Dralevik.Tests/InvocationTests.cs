@@ -276,12 +276,13 @@ namespace Dralevik.Tests
 		{
 			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
+				Calls(stub, 1, 10);
 				int start = Environment.TickCount;
 				stub.call("note", false, o => o.write_string("hi"));
 				Assert.True(Environment.TickCount - start < 250);
 				Assert.True(echo.m_oNoted.Wait(2000));
 				Assert.Equal("hi", echo.m_strNote);
-				Calls(stub, 1, 10);
+				// a oneway that raises gets no reply: the connection goes on
 				stub.call("sys", false, null);
 				Thread.Sleep(200);
 				Calls(stub, 3, 10);
