@@ -917,6 +917,8 @@ namespace Dralevik.CORBA.Impl
             {
                 // Read discriminator type
                 TypeCode td = tc.discriminator_type();
+                while (td.kind() == TCKind.tk_alias)
+                    td = td.content_type();
 
                 int default_index = tc.default_index();
                 int selectedMemberIndex = -1;

@@ -48,8 +48,11 @@ namespace Dralevik.CORBA.Impl
 				return false;
 			} //if
 
-			AnyImpl oAnyImpl = a as AnyImpl;
-			if (!object.Equals(oAnyImpl.getvalue(), getvalue())) {
+			// compare the values as marshaled: values held in streams or TypeCodes are not equal by reference
+			CDRCodecOutStream opThis = new CDRCodecOutStream(m_oORB), opOther = new CDRCodecOutStream(m_oORB);
+			opThis.write_any(this);
+			opOther.write_any(a);
+			if (!System.Linq.Enumerable.SequenceEqual(opThis.getBuffer().getStream(0), opOther.getBuffer().getStream(0))) {
 				return false;
 			} //if
 
@@ -511,7 +514,8 @@ namespace Dralevik.CORBA.Impl
 					insert_any(a_ipStream.read_any());
 					break;
 				case Dralevik.CORBA.TCKind.tk_TypeCode:
-					throw new Dralevik.CORBA.NO_IMPLEMENT();
+					insert_TypeCode(a_ipStream.read_TypeCode());
+					break;
 				case Dralevik.CORBA.TCKind.tk_Principal:
 					throw new Dralevik.CORBA.NO_IMPLEMENT();
 				case Dralevik.CORBA.TCKind.tk_objref:
@@ -524,20 +528,6 @@ namespace Dralevik.CORBA.Impl
 					insert_wstring(a_ipStream.read_wstring());
 					break;
 				case Dralevik.CORBA.TCKind.tk_alias:
-					{
-						// Copy the original alias typecode
-						Dralevik.CORBA.TypeCode oOrgAlias = m_TypeCode;
-				
-						// read according to content_type of alias TypeCode
-						try {
-							read_value(a_ipStream, a_Tc.content_type());
-						} catch(Dralevik.CORBA.TypeCodePackage.BadKind) {
-							throw new Dralevik.CORBA.UNKNOWN("Bad TypeCode kind");
-						} //catch
-						// restore the original alias typecode
-						m_TypeCode = oOrgAlias;
-					} 
-					break;
 				case Dralevik.CORBA.TCKind.tk_struct:
 				case Dralevik.CORBA.TCKind.tk_union:
 				case Dralevik.CORBA.TCKind.tk_enum: 

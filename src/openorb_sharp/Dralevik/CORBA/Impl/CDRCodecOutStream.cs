@@ -510,6 +510,7 @@ namespace Dralevik.CORBA.Impl
 					case TCKind.tk_Principal: 
 					case TCKind.tk_longlong: 
 					case TCKind.tk_ulonglong: 
+					case TCKind.tk_longdouble: 
 					case TCKind.tk_wchar: 
 
 						write_long((int) l_oKind);
@@ -723,6 +724,8 @@ namespace Dralevik.CORBA.Impl
 		public  void  write_value_case_union(TypeCode tc, Dralevik.CORBA.portable.InputStream ins)
 		{
 			TypeCode switchType = tc.discriminator_type();
+			while (switchType.kind() == TCKind.tk_alias)
+				switchType = switchType.content_type();
 			int default_index = tc.default_index();
 			int used_index = - 1;
 				

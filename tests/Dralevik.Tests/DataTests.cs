@@ -1,0 +1,126 @@
+using System;
+using Dralevik.CORBA;
+using Dralevik.CORBA.Impl;
+using Dralevik.CosEventComm;
+using Dralevik.CosNaming;
+using Dralevik.IOP;
+using Dralevik.PortableServer;
+using Xunit;
+
+namespace Dralevik.Tests
+{
+	/// TypeCodes, Anys and value types on the wire (issue 6).
+	public class DataTests
+	{
+		static TypeCode P(ORB a_oOrb, TCKind a_k) { return a_oOrb.get_primitive_tc(a_k); }
+
+		static Any Label(ORB a_oOrb, Action<Any> a_f) { Any a = a_oOrb.create_any(); a_f(a); return a; }
+
+		/// Every kind of TypeCode the ORB builds, as a caller would build them.
+		static TypeCode[] AllKinds(ORB o)
+		{
+			TypeCode lg = P(o, TCKind.tk_long);
+			TypeCode point = o.create_struct_tc("IDL:T/Point:1.0", "Point", new StructMember[] { new StructMember("x", lg, null), new StructMember("y", lg, null) });
+			TypeCode node = o.create_struct_tc("IDL:T/Node:1.0", "Node", new StructMember[] { new StructMember("v", lg, null), new StructMember("next", o.create_sequence_tc(0, o.create_recursive_tc("IDL:T/Node:1.0")), null) });
+			TypeCode disc = o.create_alias_tc("IDL:T/D:1.0", "D", P(o, TCKind.tk_short));
+			TypeCode box = o.create_value_box_tc("IDL:T/WS:1.0", "WS", o.create_wstring_tc(0));
+			TypeCode val = o.create_value_tc("IDL:T/V:1.0", "V", 0, null, new ValueMember[] { new ValueMember("s1", "", "", "", box, null, 1), new ValueMember("s2", "", "", "", box, null, 0), new ValueMember("next", "", "", "", o.create_recursive_tc("IDL:T/V:1.0"), null, 1) });
+			return new TypeCode[] {
+				P(o, TCKind.tk_null), P(o, TCKind.tk_void), P(o, TCKind.tk_short), P(o, TCKind.tk_long), P(o, TCKind.tk_ushort), P(o, TCKind.tk_ulong),
+				P(o, TCKind.tk_float), P(o, TCKind.tk_double), P(o, TCKind.tk_boolean), P(o, TCKind.tk_char), P(o, TCKind.tk_octet), P(o, TCKind.tk_any),
+				P(o, TCKind.tk_TypeCode), P(o, TCKind.tk_Principal), P(o, TCKind.tk_longlong), P(o, TCKind.tk_ulonglong), P(o, TCKind.tk_longdouble), P(o, TCKind.tk_wchar),
+				P(o, TCKind.tk_string), o.create_string_tc(7), o.create_wstring_tc(0), o.create_fixed_tc(10, 2),
+				o.create_interface_tc("IDL:T/I:1.0", "I"), o.create_abstract_interface_tc("IDL:T/AI:1.0", "AI"),
+				o.create_enum_tc("IDL:T/E:1.0", "E", new string[] { "a", "b" }), point, node,
+				o.create_struct_tc("IDL:T/Pair:1.0", "Pair", new StructMember[] { new StructMember("a", point, null), new StructMember("b", point, null) }),
+				o.create_exception_tc("IDL:T/X:1.0", "X", new StructMember[] { new StructMember("why", P(o, TCKind.tk_string), null) }),
+				o.create_union_tc("IDL:T/U:1.0", "U", disc, new UnionMember[] { new UnionMember("a", Label(o, a => a.insert_short(1)), point, null), new UnionMember("d", Label(o, a => a.insert_octet(0)), lg, null) }),
+				o.create_union_tc("IDL:T/UL:1.0", "UL", P(o, TCKind.tk_longlong), new UnionMember[] { new UnionMember("a", Label(o, a => a.insert_longlong(1L << 40)), lg, null), new UnionMember("d", Label(o, a => a.insert_octet(0)), point, null) }),
+				disc, o.create_sequence_tc(3, node), o.create_array_tc(4, o.create_alias_tc("IDL:T/NodeA:1.0", "NodeA", node)), box, val,
+			};
+		}
+
+		[Fact]
+		public void EveryTypeCodeKindRoundTripsOnTheWire()
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root);
+			try
+			{
+				foreach (bool big in new bool[] { true, false })
+				{
+					CDRCodecOutStream os = new CDRCodecOutStream((ORBImpl)orb, big);
+					TypeCode[] tcs = AllKinds(orb);
+					foreach (TypeCode tc in tcs)
+					{
+						os.write_octet(1);
+						os.write_TypeCode(tc);
+					}
+					CDRCodecInStream ins = new CDRCodecInStream((ORBImpl)orb, big, os.getBuffer().getStream());
+					foreach (TypeCode tc in tcs)
+					{
+						Assert.Equal(1, ins.read_octet());
+						TypeCode r = ins.read_TypeCode();
+						Assert.True(tc.equal(r), tc.kind() + " " + big);
+					}
+				}
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
+
+		class Consumer : PushConsumerPOA
+		{
+			public Any m_oLast;
+			public override void push(Any a_data) { m_oLast = a_data; }
+		}
+
+		/// Anys a caller builds: TypeCodes of every kind, primitives, alias, struct, union, sequence, recursive struct, object reference.
+		static Any[] SomeAnys(ORB o, Dralevik.CORBA.Object a_oRef)
+		{
+			System.Collections.Generic.List<Any> l = new System.Collections.Generic.List<Any>();
+			foreach (TypeCode tc in AllKinds(o))
+				l.Add(Label(o, a => a.insert_TypeCode(tc)));
+			l.Add(Label(o, a => a.insert_long(-7)));
+			l.Add(Label(o, a => a.insert_string("sä")));
+			l.Add(Label(o, a => a.insert_wstring("w€")));
+			l.Add(Label(o, a => a.insert_double(1.5)));
+			l.Add(Label(o, a => ComponentIdHelper.insert(a, 5)));
+			l.Add(Label(o, a => TaggedComponentHelper.insert(a, new TaggedComponent(1, new byte[] { 1, 2, 3 }))));
+			l.Add(Label(o, a => { Dralevik.GIOP.TargetAddress t = new Dralevik.GIOP.TargetAddress(); t.object_key = new byte[] { 9 }; Dralevik.GIOP.TargetAddressHelper.insert(a, t); }));
+			l.Add(Label(o, a => NameHelper.insert(a, new NameComponent[] { new NameComponent("a", "b"), new NameComponent("c", "") })));
+			l.Add(Label(o, a => { a.type(AllKinds(o)[26]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_long(1); os.write_ulong(1); os.write_long(2); os.write_ulong(0); }));
+			l.Add(Label(o, a => a.insert_Object(a_oRef)));
+			return l.ToArray();
+		}
+
+		[Theory]
+		[InlineData("TRUE", "FALSE")]
+		[InlineData("FALSE", "TRUE")]
+		public void AnysCrossARemoteCall(string a_strSrvBig, string a_strCltBig)
+		{
+			POA root, root2;
+			ORB srv = Peers.StartOrb(out root, "-BigEndi", a_strSrvBig, "-ORBDebug", "OUT", "/tmp/scratch/data/srv.log", "LEVEL", "5");
+			ORB clt = Peers.StartOrb(out root2, "-BigEndi", a_strCltBig, "-ORBDebug", "OUT", "/tmp/scratch/data/clt.log", "LEVEL", "5");
+			try
+			{
+				Consumer c = new Consumer();
+				root.activate_object(c);
+				PushConsumer pc = PushConsumerHelper.narrow(clt.string_to_object(srv.object_to_string(root.servant_to_reference(c))));
+				Any[] anys = SomeAnys(clt, pc);
+				for (int i = 0; i < anys.Length; i++)
+				{
+					pc.push(anys[i]);
+					Assert.True(anys[i].equal(c.m_oLast), "any #" + i);
+				}
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
+		}
+	}
+}
