@@ -122,5 +122,30 @@ namespace Dralevik.Tests
 				srv.destroy();
 			}
 		}
+
+		[Fact]
+		public void HelperInsertThenExtractGivesTheValueBack()
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root, "-BigEndi", "FALSE");
+			try
+			{
+				Any a = orb.create_any();
+				Dralevik.IIOP.ProfileBody_1_0Helper.insert(a, new Dralevik.IIOP.ProfileBody_1_0(new Dralevik.IIOP.Version(1, 2), "h", 7, new byte[] { 3 }));
+				Dralevik.IIOP.ProfileBody_1_0 pb = Dralevik.IIOP.ProfileBody_1_0Helper.extract(a);
+				Assert.Equal("1.2 h 7 3", pb.iiop_version.major + "." + pb.iiop_version.minor + " " + pb.host + " " + pb.port + " " + pb.object_key[0]);
+				Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.insert(a, new Dralevik.CosNaming.NamingContextPackage.NotFound(Dralevik.CosNaming.NamingContextPackage.NotFoundReason.not_object, new NameComponent[] { new NameComponent("x", "y") }));
+				Dralevik.CosNaming.NamingContextPackage.NotFound nf = Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.extract(a);
+				Assert.Equal("not_object x.y", nf.why + " " + nf.rest_of_name[0].id + "." + nf.rest_of_name[0].kind);
+				BAD_PARAMHelper.insert(a, new BAD_PARAM(42, CompletionStatus.COMPLETED_NO));
+				BAD_PARAM bp = BAD_PARAMHelper.extract(a);
+				Assert.Equal(42u, bp.minor);
+				Assert.Equal(CompletionStatus.COMPLETED_NO, bp.completed);
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
 	}
 }

@@ -72,7 +72,7 @@ namespace Dralevik.CORBA.Impl
 			CDRCodecOutStream opStream = (CDRCodecOutStream) m_Value;
 
 			CDRCodecInStream ipStream = 
-			new CDRCodecInStream(m_oORB, opStream.getBuffer().getStream(opStream.getBuffer().ReadCursorPos));
+			new CDRCodecInStream(m_oORB, opStream.BigEndianess, opStream.getBuffer().getStream(opStream.getBuffer().ReadCursorPos));
 			ipStream.getBuffer().ReadCursorPos = 0;
 			return ipStream;
 		}	//method
@@ -625,7 +625,7 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_abstract_interface:
 					if (m_Value is Dralevik.CORBA.portable.OutputStream) {
 						CDRCodecInStream tmpStream = 
-						new CDRCodecInStream(m_oORB, ((CDRCodecOutStream)m_Value).getBuffer().getStream());
+						new CDRCodecInStream(m_oORB, ((CDRCodecOutStream)m_Value).BigEndianess, ((CDRCodecOutStream)m_Value).getBuffer().getStream());
 						tmpStream.getBuffer().ReadCursorPos = 0;
 						((CDRCodecOutStream)a_opStream).write_AnyValue(m_TypeCode, tmpStream);					
 					} //if

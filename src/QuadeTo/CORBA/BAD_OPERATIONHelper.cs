@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static BAD_OPERATION read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			BAD_OPERATION val = new BAD_OPERATION();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

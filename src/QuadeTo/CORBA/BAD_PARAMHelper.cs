@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static BAD_PARAM read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			BAD_PARAM val = new BAD_PARAM();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static BAD_TYPECODE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			BAD_TYPECODE val = new BAD_TYPECODE();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

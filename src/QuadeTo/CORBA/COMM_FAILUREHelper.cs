@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static COMM_FAILURE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			COMM_FAILURE val = new COMM_FAILURE();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static IMP_LIMIT read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			IMP_LIMIT val = new IMP_LIMIT();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

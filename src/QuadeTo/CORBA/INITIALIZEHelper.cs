@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static INITIALIZE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INITIALIZE val = new INITIALIZE();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static INTERNAL read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INTERNAL val = new INTERNAL();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

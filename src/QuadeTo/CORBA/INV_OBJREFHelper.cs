@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static INV_OBJREF read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INV_OBJREF val = new INV_OBJREF();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

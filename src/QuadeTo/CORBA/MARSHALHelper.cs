@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static MARSHAL read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			MARSHAL val = new MARSHAL();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

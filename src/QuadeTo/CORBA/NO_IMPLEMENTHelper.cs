@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static NO_IMPLEMENT read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			NO_IMPLEMENT val = new NO_IMPLEMENT();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static NO_MEMORY read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			NO_MEMORY val = new NO_MEMORY();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

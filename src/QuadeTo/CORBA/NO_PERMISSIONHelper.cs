@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static NO_PERMISSION read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			NO_PERMISSION val = new NO_PERMISSION();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

@@ -40,6 +40,7 @@ namespace Dralevik.CORBA
 		public static UNKNOWN read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			UNKNOWN val = new UNKNOWN();
+			inpStream.read_string();
 			val.minor = inpStream.read_ulong();
 			val.completed = CompletionStatusHelper.read(inpStream); 
 			return val;

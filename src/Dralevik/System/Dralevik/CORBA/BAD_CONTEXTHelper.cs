@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static BAD_CONTEXT read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			BAD_CONTEXT _s = new BAD_CONTEXT();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static BAD_INV_ORDER read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			BAD_INV_ORDER _s = new BAD_INV_ORDER();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

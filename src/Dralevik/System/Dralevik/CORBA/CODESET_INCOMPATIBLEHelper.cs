@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static CODESET_INCOMPATIBLE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			CODESET_INCOMPATIBLE _s = new CODESET_INCOMPATIBLE();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

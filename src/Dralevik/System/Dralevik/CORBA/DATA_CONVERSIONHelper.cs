@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static DATA_CONVERSION read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			DATA_CONVERSION _s = new DATA_CONVERSION();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static FREE_MEM read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			FREE_MEM _s = new FREE_MEM();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

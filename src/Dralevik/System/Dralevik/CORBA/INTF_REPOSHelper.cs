@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static INTF_REPOS read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INTF_REPOS _s = new INTF_REPOS();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

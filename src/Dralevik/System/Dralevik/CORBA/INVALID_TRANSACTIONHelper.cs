@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static INVALID_TRANSACTION read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INVALID_TRANSACTION _s = new INVALID_TRANSACTION();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

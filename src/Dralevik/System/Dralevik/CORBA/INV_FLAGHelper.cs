@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static INV_FLAG read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INV_FLAG _s = new INV_FLAG();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

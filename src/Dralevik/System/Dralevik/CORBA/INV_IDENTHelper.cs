@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static INV_IDENT read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INV_IDENT _s = new INV_IDENT();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

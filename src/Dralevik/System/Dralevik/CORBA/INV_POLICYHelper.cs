@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static INV_POLICY read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			INV_POLICY _s = new INV_POLICY();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static NO_RESOURCES read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			NO_RESOURCES _s = new NO_RESOURCES();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static NO_RESPONSE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			NO_RESPONSE _s = new NO_RESPONSE();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static OBJECT_NOT_EXIST read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			OBJECT_NOT_EXIST _s = new OBJECT_NOT_EXIST();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

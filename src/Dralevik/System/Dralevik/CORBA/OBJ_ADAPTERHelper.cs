@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static OBJ_ADAPTER read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			OBJ_ADAPTER _s = new OBJ_ADAPTER();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static PERSIST_STORE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			PERSIST_STORE _s = new PERSIST_STORE();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

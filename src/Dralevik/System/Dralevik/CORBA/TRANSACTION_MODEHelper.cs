@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static TRANSACTION_MODE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			TRANSACTION_MODE _s = new TRANSACTION_MODE();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static TRANSACTION_ROLLEDBACK read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			TRANSACTION_ROLLEDBACK _s = new TRANSACTION_ROLLEDBACK();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

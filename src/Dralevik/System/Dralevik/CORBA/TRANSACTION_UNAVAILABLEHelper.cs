@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static TRANSACTION_UNAVAILABLE read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			TRANSACTION_UNAVAILABLE _s = new TRANSACTION_UNAVAILABLE();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;

@@ -42,6 +42,7 @@ namespace Dralevik.CORBA
 		public static TRANSIENT read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
 			TRANSIENT _s = new TRANSIENT();
+			inpStream.read_string();
 			_s.minor = inpStream.read_ulong();
 			_s.completed = CompletionStatusHelper.read(inpStream);
 			return _s;
