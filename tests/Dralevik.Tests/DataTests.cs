@@ -1,6 +1,11 @@
 using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.Impl;
+using Dralevik.CosEventChannelAdmin;
 using Dralevik.CosEventComm;
 using Dralevik.CosNaming;
 using Dralevik.IOP;
@@ -74,7 +79,8 @@ namespace Dralevik.Tests
 		class Consumer : PushConsumerPOA
 		{
 			public Any m_oLast;
-			public override void push(Any a_data) { m_oLast = a_data; }
+			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
+			public override void push(Any a_data) { m_oLast = a_data; m_oGot.Add(a_data); }
 		}
 
 		/// Anys a caller builds: TypeCodes of every kind, primitives, alias, struct, union, sequence, recursive struct, object reference.
@@ -145,6 +151,62 @@ namespace Dralevik.Tests
 			finally
 			{
 				orb.destroy();
+			}
+		}
+
+		/// omniEvents on a free port; an LD_PRELOAD shim binds its wildcard listen socket to 127.0.0.1.
+		static Process StartEvents(string a_strDir, out int a_iPort)
+		{
+			string c = Path.Combine(a_strDir, "lo.c"), so = Path.Combine(a_strDir, "lo.so");
+			File.WriteAllText(c, "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
+				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
+				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
+				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, (struct sockaddr *)&b, l); }\n");
+			Peers.Run("gcc", "-shared -fPIC -o " + so + " " + c + " -ldl");
+			a_iPort = Peers.FreePort();
+			ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + a_iPort + " -l " + a_strDir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + a_iPort) { RedirectStandardError = true, RedirectStandardOutput = true };
+			psi.Environment["LD_PRELOAD"] = so;
+			Process p = Process.Start(psi);
+			for (int i = 0; i < 100 && !Peers.Run("ss", "-ltn").Contains(":" + a_iPort + " "); i++)
+				Thread.Sleep(50);
+			return p;
+		}
+
+		[Fact]
+		public void AnysGoThroughOmniEventsBothWays()
+		{
+			POA root, root2;
+			string dir = Directory.CreateTempSubdirectory("data").FullName;
+			int port;
+			Process ev = StartEvents(dir, out port);
+			ORB sup = Peers.StartOrb(out root, "-BigEndi", "TRUE");
+			ORB con = Peers.StartOrb(out root2, "-BigEndi", "FALSE");
+			try
+			{
+				string ior = Peers.Run("eventc", "-v corbaloc::127.0.0.1:" + port + "/omniEvents");
+				EventChannel chSup = EventChannelHelper.narrow(sup.string_to_object(ior.Substring(ior.IndexOf("IOR:")).Trim()));
+				EventChannel chCon = EventChannelHelper.narrow(con.string_to_object(sup.object_to_string(chSup)));
+				Consumer c = new Consumer();
+				root2.activate_object(c);
+				chCon.for_consumers().obtain_push_supplier().connect_push_consumer(PushConsumerHelper.narrow(root2.servant_to_reference(c)));
+				ProxyPushConsumer pc = chSup.for_suppliers().obtain_push_consumer();
+				pc.connect_push_supplier(null);
+				Any[] anys = SomeAnys(sup, pc);
+				for (int i = 0; i < anys.Length; i++)
+				{
+					pc.push(anys[i]);
+					Any r;
+					Assert.True(c.m_oGot.TryTake(out r, 3000), "any #" + i + " lost");
+					Assert.True(anys[i].equal(r), "any #" + i);
+				}
+			}
+			finally
+			{
+				con.destroy();
+				sup.destroy();
+				ev.Kill();
+				ev.WaitForExit();
+				Directory.Delete(dir, true);
 			}
 		}
 	}
