@@ -5,6 +5,7 @@ using System.IO;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.Impl;
+using Dralevik.CORBA.portable;
 using Dralevik.CosEventChannelAdmin;
 using Dralevik.CosEventComm;
 using Dralevik.CosNaming;
@@ -209,5 +210,102 @@ namespace Dralevik.Tests
 				Directory.Delete(dir, true);
 			}
 		}
+
+		/// Echoes one value: operation "str" as a boxed StringValue, any other as it was read.
+		class Echo : Servant, InvokeHandler
+		{
+			public override string[] _all_interfaces(POA a_oPoa, byte[] a_oId) { return new string[] { "IDL:T/Echo:1.0" }; }
+			public OutputStream _invoke(string a_strOp, InputStream a_oIn, ResponseHandler a_oRh)
+			{
+				object v = a_oIn.read_value();
+				OutputStream o = a_oRh.createReply();
+				if (a_strOp == "str")
+					StringValueHelper.write(o, (string)v);
+				else
+					o.write_value(v, (string)null);
+				return o;
+			}
+		}
+
+		class Factory : ValueFactory
+		{
+			public int m_iUsed = 0;
+			public object read_value(InputStream a_oIn) { m_iUsed++; return a_oIn.read_value(new T.Node()); }
+		}
+
+		static object Call(ORB a_oOrb, Dralevik.CORBA.Object a_oRef, string a_strOp, Action<OutputStream> a_oWrite, Func<InputStream, object> a_oRead)
+		{
+			ObjectImpl o = (ObjectImpl)a_oOrb.string_to_object(a_oOrb.object_to_string(a_oRef));
+			OutputStream os = o._request(a_strOp, true);
+			a_oWrite(os);
+			return a_oRead(o._invoke(os));
+		}
+
+		[Fact]
+		public void ValuesCrossARemoteCall()
+		{
+			POA root, root2;
+			ORB srv = Peers.StartOrb(out root, "-BigEndi", "FALSE");
+			ORB clt = Peers.StartOrb(out root2);
+			try
+			{
+				Factory f = new Factory();
+				srv.register_value_factory("IDL:T/Node:1.0", f);
+				Echo e = new Echo();
+				root.activate_object(e);
+				Dralevik.CORBA.Object r = root.servant_to_reference(e);
+				T.Node shared = new T.Node() { m_strName = "shared" };
+				T.Node back = (T.Node)Call(clt, r, "node", os => os.write_value(new T.Node() { m_strName = "top", m_oLeft = shared, m_oRight = shared }, (string)null), ins => ins.read_value());
+				Assert.Equal("top shared", back.m_strName + " " + back.m_oLeft.m_strName);
+				Assert.Same(back.m_oLeft, back.m_oRight);
+				Assert.Null(back.m_oLeft.m_oLeft);
+				Assert.Equal(2, f.m_iUsed);	/// the top node and the shared node; the second reference to it is an indirection
+				Assert.Equal("b\u00f6x", Call(clt, r, "str", os => StringValueHelper.write(os, "b\u00f6x"), ins => StringValueHelper.read(ins)));
+				Assert.Equal(new int[] { 1, -2, 3 }, Call(clt, r, "arr", os => os.write_value(new int[] { 1, -2, 3 }, (string)null), ins => ins.read_value()));
+				T.Node[] arr = (T.Node[])Call(clt, r, "arr", os => os.write_value(new T.Node[] { shared, null, shared }, (string)null), ins => ins.read_value());
+				Assert.Equal("shared", arr[0].m_strName);
+				Assert.Same(arr[0], arr[2]);
+				Assert.Null(arr[1]);
+				Assert.Throws<MARSHAL>(() => Call(clt, r, "node", os => os.write_value(new T.Other(), (string)null), ins => ins.read_value()));
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
+		}
+	}
+}
+
+namespace Dralevik.Tests.T
+{
+	/// A value type of a caller: a name and two references to its own kind.
+	public class Node : StreamableValue
+	{
+		public string m_strName;
+		public Node m_oLeft, m_oRight;
+		public virtual string[] _truncatable_ids() { return new string[] { "IDL:T/Node:1.0" }; }
+		public TypeCode _type() { return _ORB.ORB().create_value_tc(_truncatable_ids()[0], "Node", 0, null, null); }
+		public void _read(InputStream a_oIn) { m_strName = a_oIn.read_string(); m_oLeft = (Node)a_oIn.read_value(); m_oRight = (Node)a_oIn.read_value(); }
+		public void _write(OutputStream a_oOut) { a_oOut.write_string(m_strName); a_oOut.write_value(m_oLeft, (string)null); a_oOut.write_value(m_oRight, (string)null); }
+	}
+
+	/// Found by its name for IDL:T/Node:1.0 where no factory is registered.
+	public class NodeDefaultFactory : ValueFactory
+	{
+		public object read_value(InputStream a_oIn) { return a_oIn.read_value(new Node()); }
+	}
+
+	/// The IDL helper of Node, as an IDL compiler makes it; value arrays find the element type by it.
+	public class NodeHelper
+	{
+		public static string id() { return "IDL:T/Node:1.0"; }
+		public static TypeCode type() { return new Node()._type(); }
+	}
+
+	/// A value nobody has a factory for.
+	public class Other : Node
+	{
+		public override string[] _truncatable_ids() { return new string[] { "IDL:T/Other:1.0" }; }
 	}
 }

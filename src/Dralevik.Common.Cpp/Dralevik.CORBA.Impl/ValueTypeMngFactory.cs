@@ -532,7 +532,7 @@ namespace Dralevik.CORBA.Impl
 					}
 					strRepId = strRepId.Remove(0,4);
 					int iMinVersion = strRepId.IndexOf(":");
-					string strPackageClass = strRepId.Substring(0,iMinVersion);
+					string strPackageClass = strRepId.Substring(0,iMinVersion).Replace('/','.');
 					strRepId = strRepId.Substring(iMinVersion,strRepId.Length-iMinVersion);
 
 					strId +=  "L"+strPackageClass+";"+strRepId;
@@ -641,7 +641,7 @@ namespace Dralevik.CORBA.Impl
 
 			for(int i=0;i < s.Length ; i++)
 			{
-				if (s.GetValue(i).GetType().IsArray == true)
+				if (s.GetValue(i) != null && s.GetValue(i).GetType().IsArray == true)
 				{
 					System.Array s2 = (System.Array)s.GetValue(i) ;
 					if (bvh == null)
@@ -691,8 +691,12 @@ namespace Dralevik.CORBA.Impl
 						} 
 						else
 						{
-							outpStream.write_value(obj2);
+							outpStream.write_value(obj2, (string) null);
 						}
+					}
+					else
+					{
+						outpStream.write_value(obj2, (string) null);
 					}
 				}				
 			}
