@@ -79,9 +79,8 @@ namespace Dralevik.Tests
 
 		class Consumer : PushConsumerPOA
 		{
-			public Any m_oLast;
 			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
-			public override void push(Any a_data) { m_oLast = a_data; m_oGot.Add(a_data); }
+			public override void push(Any a_data) { m_oGot.Add(a_data); }
 		}
 
 		/// Anys a caller builds: TypeCodes of every kind, primitives, alias, struct, union, sequence, recursive struct, object reference.
@@ -109,19 +108,16 @@ namespace Dralevik.Tests
 		public void AnysCrossARemoteCall(string a_strSrvBig, string a_strCltBig)
 		{
 			POA root, root2;
-			ORB srv = Peers.StartOrb(out root, "-BigEndi", a_strSrvBig, "-ORBDebug", "OUT", "/tmp/scratch/data/srv.log", "LEVEL", "5");
-			ORB clt = Peers.StartOrb(out root2, "-BigEndi", a_strCltBig, "-ORBDebug", "OUT", "/tmp/scratch/data/clt.log", "LEVEL", "5");
+			ORB srv = Peers.StartOrb(out root, "-BigEndi", a_strSrvBig);
+			ORB clt = Peers.StartOrb(out root2, "-BigEndi", a_strCltBig);
 			try
 			{
-				Consumer c = new Consumer();
-				root.activate_object(c);
-				PushConsumer pc = PushConsumerHelper.narrow(clt.string_to_object(srv.object_to_string(root.servant_to_reference(c))));
-				Any[] anys = SomeAnys(clt, pc);
+				Echo e = new Echo();
+				root.activate_object(e);
+				Dralevik.CORBA.Object r = root.servant_to_reference(e);
+				Any[] anys = SomeAnys(clt, clt.string_to_object(srv.object_to_string(r)));
 				for (int i = 0; i < anys.Length; i++)
-				{
-					pc.push(anys[i]);
-					Assert.True(anys[i].equal(c.m_oLast), "any #" + i);
-				}
+					Assert.True(anys[i].equal((Any)Call(clt, r, "any", os => os.write_any(anys[i]), ins => ins.read_any())), "any #" + i);
 			}
 			finally
 			{
@@ -211,15 +207,17 @@ namespace Dralevik.Tests
 			}
 		}
 
-		/// Echoes one value: operation "str" as a boxed StringValue, any other as it was read.
+		/// Echoes what it gets: operation "any" an Any, "str" a boxed StringValue, any other a value as it was read.
 		class Echo : Servant, InvokeHandler
 		{
 			public override string[] _all_interfaces(POA a_oPoa, byte[] a_oId) { return new string[] { "IDL:T/Echo:1.0" }; }
 			public OutputStream _invoke(string a_strOp, InputStream a_oIn, ResponseHandler a_oRh)
 			{
-				object v = a_oIn.read_value();
+				object v = a_strOp == "any" ? a_oIn.read_any() : a_oIn.read_value();
 				OutputStream o = a_oRh.createReply();
-				if (a_strOp == "str")
+				if (a_strOp == "any")
+					o.write_any((Any)v);
+				else if (a_strOp == "str")
 					StringValueHelper.write(o, (string)v);
 				else
 					o.write_value(v, (string)null);

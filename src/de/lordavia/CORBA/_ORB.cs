@@ -12,14 +12,14 @@ public abstract class _ORB
 {
 	public static ORB init(string[] args, string strOrbIdentifier)
 	{
-		register_assembly(Assembly.GetCallingAssembly().GetName().CodeBase);
+		register_assembly(Assembly.GetCallingAssembly().Location);
 
 		return ORBExt.init(args, strOrbIdentifier, null);
 	}
 
 	public static ORB init(string[] args, string strOrbIdentifier, TextWriter debugStream)
 	{
-		register_assembly(Assembly.GetCallingAssembly().GetName().CodeBase);
+		register_assembly(Assembly.GetCallingAssembly().Location);
 
 		return ORBExt.init(args, strOrbIdentifier, debugStream);
 	}
