@@ -99,6 +99,7 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => NameHelper.insert(a, new NameComponent[] { new NameComponent("a", "b"), new NameComponent("c", "") })));
 			l.Add(Label(o, a => { a.type(AllKinds(o)[26]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_long(1); os.write_ulong(1); os.write_long(2); os.write_ulong(0); }));
 			l.Add(Label(o, a => a.insert_Object(a_oRef)));
+			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/TT:1.0", "TT", new StructMember[] { new StructMember("a", P(o, TCKind.tk_TypeCode), null), new StructMember("b", P(o, TCKind.tk_TypeCode), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_TypeCode(AllKinds(o)[25]); os.write_TypeCode(AllKinds(o)[27]); }));
 			return l.ToArray();
 		}
 

@@ -117,6 +117,8 @@ namespace Dralevik.CORBA.Impl
 		protected ORBImpl m_oORB = null;
 		private Hashtable m_oRecursiveTCMap = new Hashtable();
 		private Hashtable m_oRecursiveRepId = new Hashtable();
+		/// nesting depth of write_TypeCode: indirections must not reach into an earlier top-level TypeCode
+		private int m_iTypeCodeDepth = 0;
 		private Stack m_oEncapsStack = new Stack();
 		private int m_iAbsPos = 0;
 		private Hashtable m_oValueMap = new Hashtable();
@@ -480,6 +482,10 @@ namespace Dralevik.CORBA.Impl
 				throw new BAD_PARAM("TypeCode is null");
 			}
 			TCKind l_oKind = a_oTc.kind();
+			if (m_iTypeCodeDepth++ == 0)
+			{
+				m_oRecursiveRepId.Clear();
+			}
 				
 			// do we know this type already?
 			if ((((TypeCodeImpl) a_oTc).is_recursive() == true) && m_oRecursiveRepId.ContainsKey(a_oTc.id()))
@@ -712,6 +718,7 @@ namespace Dralevik.CORBA.Impl
 						throw new MARSHAL("Cannot handle TypeCode with kind: " + l_oKind);
 				}
 			}
+			m_iTypeCodeDepth--;
 		}
 
 		private void  writeRecursiveTypeCode(TypeCode a_oTc)
