@@ -43,6 +43,7 @@ namespace Dralevik.Tests
 				o.create_union_tc("IDL:T/U:1.0", "U", disc, new UnionMember[] { new UnionMember("a", Label(o, a => a.insert_short(1)), point, null), new UnionMember("d", Label(o, a => a.insert_octet(0)), lg, null) }),
 				o.create_union_tc("IDL:T/UL:1.0", "UL", P(o, TCKind.tk_longlong), new UnionMember[] { new UnionMember("a", Label(o, a => a.insert_longlong(1L << 40)), lg, null), new UnionMember("d", Label(o, a => a.insert_octet(0)), point, null) }),
 				disc, o.create_sequence_tc(3, node), o.create_array_tc(4, o.create_alias_tc("IDL:T/NodeA:1.0", "NodeA", node)), box, val,
+				o.create_union_tc("IDL:T/RU:1.0", "RU", P(o, TCKind.tk_long), new UnionMember[] { new UnionMember("n", Label(o, a => a.insert_long(1)), o.create_sequence_tc(0, o.create_recursive_tc("IDL:T/RU:1.0")), null), new UnionMember("d", Label(o, a => a.insert_octet(0)), lg, null) }),
 			};
 		}
 
@@ -145,6 +146,42 @@ namespace Dralevik.Tests
 				BAD_PARAM bp = BAD_PARAMHelper.extract(a);
 				Assert.Equal(42u, bp.minor);
 				Assert.Equal(CompletionStatus.COMPLETED_NO, bp.completed);
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
+
+		[Theory]
+		[InlineData(true)]
+		[InlineData(false)]
+		public void IndirectionsPointAtTheTypeCodeTheyRepeat(bool a_bBig)
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root);
+			try
+			{
+				TypeCode[] k = AllKinds(orb);
+				foreach (TypeCode tc in new TypeCode[] { k[27], k[32], k[36] })	/// Pair of Points, sequence of recursive Node, recursive union
+				{
+					CDRCodecOutStream os = new CDRCodecOutStream((ORBImpl)orb, a_bBig);
+					os.write_octet(1);
+					os.write_TypeCode(tc);
+					byte[] b = os.getBuffer().getStream(0);
+					int n = 0;
+					for (int i = 4; i + 8 <= b.Length; i += 4)
+					{
+						if (BitConverter.ToInt32(b, i) != -1)
+							continue;
+						int off = a_bBig ? System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(i + 4)) : BitConverter.ToInt32(b, i + 4);
+						int at = i + 4 + off, len = b[at + 15] + (a_bBig ? 0 : b[at + 12]);
+						Assert.Equal(tc.kind() == TCKind.tk_union ? 16 : 15, b[at] + b[at + 3]);	/// tk_struct or tk_union
+						Assert.Equal(tc.kind() == TCKind.tk_struct ? "IDL:T/Point:1.0" : tc.kind() == TCKind.tk_union ? "IDL:T/RU:1.0" : "IDL:T/Node:1.0", System.Text.Encoding.ASCII.GetString(b, at + 16, len - 1));
+						n++;
+					}
+					Assert.Equal(1, n);
+				}
 			}
 			finally
 			{
