@@ -100,7 +100,13 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => NameHelper.insert(a, new NameComponent[] { new NameComponent("a", "b"), new NameComponent("c", "") })));
 			l.Add(Label(o, a => { a.type(AllKinds(o)[26]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_long(1); os.write_ulong(1); os.write_long(2); os.write_ulong(0); }));
 			l.Add(Label(o, a => a.insert_Object(a_oRef)));
+			l.Add(Label(o, a => { a.type(AllKinds(o)[24]); a.create_output_stream().write_long(1); }));
+			l.Add(Label(o, a => { a.type(AllKinds(o)[33]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); for (int i = 0; i < 4; i++) { os.write_long(i); os.write_ulong(0); } }));
+			l.Add(Label(o, a => { a.type(AllKinds(o)[30]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_longlong(5); os.write_long(1); os.write_long(2); }));
+			l.Add(Label(o, a => a.insert_Value("v\u00e4l")));
 			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/TT:1.0", "TT", new StructMember[] { new StructMember("a", P(o, TCKind.tk_TypeCode), null), new StructMember("b", P(o, TCKind.tk_TypeCode), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_TypeCode(AllKinds(o)[25]); os.write_TypeCode(AllKinds(o)[27]); }));
+			l.Add(Label(o, a => BAD_PARAMHelper.insert(a, new BAD_PARAM(42, CompletionStatus.COMPLETED_NO))));	/// the last two: exceptions, whose
+			l.Add(Label(o, a => Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.insert(a, new Dralevik.CosNaming.NamingContextPackage.NotFound(Dralevik.CosNaming.NamingContextPackage.NotFoundReason.not_object, new NameComponent[0]))));	/// Any value omniORB writes without the repository id
 			return l.ToArray();
 		}
 
@@ -227,9 +233,10 @@ namespace Dralevik.Tests
 				ProxyPushConsumer pc = chSup.for_suppliers().obtain_push_consumer();
 				pc.connect_push_supplier(null);
 				Any[] anys = SomeAnys(sup, pc);
-				for (int i = 0; i < anys.Length; i++)
+				for (int i = 0; i < anys.Length - 2; i++)
 				{
-					pc.push(anys[i]);
+					Exception x = Record.Exception(() => pc.push(anys[i]));
+					Assert.True(x == null, "any #" + i + " " + x);
 					Any r;
 					Assert.True(c.m_oGot.TryTake(out r, 3000), "any #" + i + " lost");
 					Assert.True(anys[i].equal(r), "any #" + i);
