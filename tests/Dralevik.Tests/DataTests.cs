@@ -100,6 +100,7 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => NameHelper.insert(a, new NameComponent[] { new NameComponent("a", "b"), new NameComponent("c", "") })));
 			l.Add(Label(o, a => { a.type(AllKinds(o)[26]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_long(1); os.write_ulong(1); os.write_long(2); os.write_ulong(0); }));
 			l.Add(Label(o, a => a.insert_Object(a_oRef)));
+			l.Add(Label(o, a => a.insert_Object(null)));
 			l.Add(Label(o, a => { a.type(AllKinds(o)[24]); a.create_output_stream().write_long(1); }));
 			l.Add(Label(o, a => { a.type(AllKinds(o)[33]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); for (int i = 0; i < 4; i++) { os.write_long(i); os.write_ulong(0); } }));
 			l.Add(Label(o, a => { a.type(AllKinds(o)[30]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_longlong(5); os.write_long(1); os.write_long(2); }));

@@ -307,7 +307,7 @@ namespace Dralevik.CORBA.Impl
 			m_Value = a_oObj;
 
 			Dralevik.CORBA.portable.ObjectImpl oObjImpl = (Dralevik.CORBA.portable.ObjectImpl)a_oObj;
-			string strRepId = oObjImpl._ids()[0];
+			string strRepId = oObjImpl == null ? "IDL:omg.org/CORBA/Object:1.0" : oObjImpl._ids()[0];
 			string strName = "NoRepository";
 
 			m_TypeCode = m_oORB.create_interface_tc(strRepId, strName);
