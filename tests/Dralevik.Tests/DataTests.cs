@@ -304,6 +304,13 @@ namespace Dralevik.Tests
 				Assert.Same(back.m_oLeft, back.m_oRight);
 				Assert.Null(back.m_oLeft.m_oLeft);
 				Assert.Equal(2, f.m_iUsed);	/// the top node and the shared node; the second reference to it is an indirection
+				Any va = clt.create_any();
+				va.insert_Value(new T.Node() { m_strName = "in any", m_oLeft = shared, m_oRight = shared });
+				T.Node vb = (T.Node)((Any)Call(clt, r, "any", os => os.write_any(va), ins => ins.read_any())).extract_Value();
+				Assert.Equal("in any shared", vb.m_strName + " " + vb.m_oRight.m_strName);
+				Assert.Same(vb.m_oLeft, vb.m_oRight);
+				T.Custom cv = (T.Custom)Call(clt, r, "custom", os => os.write_value(new T.Custom() { m_oNode = shared }, (string)null), ins => ins.read_value());
+				Assert.Equal("shared", cv.m_oNode.m_strName);
 				Assert.Equal("b\u00f6x", Call(clt, r, "str", os => StringValueHelper.write(os, "b\u00f6x"), ins => StringValueHelper.read(ins)));
 				Assert.Equal(new int[] { 1, -2, 3 }, Call(clt, r, "arr", os => os.write_value(new int[] { 1, -2, 3 }, (string)null), ins => ins.read_value()));
 				T.Node[] arr = (T.Node[])Call(clt, r, "arr", os => os.write_value(new T.Node[] { shared, null, shared }, (string)null), ins => ins.read_value());
@@ -345,6 +352,20 @@ namespace Dralevik.Tests.T
 	{
 		public static string id() { return "IDL:T/Node:1.0"; }
 		public static TypeCode type() { return new Node()._type(); }
+	}
+
+	/// A custom-marshalled value that holds a Node.
+	public class Custom : CustomValue
+	{
+		public Node m_oNode;
+		public string[] _truncatable_ids() { return new string[] { "IDL:T/Custom:1.0" }; }
+		public void marshal(DataOutputStream a_oOut) { a_oOut.write_Value(m_oNode); }
+		public void unmarshal(DataInputStream a_oIn) { m_oNode = (Node)a_oIn.read_Value(); }
+	}
+
+	public class CustomDefaultFactory : ValueFactory
+	{
+		public object read_value(InputStream a_oIn) { return a_oIn.read_value(new Custom()); }
 	}
 
 	/// A value nobody has a factory for.

@@ -122,7 +122,7 @@ namespace Dralevik.CORBA.Impl
 	   
 		public void write_Value(System.Object value_Renamed)
 		{
-			m_oDelegate.write_value(value_Renamed);
+			m_oDelegate.write_value(value_Renamed, (string) null);
 		}
 
 		public void write_TypeCode(Dralevik.CORBA.TypeCode value_Renamed)
