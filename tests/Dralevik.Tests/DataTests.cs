@@ -106,8 +106,9 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => { a.type(AllKinds(o)[30]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_longlong(5); os.write_long(1); os.write_long(2); }));
 			l.Add(Label(o, a => a.insert_Value("v\u00e4l")));
 			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/TT:1.0", "TT", new StructMember[] { new StructMember("a", P(o, TCKind.tk_TypeCode), null), new StructMember("b", P(o, TCKind.tk_TypeCode), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_TypeCode(AllKinds(o)[25]); os.write_TypeCode(AllKinds(o)[27]); }));
-			l.Add(Label(o, a => BAD_PARAMHelper.insert(a, new BAD_PARAM(42, CompletionStatus.COMPLETED_NO))));	/// the last two: exceptions, whose
-			l.Add(Label(o, a => Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.insert(a, new Dralevik.CosNaming.NamingContextPackage.NotFound(Dralevik.CosNaming.NamingContextPackage.NotFoundReason.not_object, new NameComponent[0]))));	/// Any value omniORB writes without the repository id
+			/// the last two, exceptions, stay last: omniORB writes an exception's Any value without its repository id
+			l.Add(Label(o, a => BAD_PARAMHelper.insert(a, new BAD_PARAM(42, CompletionStatus.COMPLETED_NO))));
+			l.Add(Label(o, a => Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.insert(a, new Dralevik.CosNaming.NamingContextPackage.NotFound(Dralevik.CosNaming.NamingContextPackage.NotFoundReason.not_object, new NameComponent[0]))));
 			return l.ToArray();
 		}
 
@@ -209,8 +210,15 @@ namespace Dralevik.Tests
 			ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + a_iPort + " -l " + a_strDir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + a_iPort) { RedirectStandardError = true, RedirectStandardOutput = true };
 			psi.Environment["LD_PRELOAD"] = so;
 			Process p = Process.Start(psi);
-			for (int i = 0; i < 100 && !Peers.Run("ss", "-ltn").Contains(":" + a_iPort + " "); i++)
-				Thread.Sleep(50);
+			for (int i = 0; i < 100; i++, Thread.Sleep(50))
+			{
+				try
+				{
+					new System.Net.Sockets.TcpClient("127.0.0.1", a_iPort).Close();
+					break;
+				}
+				catch (System.Net.Sockets.SocketException) { }
+			}
 			return p;
 		}
 

@@ -48,7 +48,7 @@ namespace Dralevik.CORBA.Impl
 				return false;
 			} //if
 
-			// compare the values as marshaled: values held in streams or TypeCodes are not equal by reference
+			/// compare the values as marshaled: values held in streams, and TypeCodes, are not equal by reference
 			CDRCodecOutStream opThis = new CDRCodecOutStream(m_oORB), opOther = new CDRCodecOutStream(m_oORB);
 			opThis.write_any(this);
 			opOther.write_any(a);
