@@ -233,7 +233,7 @@ namespace Dralevik.Tests
 			ORB con = Peers.StartOrb(out root2, "-BigEndi", "FALSE");
 			try
 			{
-				string ior = Peers.Run("eventc", "-v corbaloc::127.0.0.1:" + port + "/omniEvents");
+				string ior = Peers.Run("eventc", "-c 1000000 -v corbaloc::127.0.0.1:" + port + "/omniEvents");
 				EventChannel chSup = EventChannelHelper.narrow(sup.string_to_object(ior.Substring(ior.IndexOf("IOR:")).Trim()));
 				EventChannel chCon = EventChannelHelper.narrow(con.string_to_object(sup.object_to_string(chSup)));
 				Consumer c = new Consumer();
