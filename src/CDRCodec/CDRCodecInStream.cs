@@ -386,8 +386,14 @@ namespace Dralevik.CORBA.Impl
         }
         public override double read_longdouble()
         {
+            /// CDR long double is IEEE 754 binary128: sign, 15 bits exponent, 112 bits fraction
             m_oBuffer.alignRd(8);
-            return(BitConverter.ToDouble(m_oBuffer.readEndi(8), 0));
+            byte[] l_arr = m_oBuffer.readEndi(16);
+            long l_lHi = BitConverter.ToInt64(l_arr, 8);
+            int l_iExp = (int) ((l_lHi >> 48) & 0x7FFF);
+            double l_dFrac = (l_lHi & 0xFFFFFFFFFFFFL) / 281474976710656.0 + BitConverter.ToUInt64(l_arr, 0) / 5192296858534827628530496329220096.0;
+            double l_d = l_iExp == 0x7FFF ? (l_dFrac == 0 ? double.PositiveInfinity : double.NaN) : (l_iExp == 0 ? 0 : Math.ScaleB(1 + l_dFrac, l_iExp - 16383));
+            return l_lHi < 0 ? -l_d : l_d;
         }
         #endregion
 

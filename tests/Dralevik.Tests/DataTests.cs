@@ -94,6 +94,18 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => a.insert_string("sä")));
 			l.Add(Label(o, a => a.insert_wstring("w€")));
 			l.Add(Label(o, a => a.insert_double(1.5)));
+			l.Add(Label(o, a => a.insert_short(-3)));
+			l.Add(Label(o, a => a.insert_ushort(65000)));
+			l.Add(Label(o, a => a.insert_ulong(4000000000)));
+			l.Add(Label(o, a => a.insert_longlong(-1L << 40)));
+			l.Add(Label(o, a => a.insert_ulonglong(ulong.MaxValue)));
+			l.Add(Label(o, a => a.insert_float(-2.25f)));
+			l.Add(Label(o, a => a.insert_longdouble(-3.75)));
+			l.Add(Label(o, a => a.insert_boolean(true)));
+			l.Add(Label(o, a => a.insert_char('c')));
+			l.Add(Label(o, a => a.insert_wchar('\u20ac')));
+			l.Add(Label(o, a => a.insert_octet(200)));
+			l.Add(Label(o, a => a.insert_any(Label(o, b => b.insert_string("inner")))));
 			l.Add(Label(o, a => ComponentIdHelper.insert(a, 5)));
 			l.Add(Label(o, a => TaggedComponentHelper.insert(a, new TaggedComponent(1, new byte[] { 1, 2, 3 }))));
 			l.Add(Label(o, a => { Dralevik.GIOP.TargetAddress t = new Dralevik.GIOP.TargetAddress(); t.object_key = new byte[] { 9 }; Dralevik.GIOP.TargetAddressHelper.insert(a, t); }));

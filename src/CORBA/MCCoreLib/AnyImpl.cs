@@ -496,6 +496,9 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_double:
 					insert_double(a_ipStream.read_double());
 					break;
+				case Dralevik.CORBA.TCKind.tk_longdouble:
+					insert_longdouble(a_ipStream.read_longdouble());
+					break;
 				case Dralevik.CORBA.TCKind.tk_fixed:
 					throw new Dralevik.CORBA.NO_IMPLEMENT();
 				case Dralevik.CORBA.TCKind.tk_boolean:

@@ -264,8 +264,23 @@ namespace Dralevik.CORBA.Impl
 
 		public override void write_longdouble(double a_d)
 		{
+			/// CDR long double is IEEE 754 binary128: sign, 15 bits exponent, 112 bits fraction
+			long l_lSign = BitConverter.DoubleToInt64Bits(a_d) & long.MinValue, l_lExp = 0, l_lFrac = 0;
+			if (!double.IsFinite(a_d))
+			{
+				l_lExp = 0x7FFF;
+				l_lFrac = double.IsNaN(a_d) ? 1L << 51 : 0;
+			}
+			else if (a_d != 0)
+			{
+				l_lExp = Math.ILogB(a_d) + 16383;
+				l_lFrac = (long) ((Math.ScaleB(Math.Abs(a_d), -Math.ILogB(a_d)) - 1) * 4503599627370496.0);
+			}
+			byte[] l_arr = new byte[16];
+			BitConverter.GetBytes(l_lFrac << 60).CopyTo(l_arr, 0);
+			BitConverter.GetBytes(l_lSign | (l_lExp << 48) | (l_lFrac >> 4)).CopyTo(l_arr, 8);
 			m_oBuffer.alignWr(8);
-			m_oBuffer.writeEndi(BitConverter.GetBytes(a_d), 8);
+			m_oBuffer.writeEndi(l_arr, 16);
 		}
 
 		public override void write_fixed(decimal a_d)
