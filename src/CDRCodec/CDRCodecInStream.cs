@@ -95,7 +95,7 @@ namespace Dralevik.CORBA.Impl
             new System.Text.UnicodeEncoding();
 
         private System.Text.Encoding m_oASCIIEncoding =
-            System.Text.Encoding.Default;
+            System.Text.Encoding.Latin1;
 
         private System.Text.UTF8Encoding m_oUTF8Encoding =
             new System.Text.UTF8Encoding();

@@ -209,6 +209,24 @@ namespace Dralevik.Tests
 			}
 		}
 
+		[Fact]
+		public void StringsGoInTheAnnouncedLatin1()
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root);
+			try
+			{
+				CDRCodecOutStream os = new CDRCodecOutStream((ORBImpl)orb, true);
+				os.write_string("s\u00e4");
+				Assert.Equal("0000000373E400", Convert.ToHexString(os.getBuffer().getStream(0)));
+				Assert.Equal("s\u00e4", new CDRCodecInStream((ORBImpl)orb, true, os.getBuffer().getStream(0)).read_string());
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
+
 		/// omniEvents on a free port; an LD_PRELOAD shim binds its wildcard listen socket to 127.0.0.1.
 		static Process StartEvents(string a_strDir, out int a_iPort)
 		{

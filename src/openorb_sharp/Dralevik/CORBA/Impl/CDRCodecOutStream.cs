@@ -130,7 +130,7 @@ namespace Dralevik.CORBA.Impl
 		private int m_iValueEndPos = 0;
 		
 		private UnicodeEncoding m_oUnicodeEncoding = new UnicodeEncoding( true, true );
-		private Encoding m_oASCIIEncoding	= Encoding.Default;
+		private Encoding m_oASCIIEncoding	= Encoding.Latin1;
 		private UTF8Encoding m_oUTF8Encoding	= new UTF8Encoding();
 		protected bool m_bHasCodeSetInfo = false;
 		private static WStringValueHelper c_o_string_helper = new WStringValueHelper();
