@@ -276,7 +276,9 @@ namespace Dralevik.CORBA.Impl
 		{
 			try
 			{
-				m_oAssemblies.Add( Assembly.LoadFrom( strAssembly ) );
+				Assembly oAssembly = Assembly.LoadFrom( strAssembly );
+				if (!m_oAssemblies.Contains(oAssembly))
+					m_oAssemblies.Add( oAssembly );
 			}
 			catch {};
 			lock(m_oTypeHash)
@@ -297,7 +299,7 @@ namespace Dralevik.CORBA.Impl
 				if (m_oTypeHash.ContainsKey(strName))
 					return (System.Type) m_oTypeHash[strName];
 			}
-			foreach (System.Reflection.Assembly oAssembly in m_oAssemblies)
+			foreach (System.Reflection.Assembly oAssembly in m_oAssemblies.ToArray())
 			{
 				if  (strAssembly == null || oAssembly.FullName.StartsWith(strAssembly))
 				{
