@@ -48,8 +48,11 @@ namespace Dralevik.CORBA.Impl
 				return false;
 			} //if
 
-			AnyImpl oAnyImpl = a as AnyImpl;
-			if (!object.Equals(oAnyImpl.getvalue(), getvalue())) {
+			/// compare the values as marshaled: values held in streams, and TypeCodes, are not equal by reference
+			CDRCodecOutStream opThis = new CDRCodecOutStream(m_oORB), opOther = new CDRCodecOutStream(m_oORB);
+			opThis.write_any(this);
+			opOther.write_any(a);
+			if (!System.Linq.Enumerable.SequenceEqual(opThis.getBuffer().getStream(0), opOther.getBuffer().getStream(0))) {
 				return false;
 			} //if
 
@@ -69,7 +72,7 @@ namespace Dralevik.CORBA.Impl
 			CDRCodecOutStream opStream = (CDRCodecOutStream) m_Value;
 
 			CDRCodecInStream ipStream = 
-			new CDRCodecInStream(m_oORB, opStream.getBuffer().getStream(opStream.getBuffer().ReadCursorPos));
+			new CDRCodecInStream(m_oORB, opStream.BigEndianess, opStream.getBuffer().getStream(opStream.getBuffer().ReadCursorPos));
 			ipStream.getBuffer().ReadCursorPos = 0;
 			return ipStream;
 		}	//method
@@ -304,7 +307,7 @@ namespace Dralevik.CORBA.Impl
 			m_Value = a_oObj;
 
 			Dralevik.CORBA.portable.ObjectImpl oObjImpl = (Dralevik.CORBA.portable.ObjectImpl)a_oObj;
-			string strRepId = oObjImpl._ids()[0];
+			string strRepId = oObjImpl == null ? "IDL:omg.org/CORBA/Object:1.0" : oObjImpl._ids()[0];
 			string strName = "NoRepository";
 
 			m_TypeCode = m_oORB.create_interface_tc(strRepId, strName);
@@ -493,6 +496,9 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_double:
 					insert_double(a_ipStream.read_double());
 					break;
+				case Dralevik.CORBA.TCKind.tk_longdouble:
+					insert_longdouble(a_ipStream.read_longdouble());
+					break;
 				case Dralevik.CORBA.TCKind.tk_fixed:
 					throw new Dralevik.CORBA.NO_IMPLEMENT();
 				case Dralevik.CORBA.TCKind.tk_boolean:
@@ -511,7 +517,8 @@ namespace Dralevik.CORBA.Impl
 					insert_any(a_ipStream.read_any());
 					break;
 				case Dralevik.CORBA.TCKind.tk_TypeCode:
-					throw new Dralevik.CORBA.NO_IMPLEMENT();
+					insert_TypeCode(a_ipStream.read_TypeCode());
+					break;
 				case Dralevik.CORBA.TCKind.tk_Principal:
 					throw new Dralevik.CORBA.NO_IMPLEMENT();
 				case Dralevik.CORBA.TCKind.tk_objref:
@@ -524,20 +531,6 @@ namespace Dralevik.CORBA.Impl
 					insert_wstring(a_ipStream.read_wstring());
 					break;
 				case Dralevik.CORBA.TCKind.tk_alias:
-					{
-						// Copy the original alias typecode
-						Dralevik.CORBA.TypeCode oOrgAlias = m_TypeCode;
-				
-						// read according to content_type of alias TypeCode
-						try {
-							read_value(a_ipStream, a_Tc.content_type());
-						} catch(Dralevik.CORBA.TypeCodePackage.BadKind) {
-							throw new Dralevik.CORBA.UNKNOWN("Bad TypeCode kind");
-						} //catch
-						// restore the original alias typecode
-						m_TypeCode = oOrgAlias;
-					} 
-					break;
 				case Dralevik.CORBA.TCKind.tk_struct:
 				case Dralevik.CORBA.TCKind.tk_union:
 				case Dralevik.CORBA.TCKind.tk_enum: 
@@ -635,7 +628,7 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_abstract_interface:
 					if (m_Value is Dralevik.CORBA.portable.OutputStream) {
 						CDRCodecInStream tmpStream = 
-						new CDRCodecInStream(m_oORB, ((CDRCodecOutStream)m_Value).getBuffer().getStream());
+						new CDRCodecInStream(m_oORB, ((CDRCodecOutStream)m_Value).BigEndianess, ((CDRCodecOutStream)m_Value).getBuffer().getStream());
 						tmpStream.getBuffer().ReadCursorPos = 0;
 						((CDRCodecOutStream)a_opStream).write_AnyValue(m_TypeCode, tmpStream);					
 					} //if

@@ -276,7 +276,9 @@ namespace Dralevik.CORBA.Impl
 		{
 			try
 			{
-				m_oAssemblies.Add( Assembly.LoadFrom( strAssembly ) );
+				Assembly oAssembly = Assembly.LoadFrom( strAssembly );
+				if (!m_oAssemblies.Contains(oAssembly))
+					m_oAssemblies.Add( oAssembly );
 			}
 			catch {};
 			lock(m_oTypeHash)
@@ -297,7 +299,7 @@ namespace Dralevik.CORBA.Impl
 				if (m_oTypeHash.ContainsKey(strName))
 					return (System.Type) m_oTypeHash[strName];
 			}
-			foreach (System.Reflection.Assembly oAssembly in m_oAssemblies)
+			foreach (System.Reflection.Assembly oAssembly in m_oAssemblies.ToArray())
 			{
 				if  (strAssembly == null || oAssembly.FullName.StartsWith(strAssembly))
 				{
@@ -532,7 +534,7 @@ namespace Dralevik.CORBA.Impl
 					}
 					strRepId = strRepId.Remove(0,4);
 					int iMinVersion = strRepId.IndexOf(":");
-					string strPackageClass = strRepId.Substring(0,iMinVersion);
+					string strPackageClass = strRepId.Substring(0,iMinVersion).Replace('/','.');
 					strRepId = strRepId.Substring(iMinVersion,strRepId.Length-iMinVersion);
 
 					strId +=  "L"+strPackageClass+";"+strRepId;
@@ -641,7 +643,7 @@ namespace Dralevik.CORBA.Impl
 
 			for(int i=0;i < s.Length ; i++)
 			{
-				if (s.GetValue(i).GetType().IsArray == true)
+				if (s.GetValue(i) != null && s.GetValue(i).GetType().IsArray == true)
 				{
 					System.Array s2 = (System.Array)s.GetValue(i) ;
 					if (bvh == null)
@@ -691,8 +693,12 @@ namespace Dralevik.CORBA.Impl
 						} 
 						else
 						{
-							outpStream.write_value(obj2);
+							outpStream.write_value(obj2, (string) null);
 						}
+					}
+					else
+					{
+						outpStream.write_value(obj2, (string) null);
 					}
 				}				
 			}

@@ -117,6 +117,8 @@ namespace Dralevik.CORBA.Impl
 		protected ORBImpl m_oORB = null;
 		private Hashtable m_oRecursiveTCMap = new Hashtable();
 		private Hashtable m_oRecursiveRepId = new Hashtable();
+		/// nesting depth of write_TypeCode: indirections must not reach into an earlier top-level TypeCode
+		private int m_iTypeCodeDepth = 0;
 		private Stack m_oEncapsStack = new Stack();
 		private int m_iAbsPos = 0;
 		private Hashtable m_oValueMap = new Hashtable();
@@ -128,7 +130,7 @@ namespace Dralevik.CORBA.Impl
 		private int m_iValueEndPos = 0;
 		
 		private UnicodeEncoding m_oUnicodeEncoding = new UnicodeEncoding( true, true );
-		private Encoding m_oASCIIEncoding	= Encoding.Default;
+		private Encoding m_oASCIIEncoding	= Encoding.Latin1;
 		private UTF8Encoding m_oUTF8Encoding	= new UTF8Encoding();
 		protected bool m_bHasCodeSetInfo = false;
 		private static WStringValueHelper c_o_string_helper = new WStringValueHelper();
@@ -262,8 +264,23 @@ namespace Dralevik.CORBA.Impl
 
 		public override void write_longdouble(double a_d)
 		{
+			/// CDR long double is IEEE 754 binary128: sign, 15 bits exponent, 112 bits fraction
+			long l_lSign = BitConverter.DoubleToInt64Bits(a_d) & long.MinValue, l_lExp = 0, l_lFrac = 0;
+			if (!double.IsFinite(a_d))
+			{
+				l_lExp = 0x7FFF;
+				l_lFrac = double.IsNaN(a_d) ? 1L << 51 : 0;
+			}
+			else if (a_d != 0)
+			{
+				l_lExp = Math.ILogB(a_d) + 16383;
+				l_lFrac = (long) ((Math.ScaleB(Math.Abs(a_d), -Math.ILogB(a_d)) - 1) * 4503599627370496.0);
+			}
+			byte[] l_arr = new byte[16];
+			BitConverter.GetBytes(l_lFrac << 60).CopyTo(l_arr, 0);
+			BitConverter.GetBytes(l_lSign | (l_lExp << 48) | (l_lFrac >> 4)).CopyTo(l_arr, 8);
 			m_oBuffer.alignWr(8);
-			m_oBuffer.writeEndi(BitConverter.GetBytes(a_d), 8);
+			m_oBuffer.writeEndi(l_arr, 16);
 		}
 
 		public override void write_fixed(decimal a_d)
@@ -480,6 +497,10 @@ namespace Dralevik.CORBA.Impl
 				throw new BAD_PARAM("TypeCode is null");
 			}
 			TCKind l_oKind = a_oTc.kind();
+			if (m_iTypeCodeDepth++ == 0)
+			{
+				m_oRecursiveRepId.Clear();
+			}
 				
 			// do we know this type already?
 			if ((((TypeCodeImpl) a_oTc).is_recursive() == true) && m_oRecursiveRepId.ContainsKey(a_oTc.id()))
@@ -510,6 +531,7 @@ namespace Dralevik.CORBA.Impl
 					case TCKind.tk_Principal: 
 					case TCKind.tk_longlong: 
 					case TCKind.tk_ulonglong: 
+					case TCKind.tk_longdouble: 
 					case TCKind.tk_wchar: 
 
 						write_long((int) l_oKind);
@@ -711,6 +733,7 @@ namespace Dralevik.CORBA.Impl
 						throw new MARSHAL("Cannot handle TypeCode with kind: " + l_oKind);
 				}
 			}
+			m_iTypeCodeDepth--;
 		}
 
 		private void  writeRecursiveTypeCode(TypeCode a_oTc)
@@ -723,6 +746,8 @@ namespace Dralevik.CORBA.Impl
 		public  void  write_value_case_union(TypeCode tc, Dralevik.CORBA.portable.InputStream ins)
 		{
 			TypeCode switchType = tc.discriminator_type();
+			while (switchType.kind() == TCKind.tk_alias)
+				switchType = switchType.content_type();
 			int default_index = tc.default_index();
 			int used_index = - 1;
 				
