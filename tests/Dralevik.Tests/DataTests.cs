@@ -227,29 +227,11 @@ namespace Dralevik.Tests
 			}
 		}
 
-		/// omniEvents on a free port; an LD_PRELOAD shim binds its wildcard listen socket to 127.0.0.1.
+		/// omniEvents on a free loopback port, data in a_strDir.
 		static Process StartEvents(string a_strDir, out int a_iPort)
 		{
-			string c = Path.Combine(a_strDir, "lo.c"), so = Path.Combine(a_strDir, "lo.so");
-			File.WriteAllText(c, "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
-				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
-				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
-				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, (struct sockaddr *)&b, l); }\n");
-			Peers.Run("gcc", "-shared -fPIC -o " + so + " " + c + " -ldl");
 			a_iPort = Peers.FreePort();
-			ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + a_iPort + " -l " + a_strDir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + a_iPort) { RedirectStandardError = true, RedirectStandardOutput = true };
-			psi.Environment["LD_PRELOAD"] = so;
-			Process p = Process.Start(psi);
-			for (int i = 0; i < 100; i++, Thread.Sleep(50))
-			{
-				try
-				{
-					new System.Net.Sockets.TcpClient("127.0.0.1", a_iPort).Close();
-					break;
-				}
-				catch (System.Net.Sockets.SocketException) { }
-			}
-			return p;
+			return Peers.StartOnLoopback(a_strDir, "omniEvents", "-f -p " + a_iPort + " -l " + a_strDir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + a_iPort, a_iPort);
 		}
 
 		[Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
-using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.portable;
@@ -94,27 +93,16 @@ namespace Dralevik.Tests
 		static string m_strKey = "IDL:omg.org/CosEventComm/PushConsumer:1.0";
 
 		/// Runs a_job with an ORB and a new channel of an omniEvents started on a free loopback port, data in a temp folder.
-		/// omniEvents always listens on the wildcard address: an LD_PRELOAD shim binds its sockets to 127.0.0.1 instead.
 		static void WithChannel(Action<ORB, EventChannel> a_job)
 		{
-			string dir = Directory.CreateTempSubdirectory("ev").FullName, so = Path.Combine(dir, "lo.so");
-			File.WriteAllText(Path.Combine(dir, "lo.c"), "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
-				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
-				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
-				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, a->sa_family == AF_INET || a->sa_family == AF_INET6 ? (struct sockaddr *)&b : a, l); }\n");
+			string dir = Directory.CreateTempSubdirectory("ev").FullName;
 			int port = Peers.FreePort();
 			POA root;
 			Process ev = null;
 			ORB orb = Peers.StartOrb(out root);
 			try
 			{
-				Peers.Run("gcc", "-shared -fPIC -o " + so + " " + dir + "/lo.c -ldl");
-				Assert.True(File.Exists(so), "gcc made no shim");
-				ProcessStartInfo psi = new ProcessStartInfo("omniEvents", "-f -p " + port + " -l " + dir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + port) { RedirectStandardError = true, RedirectStandardOutput = true };
-				psi.Environment["LD_PRELOAD"] = so;
-				ev = Process.Start(psi);
-				for (int i = 0; i < 100 && !Connects(port); i++)
-					Thread.Sleep(50);
+				ev = Peers.StartOnLoopback(dir, "omniEvents", "-f -p " + port + " -l " + dir + " -ORBendPointPublish giop:tcp:127.0.0.1:" + port, port);
 				/// the channel from omniEvents' EventChannelFactory (CosLifeCycle create_object, key "EventChannel"/"object interface", no criteria)
 				ObjectImpl f = (ObjectImpl)orb.string_to_object("corbaloc::127.0.0.1:" + port + "/omniEvents");
 				OutputStream o = f._request("create_object", true);
@@ -133,19 +121,6 @@ namespace Dralevik.Tests
 				}
 				orb.destroy();
 				Directory.Delete(dir, true);
-			}
-		}
-
-		static bool Connects(int a_iPort)
-		{
-			try
-			{
-				new TcpClient("127.0.0.1", a_iPort).Close();
-				return true;
-			}
-			catch (SocketException)
-			{
-				return false;
 			}
 		}
 

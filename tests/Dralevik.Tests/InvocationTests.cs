@@ -367,7 +367,7 @@ namespace Dralevik.Tests
 				string dir = Directory.CreateTempSubdirectory("map").FullName;
 				File.WriteAllText(dir + "/map.cfg", "Echo " + clt.object_to_string(stub) + "\n");
 				int port = Peers.FreePort();
-				Process mapper = StartPeer(dir, "omniMapper", "-v -port " + port + " -config " + dir + "/map.cfg", "omniMapper running");
+				Process mapper = Peers.StartOnLoopback(dir, "omniMapper", "-v -port " + port + " -config " + dir + "/map.cfg", port);
 				try
 				{
 					EchoStub fwd = new EchoStub(clt.string_to_object("corbaloc::127.0.0.1:" + port + "/Echo"));
@@ -380,26 +380,6 @@ namespace Dralevik.Tests
 					Directory.Delete(dir, true);
 				}
 			});
-		}
-
-		/// Starts an omniORB peer, its sockets bound to 127.0.0.1 by an LD_PRELOAD shim built in a_strDir (omniMapper
-		/// listens on the wildcard address otherwise), and waits (bounded) until it prints a line that starts with a_strReady.
-		static Process StartPeer(string a_strDir, string a_strFile, string a_strArgs, string a_strReady)
-		{
-			File.WriteAllText(a_strDir + "/lo.c", "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
-				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
-				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
-				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, a->sa_family == AF_INET || a->sa_family == AF_INET6 ? (struct sockaddr *)&b : a, l); }\n");
-			Peers.Run("gcc", "-shared -fPIC -o " + a_strDir + "/lo.so " + a_strDir + "/lo.c -ldl");
-			Assert.True(File.Exists(a_strDir + "/lo.so"), "gcc made no shim");
-			ProcessStartInfo psi = new ProcessStartInfo(a_strFile, a_strArgs) { RedirectStandardOutput = true };
-			psi.Environment["LD_PRELOAD"] = a_strDir + "/lo.so";
-			Process p = Process.Start(psi);
-			System.Threading.Tasks.Task<string> line;
-			while ((line = p.StandardOutput.ReadLineAsync()).Wait(5000) && line.Result != null && !line.Result.StartsWith(a_strReady))
-			{
-			}
-			return p;
 		}
 
 		[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -33,6 +34,34 @@ namespace Dralevik.Tests
 			a_oRootPOA = (POA)orb.resolve_initial_references("RootPOA");
 			a_oRootPOA.the_POAManager.activate();
 			return orb;
+		}
+
+		/// Starts an omniORB peer that takes connections on a_iPort, its sockets bound to 127.0.0.1 by an LD_PRELOAD shim built in
+		/// a_strDir (omniEvents and omniMapper listen on the wildcard address otherwise), and waits (bounded) until the port answers.
+		public static Process StartOnLoopback(string a_strDir, string a_strFile, string a_strArgs, int a_iPort)
+		{
+			File.WriteAllText(a_strDir + "/lo.c", "#define _GNU_SOURCE\n#include <dlfcn.h>\n#include <string.h>\n#include <arpa/inet.h>\n"
+				+ "int bind(int s, const struct sockaddr *a, socklen_t l) { struct sockaddr_in6 b; memcpy(&b, a, l < sizeof b ? l : sizeof b);\n"
+				+ " if (a->sa_family == AF_INET6) inet_pton(AF_INET6, \"::ffff:127.0.0.1\", &b.sin6_addr); else ((struct sockaddr_in *)&b)->sin_addr.s_addr = htonl(0x7f000001);\n"
+				+ " return ((int (*)(int, const struct sockaddr *, socklen_t))dlsym(RTLD_NEXT, \"bind\"))(s, a->sa_family == AF_INET || a->sa_family == AF_INET6 ? (struct sockaddr *)&b : a, l); }\n");
+			Run("gcc", "-shared -fPIC -o " + a_strDir + "/lo.so " + a_strDir + "/lo.c -ldl");
+			if (!File.Exists(a_strDir + "/lo.so"))
+				throw new InvalidOperationException("gcc made no shim");
+			ProcessStartInfo psi = new ProcessStartInfo(a_strFile, a_strArgs) { RedirectStandardOutput = true, RedirectStandardError = true };
+			psi.Environment["LD_PRELOAD"] = a_strDir + "/lo.so";
+			Process p = Process.Start(psi);
+			p.BeginOutputReadLine();
+			p.BeginErrorReadLine();
+			for (int i = 0; i < 100; i++, Thread.Sleep(50))
+			{
+				try
+				{
+					new TcpClient("127.0.0.1", a_iPort).Close();
+					break;
+				}
+				catch (SocketException) { }
+			}
+			return p;
 		}
 
 		/// Runs a program to its end and gives its output.
