@@ -3,12 +3,12 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 
 	public class InterfaceNotSupported: Dralevik.CORBA.UserException {
 		public InterfaceNotSupported() {}
-        public InterfaceNotSupported(String _reason) {}
+        public InterfaceNotSupported(String _reason) : base(_reason) {}
     }//class InterfaceNotSupported
 
 	public class NoSuchImplementation: Dralevik.CORBA.UserException {
   		public NoSuchImplementation() {}
-        public NoSuchImplementation(String _reason) {}
+        public NoSuchImplementation(String _reason) : base(_reason) {}
   	} //class NoSuchImplementation
 
 

@@ -12,7 +12,7 @@ using System;
         }
 
         private String[] ids = {  "IDL:omg.org/CosEventChannelAdmin/ProxyPullConsumer:1.0",
-        "IDL:CosEventComm/PullConsumer:1.0"};
+        "IDL:omg.org/CosEventComm/PullConsumer:1.0"};
 
         public ProxyPullConsumer _this()
         {

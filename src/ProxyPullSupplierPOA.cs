@@ -12,7 +12,7 @@ using System;
         }
 
         private String[] ids = {  "IDL:omg.org/CosEventChannelAdmin/ProxyPullSupplier:1.0",
-        "IDL:CosEventComm/PullSupplier:1.0"};
+        "IDL:omg.org/CosEventComm/PullSupplier:1.0"};
 
         public ProxyPullSupplier _this()
         {

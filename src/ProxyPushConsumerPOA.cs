@@ -12,7 +12,7 @@ using System;
         }
 
         private String[] ids = {  "IDL:omg.org/CosEventChannelAdmin/ProxyPushConsumer:1.0",
-        "IDL:CosEventComm/PushConsumer:1.0"};
+        "IDL:omg.org/CosEventComm/PushConsumer:1.0"};
 
         public ProxyPushConsumer _this()
         {

@@ -13,7 +13,7 @@ public abstract class TypedPullSupplierPOA : Dralevik.PortableServer.Servant, Ty
 	{
 		return TypedPullSupplierHelper.narrow(_this_object(orb));
 	}
-	private string[] ids = {"IDL:omg.org/CosTypedEventComm/TypedPullSupplier:1.0","IDL:CosEventComm/PullSupplier:1.0"};
+	private string[] ids = {"IDL:omg.org/CosTypedEventComm/TypedPullSupplier:1.0","IDL:omg.org/CosEventComm/PullSupplier:1.0"};
 
 	// Type-specific CORBA::Object operations
 	

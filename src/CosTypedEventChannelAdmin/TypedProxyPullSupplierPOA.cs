@@ -7,7 +7,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 			return ids;
 		}
 
-		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedProxyPullSupplier:1.0", "IDL:CosEventChannelAdmin/ProxyPullSupplier:1.0", "IDL:CosEventComm/PullSupplier:1.0", "IDL:CosTypedEventComm/TypedPullSupplier:1.0", "IDL:CosEventComm/PullSupplier:1.0"};
+		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedProxyPullSupplier:1.0", "IDL:omg.org/CosEventChannelAdmin/ProxyPullSupplier:1.0", "IDL:omg.org/CosEventComm/PullSupplier:1.0", "IDL:omg.org/CosTypedEventComm/TypedPullSupplier:1.0", "IDL:omg.org/CosEventComm/PullSupplier:1.0"};
 
 		public TypedProxyPullSupplier _this() {
 			return TypedProxyPullSupplierHelper.narrow(_this_object());

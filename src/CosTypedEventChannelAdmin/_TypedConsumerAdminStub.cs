@@ -8,7 +8,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 			return ids;
 		}
 
-		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedConsumerAdmin:1.0", "IDL:CosEventChannelAdmin/ConsumerAdmin:1.0"};
+		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedConsumerAdmin:1.0", "IDL:omg.org/CosEventChannelAdmin/ConsumerAdmin:1.0"};
 
 		public TypedProxyPullSupplier obtain_typed_pull_supplier(string a_supported_interface) {
 			InputStream _input = null;

@@ -8,7 +8,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 			return ids;
 		}
 
-		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedProxyPullSupplier:1.0", "IDL:CosEventChannelAdmin/ProxyPullSupplier:1.0", "IDL:CosEventComm/PullSupplier:1.0", "IDL:CosTypedEventComm/TypedPullSupplier:1.0", "IDL:CosEventComm/PullSupplier:1.0"};
+		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedProxyPullSupplier:1.0", "IDL:omg.org/CosEventChannelAdmin/ProxyPullSupplier:1.0", "IDL:omg.org/CosEventComm/PullSupplier:1.0", "IDL:omg.org/CosTypedEventComm/TypedPullSupplier:1.0", "IDL:omg.org/CosEventComm/PullSupplier:1.0"};
 
 		public void connect_pull_consumer(Dralevik.CosEventComm.PullConsumer a_pull_consumer) {
 			InputStream _input = null;
@@ -22,7 +22,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
-						if (_exception_id == "IDL:CosEventChannelAdmin/AlreadyConnected:1.0") {
+						if (_exception_id == "IDL:omg.org/CosEventChannelAdmin/AlreadyConnected:1.0") {
 							throw Dralevik.CosEventChannelAdmin.AlreadyConnectedHelper.read(_exception.getInputStream());
 						}
 						throw new MARSHAL(_exception_id);
@@ -45,7 +45,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
-						if (_exception_id == "IDL:CosEventComm/Disconnected:1.0") {
+						if (_exception_id == "IDL:omg.org/CosEventComm/Disconnected:1.0") {
 							throw Dralevik.CosEventComm.DisconnectedHelper.read(_exception.getInputStream());
 						}
 						throw new MARSHAL(_exception_id);
@@ -69,7 +69,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
-						if (_exception_id == "IDL:CosEventComm/Disconnected:1.0") {
+						if (_exception_id == "IDL:omg.org/CosEventComm/Disconnected:1.0") {
 							throw Dralevik.CosEventComm.DisconnectedHelper.read(_exception.getInputStream());
 						}
 						throw new MARSHAL(_exception_id);

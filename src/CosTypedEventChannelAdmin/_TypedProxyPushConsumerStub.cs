@@ -8,7 +8,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 			return ids;
 		}
 
-		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedProxyPushConsumer:1.0", "IDL:CosEventChannelAdmin/ProxyPushConsumer:1.0", "IDL:CosEventComm/PushConsumer:1.0", "IDL:CosTypedEventComm/TypedPushConsumer:1.0", "IDL:CosEventComm/PushConsumer:1.0"};
+		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedProxyPushConsumer:1.0", "IDL:omg.org/CosEventChannelAdmin/ProxyPushConsumer:1.0", "IDL:omg.org/CosEventComm/PushConsumer:1.0", "IDL:omg.org/CosTypedEventComm/TypedPushConsumer:1.0", "IDL:omg.org/CosEventComm/PushConsumer:1.0"};
 
 		public void connect_push_supplier(Dralevik.CosEventComm.PushSupplier a_push_supplier) {
 			InputStream _input = null;

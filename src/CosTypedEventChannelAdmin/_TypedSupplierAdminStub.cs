@@ -8,7 +8,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 			return ids;
 		}
 
-		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedSupplierAdmin:1.0", "IDL:CosEventChannelAdmin/SupplierAdmin:1.0"};
+		private string[] ids = {"IDL:omg.org/CosTypedEventChannelAdmin/TypedSupplierAdmin:1.0", "IDL:omg.org/CosEventChannelAdmin/SupplierAdmin:1.0"};
 
 		public TypedProxyPushConsumer obtain_typed_push_consumer(string a_supported_interface) {
 			InputStream _input = null;

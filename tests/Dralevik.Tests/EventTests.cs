@@ -89,6 +89,22 @@ namespace Dralevik.Tests
 			public override void connect_push_consumer(PushConsumer a_oCons) { m_oCons = a_oCons; }
 		}
 
+		/// A typed pull proxy with no events: connects once, and its pulls raise Disconnected.
+		class TPull : TypedProxyPullSupplierPOA
+		{
+			bool m_bConnected = false;
+			public override void connect_pull_consumer(PullConsumer a_oCons)
+			{
+				if (m_bConnected)
+					throw new AlreadyConnected();
+				m_bConnected = true;
+			}
+			public override Any pull() { throw new Disconnected(); }
+			public override Any try_pull(out bool a_has_event) { throw new Disconnected(); }
+		}
+
+		class TPullSup : Dralevik.CosTypedEventComm.TypedPullSupplierPOA { }
+
 		/// The typed interface of the test channel (its typed consumer is a PushConsumer).
 		static string m_strKey = "IDL:omg.org/CosEventComm/PushConsumer:1.0";
 
@@ -296,6 +312,29 @@ namespace Dralevik.Tests
 				ProxyPushConsumer pc = ProxyPushConsumerHelper.narrow(clt.string_to_object(clt.object_to_string(tp)));
 				Assert.Throws<Disconnected>(() => pc.push(Events(clt)[0]));
 			});
+		}
+
+		[Fact]
+		public void TypedPullSupplierRaisesItsExceptionsAndIsItsBaseInterfaces()
+		{
+			POA root;
+			ORB srv = Peers.StartOrb(out root), clt = Peers.StartOrb(out root);
+			try
+			{
+				TypedProxyPullSupplier tp = TypedProxyPullSupplierHelper.narrow(clt.string_to_object(srv.object_to_string(new TPull()._this(srv))));
+				tp.connect_pull_consumer(null);
+				Assert.Throws<AlreadyConnected>(() => tp.connect_pull_consumer(null));
+				Assert.Throws<Disconnected>(() => tp.pull());
+				bool has;
+				Assert.Throws<Disconnected>(() => tp.try_pull(out has));
+				AssertIsA(clt, tp, "IDL:omg.org/CosEventChannelAdmin/ProxyPullSupplier:1.0", "IDL:omg.org/CosTypedEventComm/TypedPullSupplier:1.0");
+				AssertIsA(clt, clt.string_to_object(srv.object_to_string(new TPullSup()._this(srv))), "IDL:omg.org/CosEventComm/PullSupplier:1.0");
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
+			}
 		}
 	}
 }

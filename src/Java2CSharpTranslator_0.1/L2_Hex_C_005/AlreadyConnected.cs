@@ -9,7 +9,7 @@ namespace Dralevik.CosEventChannelAdmin
 		{
 		}
 
-		public AlreadyConnected(String _reason) : base()
+		public AlreadyConnected(String _reason) : base(_reason)
 		{
 		}
 	}

@@ -9,7 +9,7 @@ namespace Dralevik.CosEventChannelAdmin
 		{
 		}
 
-		public TypeError(String _reason) : base()
+		public TypeError(String _reason) : base(_reason)
 		{
 		}
 	}

@@ -10,7 +10,7 @@ public class _ProxyPushConsumerStub : Dralevik.CORBA.portable.ObjectImpl, ProxyP
 		return ids;
 	}
 
-	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPushConsumer:1.0","IDL:CosEventComm/PushConsumer:1.0"};
+	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPushConsumer:1.0","IDL:omg.org/CosEventComm/PushConsumer:1.0"};
 
 	public void connect_push_supplier(Dralevik.CosEventComm.PushSupplier a_push_supplier)
 	{

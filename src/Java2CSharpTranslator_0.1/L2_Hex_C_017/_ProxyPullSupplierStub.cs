@@ -10,7 +10,7 @@ public class _ProxyPullSupplierStub : Dralevik.CORBA.portable.ObjectImpl, ProxyP
 		return ids;
 	}
 
-	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPullSupplier:1.0","IDL:CosEventComm/PullSupplier:1.0"};
+	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPullSupplier:1.0","IDL:omg.org/CosEventComm/PullSupplier:1.0"};
 
 	public void connect_pull_consumer(Dralevik.CosEventComm.PullConsumer a_pull_consumer)
 	{

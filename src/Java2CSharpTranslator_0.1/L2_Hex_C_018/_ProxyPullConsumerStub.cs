@@ -10,7 +10,7 @@ public class _ProxyPullConsumerStub : Dralevik.CORBA.portable.ObjectImpl, ProxyP
 		return ids;
 	}
 
-	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPullConsumer:1.0","IDL:CosEventComm/PullConsumer:1.0"};
+	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPullConsumer:1.0","IDL:omg.org/CosEventComm/PullConsumer:1.0"};
 
 	public void connect_pull_supplier(Dralevik.CosEventComm.PullSupplier a_pull_supplier)
 	{

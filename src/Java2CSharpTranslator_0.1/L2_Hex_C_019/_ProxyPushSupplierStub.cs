@@ -10,7 +10,7 @@ public class _ProxyPushSupplierStub : Dralevik.CORBA.portable.ObjectImpl, ProxyP
 		return ids;
 	}
 
-	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPushSupplier:1.0","IDL:CosEventComm/PushSupplier:1.0"};
+	private String[] ids = new String[]{"IDL:omg.org/CosEventChannelAdmin/ProxyPushSupplier:1.0","IDL:omg.org/CosEventComm/PushSupplier:1.0"};
 
 	public void connect_push_consumer(Dralevik.CosEventComm.PushConsumer a_push_consumer)
 	{

@@ -5,7 +5,7 @@ namespace Dralevik.CosEventComm
         public Disconnected() : base()
         {
         }
-        public Disconnected(string _reason) : base()
+        public Disconnected(string _reason) : base(_reason)
         {
         }
     }
@@ -943,7 +943,7 @@ namespace Dralevik.CosNaming
             public InvalidName() : base()
             {
             }
-            public InvalidName(System.String _reason) : base()
+            public InvalidName(System.String _reason) : base(_reason)
             {
             }
         }
@@ -952,7 +952,7 @@ namespace Dralevik.CosNaming
             public AlreadyBound() : base()
             {
             }
-            public AlreadyBound(System.String _reason) : base()
+            public AlreadyBound(System.String _reason) : base(_reason)
             {
             }
         }
@@ -961,7 +961,7 @@ namespace Dralevik.CosNaming
             public NotEmpty() : base()
             {
             }
-            public NotEmpty(System.String _reason) : base()
+            public NotEmpty(System.String _reason) : base(_reason)
             {
             }
         }
@@ -973,7 +973,7 @@ namespace Dralevik.CosNaming
             public InvalidAddress() : base()
             {
             }
-            public InvalidAddress(System.String _reason) : base()
+            public InvalidAddress(System.String _reason) : base(_reason)
             {
             }
         }

@@ -81,7 +81,7 @@ namespace Dralevik.CosTypedEventComm
   
     private string[] ids = {
 	"IDL:omg.org/CosTypedEventComm/TypedPushConsumer:1.0",
-	"IDL:CosEventComm/PushConsumer:1.0",
+	"IDL:omg.org/CosEventComm/PushConsumer:1.0",
     };
 
 

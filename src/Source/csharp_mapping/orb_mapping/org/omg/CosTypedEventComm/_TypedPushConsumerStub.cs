@@ -8,7 +8,7 @@ namespace Dralevik.CosTypedEventComm
   {
     private string[] ids = {
 	"IDL:omg.org/CosTypedEventComm/TypedPushConsumer:1.0",
-	"IDL:CosEventComm/PushConsumer:1.0",
+	"IDL:omg.org/CosEventComm/PushConsumer:1.0",
     };
     public override string[] _ids() {
 	return ids;
@@ -64,7 +64,7 @@ namespace Dralevik.CosTypedEventComm
 	      catch(Dralevik.CORBA.portable.ApplicationException ex) 
 		{ 
 		  string _id = ex.getId();
-		  if (_id == "IDL:CosEventComm/Disconnected:1.0") {
+		  if (_id == "IDL:omg.org/CosEventComm/Disconnected:1.0") {
 		    throw Dralevik.CosEventComm.DisconnectedHelper.read(ex.getInputStream());
 		  } else
 		    throw new Dralevik.CORBA.MARSHAL(_id);
