@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CosEventComm;
 using Dralevik.PortableServer;
@@ -22,7 +23,7 @@ class Program
 		public override Any pull()
 		{
 			Any any = m_oOrb.create_any();
-			any.insert_string("event " + (++m_iCount) + " from " + m_oOrb.id());
+			any.insert_string("event " + Interlocked.Increment(ref m_iCount) + " from " + m_oOrb.id());
 			return any;
 		}
 
