@@ -337,6 +337,12 @@ namespace Dralevik.Tests
 				Assert.Equal("shared", arr[0].m_strName);
 				Assert.Same(arr[0], arr[2]);
 				Assert.Null(arr[1]);
+				arr = (T.Node[])Call(clt, r, "arr", os => os.write_value(new T.Node[] { null, shared }, (string)null), ins => ins.read_value());
+				Assert.Null(arr[0]);
+				Assert.Equal("shared", arr[1].m_strName);
+				int[][] jag = (int[][])Call(clt, r, "arr", os => os.write_value(new int[][] { null, new int[] { 4, 5 } }, (string)null), ins => ins.read_value());
+				Assert.Null(jag[0]);
+				Assert.Equal(new int[] { 4, 5 }, jag[1]);
 				Assert.Throws<MARSHAL>(() => Call(clt, r, "node", os => os.write_value(new T.Other(), (string)null), ins => ins.read_value()));
 			}
 			finally

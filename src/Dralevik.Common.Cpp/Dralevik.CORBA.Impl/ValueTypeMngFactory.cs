@@ -724,6 +724,10 @@ namespace Dralevik.CORBA.Impl
 				for (int i = 0; i < iLength; i++) 
 				{
 					object o = inpStream.read_value (bvh);
+					if (o == null)
+					{	// a null sub-array: the array is made at the first one that is not
+						continue;
+					}
 					if (a == null)
 					{
 						a= (object[])Array.CreateInstance(o.GetType(),iLength);
@@ -805,6 +809,10 @@ namespace Dralevik.CORBA.Impl
 						for(int i = 0 ; i < iLength ; i++)
 						{
 							object oObject = inpStream.read_value (_id);
+							if (oObject == null)
+							{	// a null element: the array is made at the first one that is not
+								continue;
+							}
 							if (oArray == null)
 							{
 								oArray = (object[])Array.CreateInstance(oObject.GetType(),iLength);
