@@ -294,10 +294,11 @@ namespace Dralevik.CORBA.Impl
 
 		public static System.Type GetType(string strAssembly, string strName)
 		{
+			string strKey = strAssembly + ":" + strName;	// a lookup kept to one assembly has its own entry
 			lock(m_oTypeHash)
 			{
-				if (m_oTypeHash.ContainsKey(strName))
-					return (System.Type) m_oTypeHash[strName];
+				if (m_oTypeHash.ContainsKey(strKey))
+					return (System.Type) m_oTypeHash[strKey];
 			}
 			foreach (System.Reflection.Assembly oAssembly in m_oAssemblies.ToArray())
 			{
@@ -314,9 +315,9 @@ namespace Dralevik.CORBA.Impl
 								{
 									lock(m_oTypeHash)
 									{
-										if (!m_oTypeHash.ContainsKey(strName))
+										if (!m_oTypeHash.ContainsKey(strKey))
 										{
-											m_oTypeHash.Add(strName,oType);
+											m_oTypeHash.Add(strKey,oType);
 										}
 									}
 									return oType;
@@ -328,9 +329,9 @@ namespace Dralevik.CORBA.Impl
 								{
 									lock(m_oTypeHash)
 									{
-										if (!m_oTypeHash.ContainsKey(strName))
+										if (!m_oTypeHash.ContainsKey(strKey))
 										{
-											m_oTypeHash.Add(strName,oType);
+											m_oTypeHash.Add(strKey,oType);
 										}
 									}
 									return oType;
@@ -343,8 +344,8 @@ namespace Dralevik.CORBA.Impl
 			}
 			lock (m_oTypeHash)
 			{
-				if (!m_oTypeHash.ContainsKey(strName))
-					m_oTypeHash.Add (strName, null);
+				if (!m_oTypeHash.ContainsKey(strKey))
+					m_oTypeHash.Add (strKey, null);
 			}
 
 			return null;
