@@ -294,10 +294,11 @@ namespace Dralevik.CORBA.Impl
 
 		public static System.Type GetType(string strAssembly, string strName)
 		{
+			string strKey = strAssembly + ":" + strName;	// a lookup kept to one assembly has its own entry
 			lock(m_oTypeHash)
 			{
-				if (m_oTypeHash.ContainsKey(strName))
-					return (System.Type) m_oTypeHash[strName];
+				if (m_oTypeHash.ContainsKey(strKey))
+					return (System.Type) m_oTypeHash[strKey];
 			}
 			foreach (System.Reflection.Assembly oAssembly in m_oAssemblies.ToArray())
 			{
@@ -314,9 +315,9 @@ namespace Dralevik.CORBA.Impl
 								{
 									lock(m_oTypeHash)
 									{
-										if (!m_oTypeHash.ContainsKey(strName))
+										if (!m_oTypeHash.ContainsKey(strKey))
 										{
-											m_oTypeHash.Add(strName,oType);
+											m_oTypeHash.Add(strKey,oType);
 										}
 									}
 									return oType;
@@ -328,9 +329,9 @@ namespace Dralevik.CORBA.Impl
 								{
 									lock(m_oTypeHash)
 									{
-										if (!m_oTypeHash.ContainsKey(strName))
+										if (!m_oTypeHash.ContainsKey(strKey))
 										{
-											m_oTypeHash.Add(strName,oType);
+											m_oTypeHash.Add(strKey,oType);
 										}
 									}
 									return oType;
@@ -343,8 +344,8 @@ namespace Dralevik.CORBA.Impl
 			}
 			lock (m_oTypeHash)
 			{
-				if (!m_oTypeHash.ContainsKey(strName))
-					m_oTypeHash.Add (strName, null);
+				if (!m_oTypeHash.ContainsKey(strKey))
+					m_oTypeHash.Add (strKey, null);
 			}
 
 			return null;
@@ -724,6 +725,10 @@ namespace Dralevik.CORBA.Impl
 				for (int i = 0; i < iLength; i++) 
 				{
 					object o = inpStream.read_value (bvh);
+					if (o == null)
+					{	// a null sub-array: the array is made at the first one that is not
+						continue;
+					}
 					if (a == null)
 					{
 						a= (object[])Array.CreateInstance(o.GetType(),iLength);
@@ -805,6 +810,10 @@ namespace Dralevik.CORBA.Impl
 						for(int i = 0 ; i < iLength ; i++)
 						{
 							object oObject = inpStream.read_value (_id);
+							if (oObject == null)
+							{	// a null element: the array is made at the first one that is not
+								continue;
+							}
 							if (oArray == null)
 							{
 								oArray = (object[])Array.CreateInstance(oObject.GetType(),iLength);
