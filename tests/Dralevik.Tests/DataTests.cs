@@ -166,6 +166,9 @@ namespace Dralevik.Tests
 				BAD_PARAM bp = BAD_PARAMHelper.extract(a);
 				Assert.Equal(42u, bp.minor);
 				Assert.Equal(CompletionStatus.COMPLETED_NO, bp.completed);
+				Dralevik.CORBA.Object fw = orb.string_to_object("corbaloc::127.0.0.1:1/Fw");
+				Dralevik.PortableServer.ForwardRequestHelper.insert(a, new Dralevik.PortableServer.ForwardRequest(fw));
+				Assert.Equal(orb.object_to_string(fw), orb.object_to_string(Dralevik.PortableServer.ForwardRequestHelper.extract(a).forward_reference));
 			}
 			finally
 			{

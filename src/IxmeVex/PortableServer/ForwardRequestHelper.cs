@@ -43,6 +43,7 @@ namespace Dralevik.PortableServer
 
 		public static ForwardRequest read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
+			inpStream.read_string();
 			ForwardRequest __ex = new ForwardRequest();
 			__ex.forward_reference = inpStream.read_Object();
 			return __ex;
