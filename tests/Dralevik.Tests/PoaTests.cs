@@ -220,7 +220,22 @@ namespace Dralevik.Tests
 				Assert.Throws<OBJECT_NOT_EXIST>(() => Pull(rb));
 				Pull(r);
 				Child(root, "A");
+				((Dralevik.CORBA.Impl.PortableServer.POAImpl)root).the_activator = new Activator();
+				Assert.Throws<AdapterNonExistent>(() => root.find_POA("Made", false));
+				POA made = root.find_POA("Made", true);
+				Assert.Equal("Made", made.the_name);
+				Assert.Same(made, root.find_POA("Made", false));
 			});
+		}
+
+		/// Creates the child POA it is asked for.
+		class Activator : AdapterActivator
+		{
+			public bool unknown_adapter(POA a_oParent, string a_strName)
+			{
+				a_oParent.create_POA(a_strName, null, null);
+				return true;
+			}
 		}
 
 		[Fact]

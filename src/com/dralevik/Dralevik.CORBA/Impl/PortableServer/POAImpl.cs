@@ -181,6 +181,11 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <returns></returns>
         public Dralevik.PortableServer.POA find_POA(
             String _adapter_name, bool _activate_it) {
+            /// Let the adapter activator create a missing child.
+            if (_activate_it && m_oAdapterActivator != null &&
+                !m_oPoaMap.hasChildAdapter(_adapter_name)) {
+                m_oAdapterActivator.unknown_adapter(this, _adapter_name);
+            }
             /// Check if the POA exist.
             if (m_oPoaMap.hasChildAdapter(_adapter_name)) {
                 return ((Dralevik.PortableServer.POA)
