@@ -1015,14 +1015,16 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 "Servant:" + serv.ToString() +
                 " Function:" + a_SrvReq.op_name());
 
-            Dralevik.CORBA.portable.OutputStream oOut =
-                 ((InvokeHandler)serv)._invoke(
-                 a_SrvReq.op_name(), a_SrvReq.getInpStream(), a_SrvReq);
+            Dralevik.CORBA.portable.OutputStream oOut;
+            try {
+                oOut = ((InvokeHandler)serv)._invoke(
+                     a_SrvReq.op_name(), a_SrvReq.getInpStream(), a_SrvReq);
 
-            m_oOrb.Debug.WriteLine(5,
-                "Invoke Servant ok");
-
-            EndInvokeUserFkt(a_SrvReq, serv);
+                m_oOrb.Debug.WriteLine(5,
+                    "Invoke Servant ok");
+            } finally {
+                EndInvokeUserFkt(a_SrvReq, serv);
+            }
             return oOut;
         } // fin invokeUserFkt.
         #endregion Invokation
