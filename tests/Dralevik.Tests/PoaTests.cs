@@ -302,6 +302,22 @@ namespace Dralevik.Tests
 		}
 
 		[Fact]
+		public void ServantLookupWhileAnotherThreadActivatesAndDeactivates()
+		{
+			WithOrbs((srv, root, clt) =>
+			{
+				Supplier s = new Supplier();
+				byte[] oid = root.activate_object(s);
+				for (int i = 0; i < 100; i++)
+					root.activate_object(new Supplier());
+				Task churn = Task.Factory.StartNew(() => { for (int i = 0; i < 2000; i++) root.deactivate_object(root.activate_object(new Supplier())); }, TaskCreationOptions.LongRunning);
+				while (!churn.IsCompleted)
+					Assert.Equal(oid, root.servant_to_id(s));
+				churn.Wait();
+			});
+		}
+
+		[Fact]
 		public void DeactivatedObjectDoesNotExist()
 		{
 			WithOrbs((srv, root, clt) =>

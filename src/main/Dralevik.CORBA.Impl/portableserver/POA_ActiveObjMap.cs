@@ -49,10 +49,13 @@ namespace Dralevik.CORBA.Impl.PortableServer
 
 		public void printMap()
 		{
-			IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
-			while (oEnum.MoveNext())
+			lock(this.m_hstOidSrv.SyncRoot)
 			{
-				Console.WriteLine("Key:'{0}'  Servant:'{1}'",oEnum.Key,((Object)oEnum.Value).ToString());
+				IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
+				while (oEnum.MoveNext())
+				{
+					Console.WriteLine("Key:'{0}'  Servant:'{1}'",oEnum.Key,((Object)oEnum.Value).ToString());
+				}
 			}
 		}
 
@@ -92,26 +95,30 @@ namespace Dralevik.CORBA.Impl.PortableServer
 
 		public byte[] getKey(Servant a_oServant)
 		{
-			if (this.m_hstOidSrv.ContainsValue(a_oServant))
+			// enumerate under the table's lock, which its adds and removes take too
+			lock(this.m_hstOidSrv.SyncRoot)
 			{
-				IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
-				while (oEnum.MoveNext())
+				if (this.m_hstOidSrv.ContainsValue(a_oServant))
 				{
-					if (oEnum.Value == a_oServant)
+					IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
+					while (oEnum.MoveNext())
 					{
-						string strKey = (string) oEnum.Key;
-						int iSize = strKey.Length;
-						byte[] arBytes = null;
-						if (iSize > 0)
+						if (oEnum.Value == a_oServant)
 						{
-							char[] arChars = new char[iSize];
-							arBytes = new byte[iSize];
-							strKey.CopyTo(0, arChars, 0, iSize);
-							for (int j=0; j<iSize; j++)
+							string strKey = (string) oEnum.Key;
+							int iSize = strKey.Length;
+							byte[] arBytes = null;
+							if (iSize > 0)
 							{
-								arBytes[j] = (byte) arChars[j];
+								char[] arChars = new char[iSize];
+								arBytes = new byte[iSize];
+								strKey.CopyTo(0, arChars, 0, iSize);
+								for (int j=0; j<iSize; j++)
+								{
+									arBytes[j] = (byte) arChars[j];
+								}
+								return arBytes;
 							}
-							return arBytes;
 						}
 					}
 				}
