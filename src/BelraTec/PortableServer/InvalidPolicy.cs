@@ -8,8 +8,9 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public InvalidPolicy(string p0, short p1)
+		public InvalidPolicy(string p0, short p1) : base(p0)
 		{
+			index = p1;
 		}
 
 		public InvalidPolicy(short p0)
