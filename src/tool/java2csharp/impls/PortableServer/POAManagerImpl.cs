@@ -67,7 +67,6 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		{
 			if ( m_oState != Dralevik.PortableServer.POAManagerPackage.State.ACTIVE && 
 			     m_oState != Dralevik.PortableServer.POAManagerPackage.State.HOLDING && 
-			     m_oState != Dralevik.PortableServer.POAManagerPackage.State.INACTIVE && 
 			     m_oState != Dralevik.PortableServer.POAManagerPackage.State.DISCARDING )
 			{
 				throw new Dralevik.PortableServer.POAManagerPackage.AdapterInactive();
