@@ -39,13 +39,16 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		 */
 		public Dralevik.PortableServer.POAManager create_POAManager( System.String a_strId, Policy[] _policies )
 		{
-			if ( m_oHsh.ContainsKey( a_strId ) )
+			lock ( m_oHsh.SyncRoot )
 			{
-				throw new Dralevik.PortableServer.POAManagerFactoryPackage.ManagerAlreadyExists();
-			}
+				if ( m_oHsh.ContainsKey( a_strId ) )
+				{
+					throw new Dralevik.PortableServer.POAManagerFactoryPackage.ManagerAlreadyExists();
+				}
 
-			m_oHsh.Add( a_strId, new Dralevik.CORBA.Impl.PortableServer.POAManagerImpl( m_oOrb, a_strId ) );
-			return ( Dralevik.PortableServer.POAManager )m_oHsh[ a_strId ];
+				m_oHsh.Add( a_strId, new Dralevik.CORBA.Impl.PortableServer.POAManagerImpl( m_oOrb, a_strId ) );
+				return ( Dralevik.PortableServer.POAManager )m_oHsh[ a_strId ];
+			}
 		}
 
 	
