@@ -601,12 +601,12 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                     id = servant._object_id();
                 }catch (Exception ) {
                     throw new
-                        Dralevik.PortableServer.POAPackage.ServantAlreadyActive();
+                        Dralevik.PortableServer.POAPackage.ServantNotActive();
                 }
                 return id;
             }
             throw new
-                Dralevik.PortableServer.POAPackage.ServantAlreadyActive();
+                Dralevik.PortableServer.POAPackage.ServantNotActive();
         } // fin servant_to_id.
 
         /// <summary>
@@ -1144,9 +1144,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             DateTime oTime = DateTime.Now;
 
             string key = ArrayToString(createObjKeyPrefix()) +
-                a_str + m_iObjCnt + oTime.Month + oTime.Minute +
+                a_str + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
                 oTime.Millisecond;
-            m_iObjCnt++;
             int keySize = key.Length;
             byte [] keyBytes = new byte [keySize];
             char [] keyChar = new char [keySize];
@@ -1173,9 +1172,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             DateTime oTime = DateTime.Now;
 
             string key = ArrayToString(createObjKeyPrefix()) +
-                a_Servant.ToString() + "/" + m_iObjCnt + oTime.Month + oTime.Minute +
+                a_Servant.ToString() + "/" + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
                 oTime.Millisecond;
-            m_iObjCnt++;
             int keySize = key.Length;
             byte [] keyBytes = new byte [keySize];
             char [] keyChar = new char [keySize];
