@@ -220,7 +220,22 @@ namespace Dralevik.Tests
 				Assert.Throws<OBJECT_NOT_EXIST>(() => Pull(rb));
 				Pull(r);
 				Child(root, "A");
+				((Dralevik.CORBA.Impl.PortableServer.POAImpl)root).the_activator = new Activator();
+				Assert.Throws<AdapterNonExistent>(() => root.find_POA("Made", false));
+				POA made = root.find_POA("Made", true);
+				Assert.Equal("Made", made.the_name);
+				Assert.Same(made, root.find_POA("Made", false));
 			});
+		}
+
+		/// Creates the child POA it is asked for.
+		class Activator : AdapterActivator
+		{
+			public bool unknown_adapter(POA a_oParent, string a_strName)
+			{
+				a_oParent.create_POA(a_strName, null, null);
+				return true;
+			}
 		}
 
 		[Fact]
@@ -283,6 +298,22 @@ namespace Dralevik.Tests
 				Assert.Throws<OBJECT_NOT_EXIST>(() => Pull(rl));
 				root.activate_object_with_id(root.reference_to_id(later), new Supplier());
 				Assert.Equal(root.reference_to_id(later), Id(Pull(rl)));
+			});
+		}
+
+		[Fact]
+		public void ServantLookupWhileAnotherThreadActivatesAndDeactivates()
+		{
+			WithOrbs((srv, root, clt) =>
+			{
+				Supplier s = new Supplier();
+				byte[] oid = root.activate_object(s);
+				for (int i = 0; i < 100; i++)
+					root.activate_object(new Supplier());
+				Task churn = Task.Factory.StartNew(() => { for (int i = 0; i < 2000; i++) root.deactivate_object(root.activate_object(new Supplier())); }, TaskCreationOptions.LongRunning);
+				while (!churn.IsCompleted)
+					Assert.Equal(oid, root.servant_to_id(s));
+				churn.Wait();
 			});
 		}
 

@@ -181,6 +181,11 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <returns></returns>
         public Dralevik.PortableServer.POA find_POA(
             String _adapter_name, bool _activate_it) {
+            /// Let the adapter activator create a missing child.
+            if (_activate_it && m_oAdapterActivator != null &&
+                !m_oPoaMap.hasChildAdapter(_adapter_name)) {
+                m_oAdapterActivator.unknown_adapter(this, _adapter_name);
+            }
             /// Check if the POA exist.
             if (m_oPoaMap.hasChildAdapter(_adapter_name)) {
                 return ((Dralevik.PortableServer.POA)
@@ -596,12 +601,12 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                     id = servant._object_id();
                 }catch (Exception ) {
                     throw new
-                        Dralevik.PortableServer.POAPackage.ServantAlreadyActive();
+                        Dralevik.PortableServer.POAPackage.ServantNotActive();
                 }
                 return id;
             }
             throw new
-                Dralevik.PortableServer.POAPackage.ServantAlreadyActive();
+                Dralevik.PortableServer.POAPackage.ServantNotActive();
         } // fin servant_to_id.
 
         /// <summary>
@@ -1010,14 +1015,16 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 "Servant:" + serv.ToString() +
                 " Function:" + a_SrvReq.op_name());
 
-            Dralevik.CORBA.portable.OutputStream oOut =
-                 ((InvokeHandler)serv)._invoke(
-                 a_SrvReq.op_name(), a_SrvReq.getInpStream(), a_SrvReq);
+            Dralevik.CORBA.portable.OutputStream oOut;
+            try {
+                oOut = ((InvokeHandler)serv)._invoke(
+                     a_SrvReq.op_name(), a_SrvReq.getInpStream(), a_SrvReq);
 
-            m_oOrb.Debug.WriteLine(5,
-                "Invoke Servant ok");
-
-            EndInvokeUserFkt(a_SrvReq, serv);
+                m_oOrb.Debug.WriteLine(5,
+                    "Invoke Servant ok");
+            } finally {
+                EndInvokeUserFkt(a_SrvReq, serv);
+            }
             return oOut;
         } // fin invokeUserFkt.
         #endregion Invokation
@@ -1137,9 +1144,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             DateTime oTime = DateTime.Now;
 
             string key = ArrayToString(createObjKeyPrefix()) +
-                a_str + m_iObjCnt + oTime.Month + oTime.Minute +
+                a_str + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
                 oTime.Millisecond;
-            m_iObjCnt++;
             int keySize = key.Length;
             byte [] keyBytes = new byte [keySize];
             char [] keyChar = new char [keySize];
@@ -1166,9 +1172,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             DateTime oTime = DateTime.Now;
 
             string key = ArrayToString(createObjKeyPrefix()) +
-                a_Servant.ToString() + "/" + m_iObjCnt + oTime.Month + oTime.Minute +
+                a_Servant.ToString() + "/" + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
                 oTime.Millisecond;
-            m_iObjCnt++;
             int keySize = key.Length;
             byte [] keyBytes = new byte [keySize];
             char [] keyChar = new char [keySize];
