@@ -87,6 +87,11 @@ namespace Dralevik.CORBA.Impl
 			throw new RemarshalException();
 		}
 
+		public override ORB orb(Object self)
+		{
+			return m_ObjRef.ORB;
+		}
+
 		public override void printIOR(Object self)
 		{
 			m_ObjRef.printIOR();

@@ -343,6 +343,7 @@ namespace Dralevik.Tests
 				Assert.True(stub._is_equivalent(same));
 				Assert.Equal(stub._hash(1000), same._hash(1000));
 				Assert.InRange(stub._hash(10), 0, 10);
+				Assert.Same(clt, stub._get_delegate().orb(stub));
 			});
 		}
 

@@ -24,7 +24,7 @@ namespace Dralevik.CORBA.portable
 		
 		public virtual void  releaseReply( Object self, InputStream inpStream ){}
 		
-		public ORB orb( Object self ){
+		public virtual ORB orb( Object self ){
 			throw new NO_IMPLEMENT();
 		}
 		
