@@ -1,6 +1,10 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.Impl;
 using Dralevik.CosEventComm;
@@ -270,6 +274,46 @@ namespace Dralevik.Tests
 			{
 				Assert.Equal("NameService", Key(Describe(orb, orb.object_to_string(orb.string_to_object("corbaname:rir:#")))));
 				Assert.Equal("corbaloc:iiop:1.0@127.0.0.1:2809/NameService", Describe(orb, orb.object_to_string(orb.string_to_object("corbaname::127.0.0.1:2809#"))).CorbaLoc);
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
+
+		/// Answers one HTTP GET on 127.0.0.1 with a_strBody, sent in two pieces with a pause between; gives the URL.
+		static string ServeHttpOnce(string a_strBody)
+		{
+			TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+			l.Start();
+			new Thread(() =>
+			{
+				using (Socket s = l.AcceptSocket())
+				{
+					byte[] buf = new byte[4096];
+					string req = "";
+					while (!req.Contains("\r\n\r\n"))
+						req += Encoding.ASCII.GetString(buf, 0, s.Receive(buf));
+					byte[] body = Encoding.ASCII.GetBytes(a_strBody);
+					s.Send(Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Type: text/plain\r\nContent-Length: " + body.Length + "\r\n\r\n"));
+					s.Send(body, body.Length / 2, SocketFlags.None);
+					Thread.Sleep(300);
+					s.Send(body, body.Length / 2, body.Length - body.Length / 2, SocketFlags.None);
+				}
+				l.Stop();
+			}) { IsBackground = true }.Start();
+			return "http://127.0.0.1:" + ((IPEndPoint)l.LocalEndpoint).Port + "/ref.ior";
+		}
+
+		[Fact]
+		public void HttpReferenceArrivingInPiecesIsReadWhole()
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root);
+			try
+			{
+				string ior = Serve(orb, root);
+				Assert.Equal(ior, orb.object_to_string(orb.string_to_object(ServeHttpOnce(ior))));
 			}
 			finally
 			{

@@ -766,11 +766,11 @@ namespace Dralevik.CORBA.Impl
 
 				StreamReader oHttpMemberStreamReader = new StreamReader(oHttpMemberStream, oEncoding);
 				char[] acFileContent = new char[lContentLength];
-				int iReadDone= oHttpMemberStreamReader.Read(acFileContent,0,(int)lContentLength);				
+				int iReadDone= oHttpMemberStreamReader.ReadBlock(acFileContent,0,(int)lContentLength);				
 
 				oHttpMemberStreamReader.Close();
 				oHttpMemberStream.Close();
-				return new string(acFileContent);
+				return new string(acFileContent,0,iReadDone);
 			}
 			catch (WebException e)
 			{
