@@ -322,6 +322,26 @@ namespace Dralevik.Tests
 		}
 
 		[Fact]
+		public void NewReferenceSetOnAHandleGivesItsEndpoint()
+		{
+			POA root;
+			ORB orb = Peers.StartOrb(out root);
+			try
+			{
+				string ior = Serve(orb, root);
+				ObjRefHdl hdl = new ObjRefHdl(ior, (ORBImpl)orb);
+				hdl.IORstr = "corbaloc::1.2@127.0.0.2:2809/NameService";
+				Assert.Equal(("127.0.0.2", (ushort)2809, ConType.TCP), (hdl.Host, hdl.Port, hdl.ConType));
+				hdl.IOR = new ObjRefHdl(ior, (ORBImpl)orb).IOR;
+				Assert.Equal(("127.0.0.1", (ushort)Describe(orb, ior).Port, ConType.InterORB), (hdl.Host, hdl.Port, hdl.ConType));
+			}
+			finally
+			{
+				orb.destroy();
+			}
+		}
+
+		[Fact]
 		public void NilReferenceStringsGiveNull()
 		{
 			POA root;

@@ -117,7 +117,7 @@ namespace Dralevik.CORBA.Impl
 		public Dralevik.IOP.IOR IOR
 		{
 			get{ return m_oIOR; }
-			set{m_oIOR = value; parseIOR(m_oIOR);}
+			set{initObjRefHdl(value,m_oOrb);}
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace Dralevik.CORBA.Impl
 		/// <value>an IOR,corbaloc etc.</value>
 		public string IORstr
 		{
-			set { toIOR(value);	}
+			set { initObjRefHdl(toIOR(value),m_oOrb);	}
 		}
 		
 		///<summary>
