@@ -85,6 +85,26 @@ namespace Dralevik.Tests
 		}
 
 		[Fact]
+		public void OptionValuesKeepSpacesAndEqualsSigns()
+		{
+			string dir = Directory.CreateTempSubdirectory("Opt").FullName;
+			Directory.CreateDirectory(dir + "/log dir");
+			string log = dir + "/log dir/orb=1.log";
+			string id = "Opt id=" + Interlocked.Increment(ref m_iCount);
+			try
+			{
+				ORB orb = _ORB.init(new[] { "-ORBEndpoint", "iiop://127.0.0.1:" + Peers.FreePort(), "-ORBId", id, "-ORBDebug", "OUT", log, "LEVEL", "5" }, "Ignored");
+				orb.destroy();
+				Assert.Equal(id, orb.id());
+				Assert.Contains("ORB destroyed", File.ReadAllText(log));
+			}
+			finally
+			{
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
 		public void PortRules()
 		{
 			int port = Peers.FreePort();

@@ -549,6 +549,8 @@ namespace Dralevik.CORBA.Impl
 
 		void ORBInitRef(String[] strSubPar)
 		{
+			// -ORBInitRef ObjectId=ObjectURL (or ObjectId ObjectURL); the URL keeps any '=' of its own
+			strSubPar = String.Join("=", strSubPar).Split(new char[]{'='}, 3);
 			switch(strSubPar[1])
 			{
 				case "NameService":
@@ -593,7 +595,7 @@ namespace Dralevik.CORBA.Impl
 			String strTmp="";
 			foreach ( String strArg in a_Args)
 			{
-				strTmp = strTmp  + " " + strArg;
+				strTmp = strTmp  + "\0" + strArg;
 			}
 			return strTmp;
 		}
@@ -606,13 +608,13 @@ namespace Dralevik.CORBA.Impl
 		
 			ArrayList arlst = new ArrayList();
 
-			iPos    = a_strCmd.IndexOf(" -",iPos);
+			iPos    = a_strCmd.IndexOf("\0-",iPos,StringComparison.Ordinal);
 
 			while( iPos >=0 )
 			{
 				iOldPos = iPos;
 
-				iPos = a_strCmd.IndexOf(" -",iPos+1);
+				iPos = a_strCmd.IndexOf("\0-",iPos+1,StringComparison.Ordinal);
 
 				if(iPos>=0)
 				{
@@ -662,7 +664,7 @@ namespace Dralevik.CORBA.Impl
 					continue;
 
 				String    strInput    = strCmd.Trim();
-				String[]  strSubParam = strInput.Split(new char[]{' ','='});
+				String[]  strSubParam = strInput.Split(new char[]{'\0'});
 				try
 				{
 					((delegateOption)m_oOptionLst[strSubParam[0]])(strSubParam); 
