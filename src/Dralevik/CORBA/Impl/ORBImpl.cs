@@ -81,10 +81,12 @@ namespace Dralevik.CORBA.Impl
 		{
 			lock (typeof(ORBImpl))
 			{
-				if (m_oDefaultOrb == null)
-					ORBContainer.init(new string[0], "", null);
-				return m_oDefaultOrb;
+				if (m_oDefaultOrb != null)
+					return m_oDefaultOrb;
 			}
+			// outside the type lock: the container takes its own lock first, then the new ORB the type lock
+			ORBImpl oOrb = (ORBImpl)ORBContainer.init(new string[0], "", null);
+			return m_oDefaultOrb ?? oOrb;
 		}
 
 		public Hashtable getConfig()
