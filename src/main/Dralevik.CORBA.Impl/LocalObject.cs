@@ -29,11 +29,11 @@ namespace Dralevik.CORBA.Impl
 		 *  Is this object an equivalent RepID as this object.     
 		 * 
 		 *  @param other Object to test.
-		 *  @return True if types are equivalent.
+		 *  @return True if other is this object.
 		 */
 		public bool _is_equivalent(Object other)
 		{
-			return false;
+			return (this == other);
 		}
 		/**
 		 *  Does this object no longer exist. 
