@@ -99,7 +99,7 @@ internal class CorbaLoc {
 		for (i=0;i<ach.Length;i++) {
 		  if (!legalChar(ach[i])) {
 		    if (ach[i] == '%') {
-		      if (isHex(ach[i+1]) && isHex(ach[i+2])) {
+		      if (i + 2 < ach.Length && isHex(ach[i+1]) && isHex(ach[i+2])) {
 		        l_iBytes -= 2; // Two more bytes than chars.
 		        i += 2;        // Skip past the % sign.
 		      } else {
