@@ -36,8 +36,8 @@ public abstract class _ORB
 
 	public static void wrIORtoFile(string a_strFile, string a_strIOR)
 	{
-		FileStream oFileStream = new FileStream(a_strFile, FileMode.Create, FileAccess.Write);
-		StreamWriter oWriter = new StreamWriter(oFileStream);
+		using FileStream oFileStream = new FileStream(a_strFile, FileMode.Create, FileAccess.Write);
+		using StreamWriter oWriter = new StreamWriter(oFileStream);
 
 		oWriter.Write(a_strIOR);
 
