@@ -715,7 +715,7 @@ namespace Dralevik.CORBA.Impl
 				}
 				FileInfo oFile = new FileInfo(a_strPath);
 				//throw exception if not found
-				StreamReader oSR= oFile.OpenText();
+				using StreamReader oSR= oFile.OpenText();
 				string strFile = oSR.ReadToEnd();
 				oSR.Close();
 				return strFile;
