@@ -117,7 +117,7 @@ namespace Dralevik.CORBA.Impl
 		public Dralevik.IOP.IOR IOR
 		{
 			get{ return m_oIOR; }
-			set{m_oIOR = value; parseIOR(m_oIOR);}
+			set{initObjRefHdl(value,m_oOrb);}
 		}
 
 		/// <summary>
@@ -126,7 +126,7 @@ namespace Dralevik.CORBA.Impl
 		/// <value>an IOR,corbaloc etc.</value>
 		public string IORstr
 		{
-			set { toIOR(value);	}
+			set { initObjRefHdl(toIOR(value),m_oOrb);	}
 		}
 		
 		///<summary>
@@ -715,7 +715,7 @@ namespace Dralevik.CORBA.Impl
 				}
 				FileInfo oFile = new FileInfo(a_strPath);
 				//throw exception if not found
-				StreamReader oSR= oFile.OpenText();
+				using StreamReader oSR= oFile.OpenText();
 				string strFile = oSR.ReadToEnd();
 				oSR.Close();
 				return strFile;
@@ -766,11 +766,11 @@ namespace Dralevik.CORBA.Impl
 
 				StreamReader oHttpMemberStreamReader = new StreamReader(oHttpMemberStream, oEncoding);
 				char[] acFileContent = new char[lContentLength];
-				int iReadDone= oHttpMemberStreamReader.Read(acFileContent,0,(int)lContentLength);				
+				int iReadDone= oHttpMemberStreamReader.ReadBlock(acFileContent,0,(int)lContentLength);				
 
 				oHttpMemberStreamReader.Close();
 				oHttpMemberStream.Close();
-				return new string(acFileContent);
+				return new string(acFileContent,0,iReadDone);
 			}
 			catch (WebException e)
 			{
