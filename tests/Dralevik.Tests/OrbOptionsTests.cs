@@ -117,6 +117,9 @@ namespace Dralevik.Tests
 				Assert.ThrowsAny<Dralevik.CORBA.SystemException>(() => Init("-ORBEndpoint", "iiop://127.0.0.1:" + port));
 				ORB moved = Init("-ORBEndpoint", "iiop://127.0.0.1:" + port + ":portspan:5");
 				Assert.InRange(Port(moved), port + 1, port + 5);
+				ORB moved2 = Init("-ORBEndpoint", "iiop://127.0.0.1:" + port + ":portspan=5");
+				Assert.InRange(Port(moved2), port + 1, port + 5);
+				moved2.destroy();
 				moved.destroy();
 			}
 			finally

@@ -447,7 +447,7 @@ namespace Dralevik.CORBA.Impl
 			m_arOptionsForPrint.Add(strSubPar);
 			if(strSubPar[1].StartsWith("iiop://"))
 			{
-				String[] strMachineArgs = strSubPar[1].Substring(7).Split(new char[]{':','/'});
+				String[] strMachineArgs = strSubPar[1].Substring(7).Split(new char[]{':','/','='});
 				if( strMachineArgs.Length>=1 && strMachineArgs[0]!="")
 				{
 					m_oOrb.prop.m_strHost     =  strMachineArgs[0];
