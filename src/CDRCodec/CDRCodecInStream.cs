@@ -461,10 +461,12 @@ namespace Dralevik.CORBA.Impl
                     case 0x00010109:
                         if (this.GiopMinorVersion < 2)
                         {
-                            for (int nIndex = 0; nIndex < nDataLen; nIndex++)
+                            // the length counts the terminating null wchar too
+                            for (int nIndex = 0; nIndex < nDataLen - 1; nIndex++)
                             {
                                 retVal = retVal + (char) read_ushort();
                             }
+                            read_ushort();
                         }
                         else
                         {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.Impl;
@@ -224,6 +225,47 @@ namespace Dralevik.Tests
 			finally
 			{
 				orb.destroy();
+			}
+		}
+
+		/// In GIOP 1.1 a wstring's length counts its terminating null: pushed in a peer's raw request, then by an ORB to one of IIOP 1.1.
+		[Fact]
+		public void WideStringsOnGiop11CountTheirNull()
+		{
+			POA root, root2;
+			ORB srv = Peers.StartOrb(out root, "-IIOPVers", "1.1");
+			ORB clt = Peers.StartOrb(out root2);
+			try
+			{
+				Consumer c = new Consumer();
+				root.activate_object(c);
+				PushConsumer pc = PushConsumerHelper.narrow(clt.string_to_object(srv.object_to_string(root.servant_to_reference(c))));
+				ObjectReference oref = ((ObjectBaseImpl)((ObjectImpl)pc)._get_delegate()).object_reference();
+				/// little endian: a CodeSets context (ISO-8859-1, UTF-16), request 1 wants a reply, key, "push", no principal, an Any of the wstring "w€"
+				MemoryStream body = new MemoryStream();
+				BinaryWriter w = new BinaryWriter(body);
+				Action align = () => { while (body.Length % 4 != 0) w.Write((byte)0); };
+				w.Write(1u); w.Write(1u); w.Write(12u); w.Write(1u); w.Write(0x00010001u); w.Write(0x00010109u);
+				w.Write(1u); w.Write(1u); w.Write((uint)oref.get_OBJKEY().Length); w.Write(oref.get_OBJKEY()); align();
+				w.Write(5u); w.Write("push\0".ToCharArray()); align(); w.Write(0u);
+				w.Write(27u); w.Write(0u); w.Write(3u); w.Write((ushort)'w'); w.Write((ushort)0x20ac); w.Write((ushort)0);
+				Any r;
+				using (TcpClient tcp = new TcpClient("127.0.0.1", int.Parse(oref.Port)))
+				{
+					tcp.GetStream().Write(new byte[] { (byte)'G', (byte)'I', (byte)'O', (byte)'P', 1, 1, 1, 0 });
+					tcp.GetStream().Write(BitConverter.GetBytes((uint)body.Length));
+					tcp.GetStream().Write(body.ToArray());
+					Assert.True(c.m_oGot.TryTake(out r, 3000), "raw push lost");
+				}
+				Assert.Equal("w\u20ac", r.extract_wstring());
+				pc.push(Label(clt, a => a.insert_wstring("w\u20ac")));
+				Assert.True(c.m_oGot.TryTake(out r, 3000), "push lost");
+				Assert.Equal("w\u20ac", r.extract_wstring());
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
 			}
 		}
 

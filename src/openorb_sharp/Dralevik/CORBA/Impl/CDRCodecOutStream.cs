@@ -361,11 +361,13 @@ namespace Dralevik.CORBA.Impl
 					case PDUTool.CodeSetId.UTF_16: 
 						if (GiopMinorVersion < 2)
 						{
-							write_ulong((uint) (a_str.Length));
+							// the length counts the terminating null wchar too
+							write_ulong((uint) (a_str.Length + 1));
 							for (l_i = 0; l_i < a_str.Length; l_i++)
 							{
 								write_ushort(a_str[l_i]);
 							}
+							write_ushort(0);
 						}
 						else
 						{
