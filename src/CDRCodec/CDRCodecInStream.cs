@@ -910,12 +910,15 @@ namespace Dralevik.CORBA.Impl
         {
             AnyImpl any = new AnyImpl((ORB)m_oORB);
 
+            // an any inside a value keeps the recursive TypeCodes of the value for its later members
+            Hashtable l_oRecursiveTCMap = m_oRecursiveTCMap;
             m_oRecursiveRepId.Clear();
-            m_oRecursiveTCMap.Clear();
+            m_oRecursiveTCMap = new Hashtable();
 
             TypeCode tc = read_TypeCode();
 
             any.read_value(this, tc);
+            m_oRecursiveTCMap = l_oRecursiveTCMap;
             return any;
         }
 

@@ -119,6 +119,7 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => { a.type(AllKinds(o)[30]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_longlong(5); os.write_long(1); os.write_long(2); }));
 			l.Add(Label(o, a => a.insert_Value("v\u00e4l")));
 			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/TT:1.0", "TT", new StructMember[] { new StructMember("a", P(o, TCKind.tk_TypeCode), null), new StructMember("b", P(o, TCKind.tk_TypeCode), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_TypeCode(AllKinds(o)[25]); os.write_TypeCode(AllKinds(o)[27]); }));
+			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/RA:1.0", "RA", new StructMember[] { new StructMember("a", P(o, TCKind.tk_any), null), new StructMember("next", o.create_sequence_tc(0, o.create_recursive_tc("IDL:T/RA:1.0")), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_any(Label(o, b => b.insert_long(5))); os.write_long(1); os.write_any(Label(o, b => b.insert_string("x"))); os.write_long(0); }));
 			/// the last two, exceptions, stay last: omniORB writes an exception's Any value without its repository id
 			l.Add(Label(o, a => BAD_PARAMHelper.insert(a, new BAD_PARAM(42, CompletionStatus.COMPLETED_NO))));
 			l.Add(Label(o, a => Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.insert(a, new Dralevik.CosNaming.NamingContextPackage.NotFound(Dralevik.CosNaming.NamingContextPackage.NotFoundReason.not_object, new NameComponent[0]))));

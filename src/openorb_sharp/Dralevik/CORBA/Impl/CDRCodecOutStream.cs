@@ -386,10 +386,13 @@ namespace Dralevik.CORBA.Impl
 
 		public override void write_any(Any a_any)
 		{
+			// an any inside a value keeps the recursive TypeCodes of the value for its later members
+			Hashtable l_oRecursiveTCMap = m_oRecursiveTCMap;
 			m_oRecursiveRepId.Clear();
-			m_oRecursiveTCMap.Clear();
+			m_oRecursiveTCMap = new Hashtable();
 			write_TypeCode(a_any.type());
 			a_any.write_value(this);
+			m_oRecursiveTCMap = l_oRecursiveTCMap;
 		}
 
 		public override void write_boolean_array(bool[] a_seq, int offset, int length)
