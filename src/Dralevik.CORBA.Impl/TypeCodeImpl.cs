@@ -401,21 +401,31 @@ namespace Dralevik.CORBA.Impl {
         return false;
       }
       if (m_Kind <= TCKind.tk_Principal ||
-          (m_Kind >= TCKind.tk_longlong && m_Kind <= TCKind.tk_fixed)) {
+          (m_Kind >= TCKind.tk_longlong && m_Kind <= TCKind.tk_wchar)) {
         return true;
       }
 
     try  {
+      if (m_Kind == TCKind.tk_fixed) {
+        return fixed_digits() == tc.fixed_digits() && fixed_scale() == tc.fixed_scale();
+      }
+      if (m_Kind == TCKind.tk_string || m_Kind == TCKind.tk_wstring) {
+        return length() == tc.length();
+      }
       if (m_Kind == TCKind.tk_array || m_Kind == TCKind.tk_sequence) {
         return  length() == tc.length() &&  content_type().equal(tc.content_type());
       }
       if (m_Kind == TCKind.tk_objref || m_Kind == TCKind.tk_struct ||
           m_Kind == TCKind.tk_union || m_Kind == TCKind.tk_enum ||
           m_Kind == TCKind.tk_alias || m_Kind == TCKind.tk_except ||
-          m_Kind == TCKind.tk_value) {
+          m_Kind == TCKind.tk_value || m_Kind == TCKind.tk_value_box ||
+          m_Kind == TCKind.tk_abstract_interface) {
         if (id() != tc.id()) {
         return false;
         }
+      }
+      if (m_Kind == TCKind.tk_value_box && !content_type().equal(tc.content_type())) {
+        return false;
       }
       if (m_Kind == TCKind.tk_union) {
         if (!discriminator_type().equal(tc.discriminator_type())) {

@@ -79,6 +79,31 @@ namespace Dralevik.Tests
 			}
 		}
 
+		[Fact]
+		public void EqualTellsTypeCodesOfOtherParametersApart()
+		{
+			POA root;
+			ORB o = Peers.StartOrb(out root);
+			try
+			{
+				TypeCode ws = o.create_wstring_tc(0);
+				Assert.True(o.create_fixed_tc(10, 2).equal(o.create_fixed_tc(10, 2)));
+				Assert.False(o.create_fixed_tc(10, 2).equal(o.create_fixed_tc(9, 2)));
+				Assert.False(o.create_fixed_tc(10, 2).equal(o.create_fixed_tc(10, 3)));
+				Assert.True(o.create_wstring_tc(5).equal(o.create_wstring_tc(5)));
+				Assert.False(o.create_wstring_tc(5).equal(ws));
+				Assert.False(o.create_string_tc(5).equal(P(o, TCKind.tk_string)));
+				Assert.True(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws).equal(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws)));
+				Assert.False(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws).equal(o.create_value_box_tc("IDL:T/WS2:1.0", "WS", ws)));
+				Assert.False(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws).equal(o.create_value_box_tc("IDL:T/WS:1.0", "WS", P(o, TCKind.tk_long))));
+				Assert.False(o.create_abstract_interface_tc("IDL:T/AI:1.0", "AI").equal(o.create_abstract_interface_tc("IDL:T/AJ:1.0", "AI")));
+			}
+			finally
+			{
+				o.destroy();
+			}
+		}
+
 		class Consumer : PushConsumerPOA
 		{
 			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
