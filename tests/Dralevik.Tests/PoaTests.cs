@@ -100,6 +100,36 @@ namespace Dralevik.Tests
 			});
 		}
 
+		/// The operations of an IDLType, as a tie's delegate implements them.
+		class IdlTypeOps : IDLTypeOperations
+		{
+			public int m_iDestroyed = 0;
+			public TypeCode type { get { return null; } }
+			public DefinitionKind def_kind { get { return DefinitionKind.dk_Alias; } }
+			public void destroy() { m_iDestroyed++; }
+		}
+
+		[Fact]
+		public void TiesPassCallsToTheirOperationsDelegate()
+		{
+			WithOrbs((srv, root, clt) =>
+			{
+				IdlTypeOps d = new IdlTypeOps();
+				IDLTypePOATie t = new IDLTypePOATie(d);
+				IRObjectPOATie u = new IRObjectPOATie(d);
+				root.activate_object(t);
+				root.activate_object(u);
+				IDLType rt = IDLTypeHelper.narrow(clt.string_to_object(srv.object_to_string(root.servant_to_reference(t))));
+				IRObject ru = IRObjectHelper.narrow(clt.string_to_object(srv.object_to_string(root.servant_to_reference(u))));
+				Assert.Null(rt.type);
+				Assert.Equal(DefinitionKind.dk_Alias, rt.def_kind);
+				Assert.Equal(DefinitionKind.dk_Alias, ru.def_kind);
+				rt.destroy();
+				ru.destroy();
+				Assert.Equal(2, d.m_iDestroyed);
+			});
+		}
+
 		[Fact]
 		public void DefaultServantAnswersAnyObjectId()
 		{

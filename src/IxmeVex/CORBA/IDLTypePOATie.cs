@@ -48,7 +48,7 @@ namespace Dralevik.CORBA
 
      public override   Dralevik.CORBA.TypeCode type
      {
-         get { return ((IDLType) _impl).type ; }
+         get { return _impl.type ; }
      }
 
      #endregion 		
@@ -57,12 +57,12 @@ namespace Dralevik.CORBA
 
      public override Dralevik.CORBA.DefinitionKind def_kind
 		{
-			get { return ((IRObject) _impl).def_kind ; }
+			get { return _impl.def_kind ; }
 		}
 
      public override void destroy()
 		{
-			 ((IRObject) _impl).destroy();
+			 _impl.destroy();
 		}
 		#endregion
 

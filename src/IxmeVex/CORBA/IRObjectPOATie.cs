@@ -46,12 +46,12 @@ namespace Dralevik.CORBA
 
 		public override Dralevik.CORBA.DefinitionKind def_kind
 		{
-			get { return ((IRObject) _impl).def_kind ; }
+			get { return _impl.def_kind ; }
 		}
 
 		public override void destroy()
 		{
-			 ((IRObject) _impl).destroy();
+			 _impl.destroy();
 		}
 		#endregion
 
