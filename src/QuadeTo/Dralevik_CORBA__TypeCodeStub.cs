@@ -439,7 +439,10 @@ namespace Dralevik.CORBA
         return fixed_scale(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
         string _rep_id = _ax.getId();
-        throw new MARSHAL(_rep_id);
+        if (_rep_id == "IDL:CORBA/TypeCode/BadKind:1.0")
+          throw Dralevik.CORBA.TypeCodePackage.BadKindHelper.read(_ax.getInputStream());
+        else
+          throw new MARSHAL(_rep_id);
       } finally {
         _releaseReply(_input);
       }
@@ -460,7 +463,10 @@ namespace Dralevik.CORBA
         return fixed_digits(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
         string _rep_id = _ax.getId();
-        throw new MARSHAL(_rep_id);
+        if (_rep_id == "IDL:CORBA/TypeCode/BadKind:1.0")
+          throw Dralevik.CORBA.TypeCodePackage.BadKindHelper.read(_ax.getInputStream());
+        else
+          throw new MARSHAL(_rep_id);
       } finally {
         _releaseReply(_input);
       }
