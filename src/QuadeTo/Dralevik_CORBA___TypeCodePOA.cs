@@ -301,17 +301,31 @@ namespace Dralevik.CORBA
 
 		      case  14 : // CORBA/TypeCode/fixed_scale 
 				{
+				  try {
 				  short _result = this.fixed_scale();
 				  _out = rh.createReply();
 				  _out.write_short(_result);
+				  }
+				  catch (Dralevik.CORBA.TypeCodePackage.BadKind _ex)
+				  {
+				    _out = rh.createExceptionReply();
+				    Dralevik.CORBA.TypeCodePackage.BadKindHelper.write(_out, _ex);
+				  }
 				  break;
 				} 
 
 		      case  15 : // CORBA/TypeCode/fixed_digits 
 				{
+				  try {
 				  ushort _result = this.fixed_digits();
 				  _out = rh.createReply();
 				  _out.write_ushort(_result);
+				  }
+				  catch (Dralevik.CORBA.TypeCodePackage.BadKind _ex)
+				  {
+				    _out = rh.createExceptionReply();
+				    Dralevik.CORBA.TypeCodePackage.BadKindHelper.write(_out, _ex);
+				  }
 				  break;
 				} 
 
