@@ -6,7 +6,7 @@ namespace Dralevik.CORBA.TypeCodePackage
 		public Bounds(): base()
 		{
 		}
-		public Bounds(string _reason): base()
+		public Bounds(string _reason): base(_reason)
 		{
 		}
 	}
@@ -15,7 +15,7 @@ namespace Dralevik.CORBA.TypeCodePackage
 		public BadKind(): base()
 		{
 		}
-		public BadKind(string _reason): base()
+		public BadKind(string _reason): base(_reason)
 		{
 		}
 	}
