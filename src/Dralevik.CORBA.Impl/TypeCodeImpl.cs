@@ -11,7 +11,7 @@ namespace Dralevik.CORBA.Impl {
                              Dralevik.CORBA.portable.IDLEntity {
     // private:
     private static TypeCodeImpl[] m_arPrimitives = new TypeCodeImpl[33];
-    private static bool m_bInitPrimitives = false;
+    private static volatile bool m_bInitPrimitives = false;
   
     private string m_strId;
     private bool m_bRecursive;
@@ -308,13 +308,14 @@ namespace Dralevik.CORBA.Impl {
   
     private static void loadPrimitives() {
       if (!m_bInitPrimitives) {
-        m_bInitPrimitives = true;
         for (int i = 0; i <= (int) TCKind.tk_Principal; i++) {
           m_arPrimitives[i] = new TypeCodeImpl((TCKind) i);
         } // for
         for (int j = (int) TCKind.tk_longlong; j <= (int) TCKind.tk_fixed; j++) {
         m_arPrimitives[j] = new TypeCodeImpl((TCKind) j);
         }
+        // set once the array is filled: a thread that sees it set finds every entry
+        m_bInitPrimitives = true;
       }
    }
   
