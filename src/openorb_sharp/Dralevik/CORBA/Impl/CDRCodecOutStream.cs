@@ -46,6 +46,7 @@ namespace Dralevik.CORBA.Impl
 			m_oEncapsulation.m_iEncapsulationStartPoint = m_oBuffer.WriteCursorPos;
 			m_iAbsPos += m_oEncapsulation.m_iEncapsulationStartPoint;
 
+			m_bBigEndianess = a_bBigEndianess;
 			m_oBuffer = new Buffer(m_bBigEndianess);
 
 			if (a_bBigEndianess)
