@@ -69,7 +69,13 @@ namespace Dralevik.CORBA.Impl
 		
 		public Dralevik.CORBA.portable.InputStream create_input_stream() 
 		{
-			CDRCodecOutStream opStream = (CDRCodecOutStream) m_Value;
+			CDRCodecOutStream opStream = m_Value as CDRCodecOutStream;
+			if (opStream == null)
+			{
+				/// a primitive, string, object or TypeCode: marshal it for the stream
+				opStream = new CDRCodecOutStream(m_oORB);
+				write_value(opStream);
+			}
 
 			CDRCodecInStream ipStream = 
 			new CDRCodecInStream(m_oORB, opStream.BigEndianess, opStream.getBuffer().getStream(opStream.getBuffer().ReadCursorPos));
