@@ -176,8 +176,8 @@ namespace Dralevik.CORBA.Impl
 			byte[] l_byData = new byte[a_iLen];
 			int j, k, d;
 		    if (!m_BigEndianess) {
-				for (j=0;a_iLen>0;a_iLen--) {
-					l_byData[j++] = m_oStream[m_iRdCur++];
+				for (j=0;j<a_iLen;j++) {
+					l_byData[j] = m_oStream[m_iRdCur++];
 				}
 		    } else {
 				for ( k=a_iLen-1; k>=0; k-- ){
@@ -210,8 +210,8 @@ namespace Dralevik.CORBA.Impl
 
 			int j;
 			if (a_iLen < 20) {
-				for (j=0;a_iLen>0;a_iLen--) {
-					l_byData[j++] = m_oStream[m_iRdCur++];
+				for (j=0;j<a_iLen;j++) {
+					l_byData[j] = m_oStream[m_iRdCur++];
 				}
 			} else {
 				Array.Copy( m_oStream, m_iRdCur, l_byData, 0, a_iLen );
