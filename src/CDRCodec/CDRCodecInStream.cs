@@ -461,10 +461,12 @@ namespace Dralevik.CORBA.Impl
                     case 0x00010109:
                         if (this.GiopMinorVersion < 2)
                         {
-                            for (int nIndex = 0; nIndex < nDataLen; nIndex++)
+                            // the length counts the terminating null wchar too
+                            for (int nIndex = 0; nIndex < nDataLen - 1; nIndex++)
                             {
                                 retVal = retVal + (char) read_ushort();
                             }
+                            read_ushort();
                         }
                         else
                         {
@@ -908,12 +910,15 @@ namespace Dralevik.CORBA.Impl
         {
             AnyImpl any = new AnyImpl((ORB)m_oORB);
 
+            // an any inside a value keeps the recursive TypeCodes of the value for its later members
+            Hashtable l_oRecursiveTCMap = m_oRecursiveTCMap;
             m_oRecursiveRepId.Clear();
-            m_oRecursiveTCMap.Clear();
+            m_oRecursiveTCMap = new Hashtable();
 
             TypeCode tc = read_TypeCode();
 
             any.read_value(this, tc);
+            m_oRecursiveTCMap = l_oRecursiveTCMap;
             return any;
         }
 

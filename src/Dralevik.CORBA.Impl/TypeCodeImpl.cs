@@ -11,7 +11,7 @@ namespace Dralevik.CORBA.Impl {
                              Dralevik.CORBA.portable.IDLEntity {
     // private:
     private static TypeCodeImpl[] m_arPrimitives = new TypeCodeImpl[33];
-    private static bool m_bInitPrimitives = false;
+    private static volatile bool m_bInitPrimitives = false;
   
     private string m_strId;
     private bool m_bRecursive;
@@ -308,13 +308,14 @@ namespace Dralevik.CORBA.Impl {
   
     private static void loadPrimitives() {
       if (!m_bInitPrimitives) {
-        m_bInitPrimitives = true;
         for (int i = 0; i <= (int) TCKind.tk_Principal; i++) {
           m_arPrimitives[i] = new TypeCodeImpl((TCKind) i);
         } // for
         for (int j = (int) TCKind.tk_longlong; j <= (int) TCKind.tk_fixed; j++) {
         m_arPrimitives[j] = new TypeCodeImpl((TCKind) j);
         }
+        // set once the array is filled: a thread that sees it set finds every entry
+        m_bInitPrimitives = true;
       }
    }
   
@@ -401,21 +402,31 @@ namespace Dralevik.CORBA.Impl {
         return false;
       }
       if (m_Kind <= TCKind.tk_Principal ||
-          (m_Kind >= TCKind.tk_longlong && m_Kind <= TCKind.tk_fixed)) {
+          (m_Kind >= TCKind.tk_longlong && m_Kind <= TCKind.tk_wchar)) {
         return true;
       }
 
     try  {
+      if (m_Kind == TCKind.tk_fixed) {
+        return fixed_digits() == tc.fixed_digits() && fixed_scale() == tc.fixed_scale();
+      }
+      if (m_Kind == TCKind.tk_string || m_Kind == TCKind.tk_wstring) {
+        return length() == tc.length();
+      }
       if (m_Kind == TCKind.tk_array || m_Kind == TCKind.tk_sequence) {
         return  length() == tc.length() &&  content_type().equal(tc.content_type());
       }
       if (m_Kind == TCKind.tk_objref || m_Kind == TCKind.tk_struct ||
           m_Kind == TCKind.tk_union || m_Kind == TCKind.tk_enum ||
           m_Kind == TCKind.tk_alias || m_Kind == TCKind.tk_except ||
-          m_Kind == TCKind.tk_value) {
+          m_Kind == TCKind.tk_value || m_Kind == TCKind.tk_value_box ||
+          m_Kind == TCKind.tk_abstract_interface) {
         if (id() != tc.id()) {
         return false;
         }
+      }
+      if (m_Kind == TCKind.tk_value_box && !content_type().equal(tc.content_type())) {
+        return false;
       }
       if (m_Kind == TCKind.tk_union) {
         if (!discriminator_type().equal(tc.discriminator_type())) {

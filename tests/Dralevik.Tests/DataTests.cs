@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
+using System.Net.Sockets;
 using System.Threading;
 using Dralevik.CORBA;
 using Dralevik.CORBA.Impl;
@@ -78,6 +79,31 @@ namespace Dralevik.Tests
 			}
 		}
 
+		[Fact]
+		public void EqualTellsTypeCodesOfOtherParametersApart()
+		{
+			POA root;
+			ORB o = Peers.StartOrb(out root);
+			try
+			{
+				TypeCode ws = o.create_wstring_tc(0);
+				Assert.True(o.create_fixed_tc(10, 2).equal(o.create_fixed_tc(10, 2)));
+				Assert.False(o.create_fixed_tc(10, 2).equal(o.create_fixed_tc(9, 2)));
+				Assert.False(o.create_fixed_tc(10, 2).equal(o.create_fixed_tc(10, 3)));
+				Assert.True(o.create_wstring_tc(5).equal(o.create_wstring_tc(5)));
+				Assert.False(o.create_wstring_tc(5).equal(ws));
+				Assert.False(o.create_string_tc(5).equal(P(o, TCKind.tk_string)));
+				Assert.True(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws).equal(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws)));
+				Assert.False(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws).equal(o.create_value_box_tc("IDL:T/WS2:1.0", "WS", ws)));
+				Assert.False(o.create_value_box_tc("IDL:T/WS:1.0", "WS", ws).equal(o.create_value_box_tc("IDL:T/WS:1.0", "WS", P(o, TCKind.tk_long))));
+				Assert.False(o.create_abstract_interface_tc("IDL:T/AI:1.0", "AI").equal(o.create_abstract_interface_tc("IDL:T/AJ:1.0", "AI")));
+			}
+			finally
+			{
+				o.destroy();
+			}
+		}
+
 		class Consumer : PushConsumerPOA
 		{
 			public BlockingCollection<Any> m_oGot = new BlockingCollection<Any>();
@@ -118,6 +144,7 @@ namespace Dralevik.Tests
 			l.Add(Label(o, a => { a.type(AllKinds(o)[30]); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_longlong(5); os.write_long(1); os.write_long(2); }));
 			l.Add(Label(o, a => a.insert_Value("v\u00e4l")));
 			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/TT:1.0", "TT", new StructMember[] { new StructMember("a", P(o, TCKind.tk_TypeCode), null), new StructMember("b", P(o, TCKind.tk_TypeCode), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_TypeCode(AllKinds(o)[25]); os.write_TypeCode(AllKinds(o)[27]); }));
+			l.Add(Label(o, a => { a.type(o.create_struct_tc("IDL:T/RA:1.0", "RA", new StructMember[] { new StructMember("a", P(o, TCKind.tk_any), null), new StructMember("next", o.create_sequence_tc(0, o.create_recursive_tc("IDL:T/RA:1.0")), null) })); Dralevik.CORBA.portable.OutputStream os = a.create_output_stream(); os.write_any(Label(o, b => b.insert_long(5))); os.write_long(1); os.write_any(Label(o, b => b.insert_string("x"))); os.write_long(0); }));
 			/// the last two, exceptions, stay last: omniORB writes an exception's Any value without its repository id
 			l.Add(Label(o, a => BAD_PARAMHelper.insert(a, new BAD_PARAM(42, CompletionStatus.COMPLETED_NO))));
 			l.Add(Label(o, a => Dralevik.CosNaming.NamingContextPackage.NotFoundHelper.insert(a, new Dralevik.CosNaming.NamingContextPackage.NotFound(Dralevik.CosNaming.NamingContextPackage.NotFoundReason.not_object, new NameComponent[0]))));
@@ -227,6 +254,47 @@ namespace Dralevik.Tests
 			finally
 			{
 				orb.destroy();
+			}
+		}
+
+		/// In GIOP 1.1 a wstring's length counts its terminating null: pushed in a peer's raw request, then by an ORB to one of IIOP 1.1.
+		[Fact]
+		public void WideStringsOnGiop11CountTheirNull()
+		{
+			POA root, root2;
+			ORB srv = Peers.StartOrb(out root, "-IIOPVers", "1.1");
+			ORB clt = Peers.StartOrb(out root2);
+			try
+			{
+				Consumer c = new Consumer();
+				root.activate_object(c);
+				PushConsumer pc = PushConsumerHelper.narrow(clt.string_to_object(srv.object_to_string(root.servant_to_reference(c))));
+				ObjectReference oref = ((ObjectBaseImpl)((ObjectImpl)pc)._get_delegate()).object_reference();
+				/// little endian: a CodeSets context (ISO-8859-1, UTF-16), request 1 wants a reply, key, "push", no principal, an Any of the wstring "w€"
+				MemoryStream body = new MemoryStream();
+				BinaryWriter w = new BinaryWriter(body);
+				Action align = () => { while (body.Length % 4 != 0) w.Write((byte)0); };
+				w.Write(1u); w.Write(1u); w.Write(12u); w.Write(1u); w.Write(0x00010001u); w.Write(0x00010109u);
+				w.Write(1u); w.Write(1u); w.Write((uint)oref.get_OBJKEY().Length); w.Write(oref.get_OBJKEY()); align();
+				w.Write(5u); w.Write("push\0".ToCharArray()); align(); w.Write(0u);
+				w.Write(27u); w.Write(0u); w.Write(3u); w.Write((ushort)'w'); w.Write((ushort)0x20ac); w.Write((ushort)0);
+				Any r;
+				using (TcpClient tcp = new TcpClient("127.0.0.1", int.Parse(oref.Port)))
+				{
+					tcp.GetStream().Write(new byte[] { (byte)'G', (byte)'I', (byte)'O', (byte)'P', 1, 1, 1, 0 });
+					tcp.GetStream().Write(BitConverter.GetBytes((uint)body.Length));
+					tcp.GetStream().Write(body.ToArray());
+					Assert.True(c.m_oGot.TryTake(out r, 3000), "raw push lost");
+				}
+				Assert.Equal("w\u20ac", r.extract_wstring());
+				pc.push(Label(clt, a => a.insert_wstring("w\u20ac")));
+				Assert.True(c.m_oGot.TryTake(out r, 3000), "push lost");
+				Assert.Equal("w\u20ac", r.extract_wstring());
+			}
+			finally
+			{
+				clt.destroy();
+				srv.destroy();
 			}
 		}
 

@@ -46,6 +46,7 @@ namespace Dralevik.CORBA.Impl
 			m_oEncapsulation.m_iEncapsulationStartPoint = m_oBuffer.WriteCursorPos;
 			m_iAbsPos += m_oEncapsulation.m_iEncapsulationStartPoint;
 
+			m_bBigEndianess = a_bBigEndianess;
 			m_oBuffer = new Buffer(m_bBigEndianess);
 
 			if (a_bBigEndianess)
@@ -361,11 +362,13 @@ namespace Dralevik.CORBA.Impl
 					case PDUTool.CodeSetId.UTF_16: 
 						if (GiopMinorVersion < 2)
 						{
-							write_ulong((uint) (a_str.Length));
+							// the length counts the terminating null wchar too
+							write_ulong((uint) (a_str.Length + 1));
 							for (l_i = 0; l_i < a_str.Length; l_i++)
 							{
 								write_ushort(a_str[l_i]);
 							}
+							write_ushort(0);
 						}
 						else
 						{
@@ -384,10 +387,13 @@ namespace Dralevik.CORBA.Impl
 
 		public override void write_any(Any a_any)
 		{
+			// an any inside a value keeps the recursive TypeCodes of the value for its later members
+			Hashtable l_oRecursiveTCMap = m_oRecursiveTCMap;
 			m_oRecursiveRepId.Clear();
-			m_oRecursiveTCMap.Clear();
+			m_oRecursiveTCMap = new Hashtable();
 			write_TypeCode(a_any.type());
 			a_any.write_value(this);
+			m_oRecursiveTCMap = l_oRecursiveTCMap;
 		}
 
 		public override void write_boolean_array(bool[] a_seq, int offset, int length)
