@@ -311,6 +311,19 @@ namespace Dralevik.Tests
 			});
 		}
 
+		[Fact]
+		public void CallWhileTheOnlyWorkerIsBusyAddsOneWorker()
+		{
+			Remote(new string[] { "-TP", "1" }, new string[0], (clt, stub, echo) =>
+			{
+				System.Threading.Tasks.Task slow = System.Threading.Tasks.Task.Factory.StartNew(() => stub.call("sleep", true, o => o.write_long(1000)), System.Threading.Tasks.TaskCreationOptions.LongRunning);
+				Thread.Sleep(300);
+				Calls(stub, 1, 10);
+				Assert.True(slow.Wait(5000));
+				Assert.Equal(2, ((Dralevik.CORBA.Impl.ORBImpl)echo.m_oOrb).SrvThdPool.count);
+			});
+		}
+
 		[Theory]
 		[InlineData("-IIOPVers 1.0 -BigEndi TRUE", "")]
 		[InlineData("-IIOPVers 1.1", "-BigEndi TRUE -LocReq TRUE")]

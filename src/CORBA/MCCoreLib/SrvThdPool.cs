@@ -54,7 +54,7 @@ namespace Dralevik.CORBA.Impl {
         } //if
       } //for
       m_oOrb.SrvThdPool.addWorkerThread();
-      activateThd();
+      ((SrvThd)m_arThreadPool[m_arThreadPool.Count - 1]).cont();
     } //activateThd
 
     public void AddMsg(byte[] a_MsgStream, SrvCon a_oSrvCon) {
