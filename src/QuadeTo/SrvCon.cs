@@ -22,7 +22,7 @@ namespace Dralevik.CORBA.Impl
     protected ISrvThdPool m_oSrvThdPool;
     protected System.Threading.Timer m_oTimer = null;
     protected bool m_bTimedOut = false;
-    protected static System.Collections.Hashtable m_oFragments=null;
+    protected System.Collections.Hashtable m_oFragments=null;
     protected uint m_uiInvokeCounter = 0;
 
     //CONNVERT
@@ -268,7 +268,10 @@ namespace Dralevik.CORBA.Impl
       int iReqId = PDUTool.getRequestIdGIOP_1_2(m_MsgStream);
 
       if (!m_oFragments.ContainsKey(iReqId.ToString()))
+      {
         m_oOrb.Debug.WriteLine(1,"Error. Received fragment unknown");
+        return;
+      }
 
       byte[] orgMsg = (byte[])m_oFragments[iReqId.ToString()];
       int i=0;

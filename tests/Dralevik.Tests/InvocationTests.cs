@@ -401,15 +401,7 @@ namespace Dralevik.Tests
 			Remote(new string[0], new string[0], (clt, stub, echo) =>
 			{
 				Dralevik.CORBA.Impl.ObjectReference oref = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference();
-				// GIOP 1.2 Request body, little endian: header fields (response flags 1, SYNC_WITH_SERVER, wants a reply), then the arguments at an 8-aligned offset
-				MemoryStream body = new MemoryStream();
-				BinaryWriter w = new BinaryWriter(body);
-				Action<int> align = n => { while ((body.Length + 12) % n != 0) w.Write((byte)0); };
-				w.Write(5u); w.Write((byte)1); w.Write(new byte[3]); w.Write((short)0); align(4);
-				w.Write((uint)oref.get_OBJKEY().Length); w.Write(oref.get_OBJKEY()); align(4);
-				w.Write(5u); w.Write("echo\0".ToCharArray()); align(4); w.Write(0u); align(8);
-				w.Write(5u); w.Write("frag\0".ToCharArray()); align(4); w.Write(100u); w.Write(new byte[99]); w.Write((byte)42);
-				byte[] b = body.ToArray();
+				byte[] b = EchoRequest(oref.get_OBJKEY(), "frag", 42);
 				using (TcpClient tcp = new TcpClient("127.0.0.1", int.Parse(oref.Port)))
 				{
 					NetworkStream ns = tcp.GetStream();
@@ -418,17 +410,68 @@ namespace Dralevik.Tests
 					Send(ns, 7, 3, BitConverter.GetBytes(5u), b[first..(first + 8)]);
 					Send(ns, 7, 1, BitConverter.GetBytes(5u), b[(first + 8)..]);
 					tcp.ReceiveTimeout = 3000;
-					byte[] reply = new byte[64];
-					int n = 0;
-					while (n < 41)
-						n += ns.Read(reply, n, reply.Length - n);
-					Assert.Equal(1, reply[7]);
-					Assert.Equal(5u, BitConverter.ToUInt32(reply, 12));
-					Assert.Equal(0u, BitConverter.ToUInt32(reply, 16));
-					Assert.Equal("frag!", System.Text.Encoding.ASCII.GetString(reply, 28, 5));
-					Assert.Equal(42, reply[40]);
+					EchoReply(ns, "frag", 42);
 				}
 			});
+		}
+
+		[Fact]
+		public void FragmentsOfTwoConnectionsWithOneRequestIdStayApart()
+		{
+			Remote(new string[0], new string[0], (clt, stub, echo) =>
+			{
+				Dralevik.CORBA.Impl.ObjectReference oref = ((Dralevik.CORBA.Impl.ObjectBaseImpl)stub._get_delegate()).object_reference();
+				byte[] a = EchoRequest(oref.get_OBJKEY(), "frag", 42), b = EchoRequest(oref.get_OBJKEY(), "gram", 43);
+				int first = a.Length / 16 * 8;
+				using (TcpClient ta = new TcpClient("127.0.0.1", int.Parse(oref.Port)), tb = new TcpClient("127.0.0.1", int.Parse(oref.Port)))
+				{
+					NetworkStream na = ta.GetStream(), nb = tb.GetStream();
+					// a fragment of no known request is passed over
+					Send(na, 7, 1, BitConverter.GetBytes(9u), new byte[8]);
+					// both requests have id 5; each connection's fragments go to its own request
+					Send(na, 0, 3, a[..first]);
+					Thread.Sleep(200);
+					Send(nb, 0, 3, b[..first]);
+					Thread.Sleep(200);
+					Send(na, 7, 1, BitConverter.GetBytes(5u), a[first..]);
+					Send(nb, 7, 1, BitConverter.GetBytes(5u), b[first..]);
+					ta.ReceiveTimeout = tb.ReceiveTimeout = 3000;
+					EchoReply(na, "frag", 42);
+					EchoReply(nb, "gram", 43);
+				}
+			});
+		}
+
+		/// The little endian GIOP 1.2 Request body (request id 5, wants a reply) of "echo"(a_str of four letters, 99 zero octets and a_last) to a_key.
+		static byte[] EchoRequest(byte[] a_key, string a_str, byte a_last)
+		{
+			// header fields (response flags 1, SYNC_WITH_SERVER, wants a reply), then the arguments at an 8-aligned offset
+			MemoryStream body = new MemoryStream();
+			BinaryWriter w = new BinaryWriter(body);
+			Action<int> align = n => { while ((body.Length + 12) % n != 0) w.Write((byte)0); };
+			w.Write(5u); w.Write((byte)1); w.Write(new byte[3]); w.Write((short)0); align(4);
+			w.Write((uint)a_key.Length); w.Write(a_key); align(4);
+			w.Write(5u); w.Write("echo\0".ToCharArray()); align(4); w.Write(0u); align(8);
+			w.Write((uint)a_str.Length + 1); w.Write((a_str + "\0").ToCharArray()); align(4); w.Write(100u); w.Write(new byte[99]); w.Write(a_last);
+			return body.ToArray();
+		}
+
+		/// Reads the reply to EchoRequest(a_str, a_last) from a_ns: request id 5, NO_EXCEPTION, a_str + "!", a_last first.
+		static void EchoReply(NetworkStream a_ns, string a_str, byte a_last)
+		{
+			byte[] reply = new byte[64];
+			int n = 0;
+			while (n < 41)
+			{
+				int r = a_ns.Read(reply, n, reply.Length - n);
+				Assert.True(r > 0);
+				n += r;
+			}
+			Assert.Equal(1, reply[7]);
+			Assert.Equal(5u, BitConverter.ToUInt32(reply, 12));
+			Assert.Equal(0u, BitConverter.ToUInt32(reply, 16));
+			Assert.Equal(a_str + "!", System.Text.Encoding.ASCII.GetString(reply, 28, 5));
+			Assert.Equal(a_last, reply[40]);
 		}
 
 		/// Writes one little endian GIOP 1.2 message of a_type with a_flags (1 little endian, 2 more fragments follow).
