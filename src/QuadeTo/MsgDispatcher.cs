@@ -104,7 +104,10 @@ namespace Dralevik.CORBA.Impl
         m_oOrb.Debug.WriteLine(1,"Error. Support for fragmentation only in GIOP 1.2 ");
 
       if (!m_oFragments.ContainsKey(a_oMsg.SrvCon))
+      {
         m_oOrb.Debug.WriteLine(1,"Error. Received fragment unknown");
+        return;
+      }
 
       SrvMsg orgMsg = (SrvMsg)m_oFragments[a_oMsg.SrvCon];
 
@@ -131,7 +134,10 @@ namespace Dralevik.CORBA.Impl
         // last fragment
         byte iMsgType = orgMsg.MsgStream[IGIOPMessageHeader_1_1.IDX_OF_MSGTYPE];
         if ( iMsgType != (byte)MsgType_1_1.Request )
+        {
+          m_oFragments.Remove(a_oMsg.SrvCon);
           return;
+        }
         a_oMsg.MsgStream = newMsg;
         m_oFragments.Remove(a_oMsg.SrvCon);
         workupReq(a_oMsg);
