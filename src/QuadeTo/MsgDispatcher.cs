@@ -101,7 +101,10 @@ namespace Dralevik.CORBA.Impl
       m_oOrb.Debug.WriteLine(6,"<---",a_oMsg.MsgStream,(uint)a_oMsg.MsgStream.GetLength(0));
 
       if (PDUTool.getGIOPMinor(a_oMsg.MsgStream) != 2)
+      {
         m_oOrb.Debug.WriteLine(1,"Error. Support for fragmentation only in GIOP 1.2 ");
+        return;
+      }
 
       if (!m_oFragments.ContainsKey(a_oMsg.SrvCon))
       {

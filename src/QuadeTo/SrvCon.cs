@@ -263,7 +263,10 @@ namespace Dralevik.CORBA.Impl
       m_oOrb.Debug.WriteLine(10,"<---",a_oMsg,(uint)PDUTool.EvaluateMsgLength(a_oMsg));
 
       if (PDUTool.getGIOPMinor(a_oMsg) != 2)
+      {
         m_oOrb.Debug.WriteLine(1,"Error. Support for fragmentation only in GIOP 1.2 ");
+        return;
+      }
 
       int iReqId = PDUTool.getRequestIdGIOP_1_2(m_MsgStream);
 
