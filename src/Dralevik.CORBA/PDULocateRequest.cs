@@ -100,7 +100,14 @@ namespace Dralevik.CORBA.Impl
                     break;
                 case 2:
                     Dralevik.GIOP.LocateRequestHeader_1_2 oHeader2 = Dralevik.GIOP.LocateRequestHeader_1_2Helper.read(this);
+                    m_oRequestHeader = oHeader2;
                     m_uiRequestId = oHeader2.request_id;
+                    switch (oHeader2.target.discriminator)
+                    {
+                        case 0: m_oObjectKey = oHeader2.target.object_key; break;
+                        case 1: m_oObjectKey = Dralevik.IIOP.ProfileBody_1_1Helper.read(new CDRCodecInStream(m_oORB, BigEndianess, oHeader2.target.profile.profile_data)).object_key; break;
+                        case 2: m_oObjectKey = new ObjRefHdl(oHeader2.target.ior.ior, this.ORB).ObjectKey; break;
+                    }
                     break;
                 default:
                     break;
