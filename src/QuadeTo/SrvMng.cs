@@ -48,9 +48,9 @@ namespace Dralevik.CORBA.Impl
     {
       try
       {
+        m_bRun = false;
         if (m_oTcpListener != null)
         m_oTcpListener.Stop();
-        m_bRun = false;
       }
       catch(Exception e)
       {
@@ -65,9 +65,9 @@ namespace Dralevik.CORBA.Impl
       Dralevik.MCSystem.Threading.Thread me = Dralevik.MCSystem.Threading.Thread.CurrentThread;
       m_oOrb.Debug.WriteLine(1,"Start SrvMng");
 
-      try
+      while (m_bRun)
       {
-        while (m_bRun)
+        try
         {
           Socket  soc = m_oTcpListener.AcceptSocket();
           System.GC.Collect();
@@ -77,9 +77,11 @@ namespace Dralevik.CORBA.Impl
             createSrvCon(m_oOrb.prop.m_strConnectionType,soc);
           }
         }
-      }
-      catch(Exception )
-      {
+        catch(Exception e)
+        {
+          if (m_bRun)
+            m_oOrb.Debug.WriteLine(1,"SrvMng: cannot accept a connection",e.ToString());
+        }
       }
       m_oOrb.Debug.WriteLine(1,"SrvMng stopped");
       Dralevik.MCSystem.Threading.Thread.FreeDataSlot();
