@@ -51,8 +51,7 @@ namespace Dralevik.CONV_FRAME
 		}
 		public static CodeSetComponent extract(Dralevik.CORBA.Any a)
 		{
-			CodeSetComponent _method_tmp7 = read(a.create_input_stream());
-			return _method_tmp7;
+			return read(a.create_input_stream());
 		}
 
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream,CodeSetComponent s)
@@ -79,16 +78,16 @@ namespace Dralevik.CONV_FRAME
 		{
 			CodeSetComponent _result = new CodeSetComponent();
 			_result.native_code_set = CodeSetIdHelper.read(inpStream);
-			int _lenG24 = 0;
-			_lenG24 = inpStream.read_long();
-			if (_lenG24 == 0)
+			int _len = 0;
+			_len = inpStream.read_long();
+			if (_len == 0)
 			{
 			 _result.conversion_code_sets = null;
 			}
 			else
 			{
-				_result.conversion_code_sets = new uint[_lenG24];
-				for (int _idx0=0;_idx0 < _lenG24;_idx0++)
+				_result.conversion_code_sets = new uint[_len];
+				for (int _idx0=0;_idx0 < _len;_idx0++)
 				{
 					_result.conversion_code_sets[_idx0] = CodeSetIdHelper.read(inpStream);
 				}

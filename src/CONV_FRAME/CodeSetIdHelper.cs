@@ -25,9 +25,9 @@ namespace Dralevik.CONV_FRAME
 		}
 		public static TypeCode create_type()
 		{
-			TypeCode _method_tmp1 = _ORB.ORB().get_primitive_tc(TCKind.tk_ulong);
-			_method_tmp1 = _ORB.ORB().create_alias_tc(id(),"CodeSetId",_method_tmp1);
-			return _method_tmp1;
+			TypeCode _tmp = _ORB.ORB().get_primitive_tc(TCKind.tk_ulong);
+			_tmp = _ORB.ORB().create_alias_tc(id(),"CodeSetId",_tmp);
+			return _tmp;
 		}
 		public static void insert(Dralevik.CORBA.Any a,uint s)
 		{
@@ -36,8 +36,7 @@ namespace Dralevik.CONV_FRAME
 		}
 		public static uint extract(Dralevik.CORBA.Any a)
 		{
-			uint _method_tmp4 = read(a.create_input_stream());
-			return _method_tmp4;
+			return read(a.create_input_stream());
 		}	
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream,uint s)
 		{
@@ -45,8 +44,7 @@ namespace Dralevik.CONV_FRAME
 		}
 		public static uint read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			uint _result = inpStream.read_ulong();
-			return _result;
+			return inpStream.read_ulong();
 		}
 	}
 }
