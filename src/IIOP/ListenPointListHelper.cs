@@ -48,7 +48,7 @@ namespace Dralevik.IIOP {
     public static ListenPoint[] read(Dralevik.CORBA.portable.InputStream inpStream) {
       ListenPoint[] value = null;
       int _len = 0;
-      _len = (int) inpStream.read_long();
+      _len = inpStream.read_long();
       if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }

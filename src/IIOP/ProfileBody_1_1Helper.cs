@@ -62,31 +62,31 @@ namespace Dralevik.IIOP {
       value.host = inpStream.read_string();
       value.port = inpStream.read_ushort();
       
-      int _object_key = 0;
-      _object_key = (int) inpStream.read_long();
-      if (_object_key < 0) {
+      int _object_key_len = 0;
+      _object_key_len = inpStream.read_long();
+      if (_object_key_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
-      if (_object_key==0) {
+      if (_object_key_len==0) {
         value.object_key = null;
       } else {
         List<byte> _object_key_data = new List<byte>();
-        for (int i=0; i<_object_key; i++) {
-          _object_key_data.Add((byte) inpStream.read_octet());
+        for (int i=0; i<_object_key_len; i++) {
+          _object_key_data.Add(inpStream.read_octet());
         }
         value.object_key = _object_key_data.ToArray();
       }
 
-      int _components = 0;
-      _components = (int) inpStream.read_long();
-      if (_components < 0) {
+      int _components_len = 0;
+      _components_len = inpStream.read_long();
+      if (_components_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
-      if (_components==0) {
+      if (_components_len==0) {
         value.components = null;
       } else {
         List<Dralevik.IOP.TaggedComponent> _components_data = new List<Dralevik.IOP.TaggedComponent>();
-        for (int i=0; i<_components; i++) {
+        for (int i=0; i<_components_len; i++) {
           _components_data.Add(Dralevik.IOP.TaggedComponentHelper.read(inpStream));
         }
         value.components = _components_data.ToArray();

@@ -46,16 +46,16 @@ namespace Dralevik.IOP {
       IOR value = new IOR();
       
       value.type_id = inpStream.read_string();
-      int _profiles = 0;
-      _profiles = (int) inpStream.read_long();
-      if (_profiles < 0) {
+      int _len = 0;
+      _len = inpStream.read_long();
+      if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
-      if (_profiles==0) {
+      if (_len==0) {
         value.profiles = null;
       } else {
         List<TaggedProfile> _profile_items = new List<TaggedProfile>();
-        for (int i=0; i<_profiles; i++) {
+        for (int i=0; i<_len; i++) {
           _profile_items.Add(TaggedProfileHelper.read(inpStream));
         }
         value.profiles = _profile_items.ToArray();

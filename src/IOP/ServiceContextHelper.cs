@@ -51,17 +51,17 @@ namespace Dralevik.IOP {
       value.context_id = ServiceIdHelper.read(inpStream);
       
       // Read context_data
-      int _context_data = 0;
-      _context_data = (int) inpStream.read_long();
-      if (_context_data < 0) {
+      int _len = 0;
+      _len = inpStream.read_long();
+      if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
-      if (_context_data==0) {
+      if (_len==0) {
         value.context_data = null;
       } else {
         List<byte> _context_bytes = new List<byte>();
-        for (int i=0; i<_context_data; i++) {
-          _context_bytes.Add((byte) inpStream.read_octet());
+        for (int i=0; i<_len; i++) {
+          _context_bytes.Add(inpStream.read_octet());
         }
         value.context_data = _context_bytes.ToArray();
       }

@@ -47,7 +47,7 @@ namespace Dralevik.IOP {
     public static ServiceContext[] read(Dralevik.CORBA.portable.InputStream inpStream) {
       ServiceContext[] value = null;
       int _len = 0;
-      _len = (int) inpStream.read_long();
+      _len = inpStream.read_long();
       if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }

@@ -51,17 +51,17 @@ namespace Dralevik.IOP {
       value.tag = ComponentIdHelper.read(inpStream);
       
       // Read component_data
-      int _component_data = 0;
-      _component_data = (int) inpStream.read_long();
-      if (_component_data < 0) {
+      int _len = 0;
+      _len = inpStream.read_long();
+      if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
-      if (_component_data==0) {
+      if (_len==0) {
         value.component_data = null;
       } else {
         List<byte> _component_bytes = new List<byte>();
-        for (int i=0; i<_component_data; i++) {
-          _component_bytes.Add((byte) inpStream.read_octet());
+        for (int i=0; i<_len; i++) {
+          _component_bytes.Add(inpStream.read_octet());
         }
         value.component_data = _component_bytes.ToArray();
       }

@@ -51,17 +51,17 @@ namespace Dralevik.IOP {
       value.tag = ProfileIdHelper.read(inpStream);
       
       // Read profile_data
-      int _profile_data = 0;
-      _profile_data = (int) inpStream.read_long();
-      if (_profile_data < 0) {
+      int _len = 0;
+      _len = inpStream.read_long();
+      if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
-      if (_profile_data==0) {
+      if (_len==0) {
         value.profile_data = null;
       } else {
         List<byte> _profile_bytes = new List<byte>();
-        for (int i=0; i<_profile_data; i++) {
-          _profile_bytes.Add((byte) inpStream.read_octet());
+        for (int i=0; i<_len; i++) {
+          _profile_bytes.Add(inpStream.read_octet());
         }
         value.profile_data = _profile_bytes.ToArray();
       }
