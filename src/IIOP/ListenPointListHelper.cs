@@ -46,7 +46,6 @@ namespace Dralevik.IIOP {
     }
     
     public static ListenPoint[] read(Dralevik.CORBA.portable.InputStream inpStream) {
-      ListenPoint[] value = null;
       int _len = 0;
       _len = inpStream.read_long();
       if (_len < 0) {
@@ -56,9 +55,7 @@ namespace Dralevik.IIOP {
       for (int i=0; i < _len; i++) {
         _items.Add(ListenPointHelper.read(inpStream));
       }
-      value = _items.ToArray();
-
-      return value;
+      return _items.ToArray();
     }
   }
 }

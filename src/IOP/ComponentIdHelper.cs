@@ -36,8 +36,7 @@ namespace Dralevik.IOP {
     }
     
     public static uint read(Dralevik.CORBA.portable.InputStream inpStream) {
-      uint value = inpStream.read_ulong();
-      return value;
+      return inpStream.read_ulong();
     }
   }
 }

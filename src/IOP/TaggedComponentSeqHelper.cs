@@ -45,7 +45,6 @@ namespace Dralevik.IOP {
     }
     
     public static TaggedComponent[] read(Dralevik.CORBA.portable.InputStream inpStream) {
-      TaggedComponent[] value = null;
       int _len = 0;
       _len = inpStream.read_long();
       if (_len < 0) {
@@ -55,9 +54,7 @@ namespace Dralevik.IOP {
       for (int i=0; i < _len; i++) {
         _items.Add(TaggedComponentHelper.read(inpStream));
       }
-      value = _items.ToArray();
-
-      return value;
+      return _items.ToArray();
     }
   }
 }
