@@ -61,9 +61,7 @@ namespace Dralevik.GIOP
   */
  public static short read(CORBA.portable.InputStream inpStream)
  {
-  short _s = new short();
-  _s = inpStream.read_short();
-  return _s;
+  return inpStream.read_short();
  }
  }
 }

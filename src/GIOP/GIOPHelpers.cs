@@ -285,8 +285,7 @@ namespace Dralevik.GIOP
 
 		public static MessageHeader_1_1 read(InputStream inpStream) 
 		{
-			MessageHeader_1_1 r = MessageHeader_1_1Helper.read(inpStream);
-			return r;
+			return MessageHeader_1_1Helper.read(inpStream);
 		}
 	} // class MessageHeader_1_2Helper
 

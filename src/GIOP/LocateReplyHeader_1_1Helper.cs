@@ -62,9 +62,7 @@ namespace Dralevik.GIOP
   */
  public static LocateReplyHeader_1_0 read(CORBA.portable.InputStream inpStream)
  {
-  LocateReplyHeader_1_0 _s = new LocateReplyHeader_1_0();
-  _s = LocateReplyHeader_1_0Helper.read(inpStream);
-  return _s;
+  return LocateReplyHeader_1_0Helper.read(inpStream);
  }
  }
 }

@@ -62,9 +62,7 @@ namespace Dralevik.GIOP
   */
  public static LocateRequestHeader_1_0 read(CORBA.portable.InputStream inpStream)
  {
-  LocateRequestHeader_1_0 _s = new LocateRequestHeader_1_0();
-  _s = LocateRequestHeader_1_0Helper.read(inpStream);
-  return _s;
+  return LocateRequestHeader_1_0Helper.read(inpStream);
  }
  }
 }

@@ -62,9 +62,7 @@ namespace Dralevik.GIOP
   */
  public static ReplyHeader_1_0 read(CORBA.portable.InputStream inpStream)
  {
-  ReplyHeader_1_0 _s = new ReplyHeader_1_0();
-  _s = ReplyHeader_1_0Helper.read(inpStream);
-  return _s;
+  return ReplyHeader_1_0Helper.read(inpStream);
  }
  }
 }
