@@ -31,8 +31,7 @@ namespace Dralevik.GIOP
  public static TypeCode create_type()
  {
   TypeCode _disTypeCode = _ORB.ORB().get_primitive_tc(TCKind.tk_short);
-  TypeCode _aliasTypeCode = _ORB.ORB().create_alias_tc(id(), "AddressingDisposition", _disTypeCode);
-  return _aliasTypeCode;
+  return _ORB.ORB().create_alias_tc(id(), "AddressingDisposition", _disTypeCode);
  }
 
  /**

@@ -88,8 +88,7 @@ namespace Dralevik.GIOP
 			members[5] = "CloseConnection";
 			members[6] = "MessageError";
 			members[7] = "Fragment";
-			TypeCode enumTC = _orb.create_enum_tc(id, name, members);
-			return enumTC;
+			return _orb.create_enum_tc(id, name, members);
 		}
 
 		public static void insert(Any a, MsgType_1_1 s)
@@ -263,8 +262,7 @@ namespace Dralevik.GIOP
 		public static TypeCode create_type()
 		{
 			TypeCode _int_typeCode = MessageHeader_1_1Helper.create_type();
-			TypeCode _alias_typeCode = _ORB.ORB().create_alias_tc(id(), "MessageHeader_1_2", _int_typeCode);
-			return _alias_typeCode;
+			return _ORB.ORB().create_alias_tc(id(), "MessageHeader_1_2", _int_typeCode);
 		}
 
 		public static void insert(Any a, MessageHeader_1_1 s)

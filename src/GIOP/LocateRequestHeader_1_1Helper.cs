@@ -32,8 +32,7 @@ namespace Dralevik.GIOP
  public static TypeCode create_type()
  {
   TypeCode _disTypeCode = LocateRequestHeader_1_0Helper.create_type();
-  TypeCode _aliasTypeCode = _ORB.ORB().create_alias_tc(id(), "LocateRequestHeader_1_1", _disTypeCode);
-  return _aliasTypeCode;
+  return _ORB.ORB().create_alias_tc(id(), "LocateRequestHeader_1_1", _disTypeCode);
  }
 
  /**

@@ -37,8 +37,7 @@ namespace Dralevik.GIOP
   _members[3] = "OBJECT_FORWARD_PERM"  ;
   _members[4] = "LOC_SYSTEM_EXCEPTION"  ;
   _members[5] = "LOC_NEEDS_ADDRESSING_MODE"  ;
-  TypeCode _enumTypeCode = _ORB.ORB().create_enum_tc(id(), "LocateStatusType_1_2", _members);
-  return _enumTypeCode;
+  return _ORB.ORB().create_enum_tc(id(), "LocateStatusType_1_2", _members);
  }
 
  /**

@@ -37,8 +37,7 @@ namespace Dralevik.GIOP
   _members[3] = "LOCATION_FORWARD"  ;
   _members[4] = "LOCATION_FORWARD_PERM"  ;
   _members[5] = "NEEDS_ADDRESSING_MODE"  ;
-  TypeCode _enumTypeCode = _ORB.ORB().create_enum_tc(id(), "ReplyStatusType_1_2", _members);
-  return _enumTypeCode;
+  return _ORB.ORB().create_enum_tc(id(), "ReplyStatusType_1_2", _members);
  }
 
  /**
