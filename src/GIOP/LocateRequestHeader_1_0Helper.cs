@@ -66,16 +66,16 @@ namespace Dralevik.GIOP
  {
   LocateRequestHeader_1_0 _s = new LocateRequestHeader_1_0();
   _s.request_id = inpStream.read_ulong();
-  Int32 tmp_int = 0;
-    tmp_int = inpStream.read_long();
-    if (tmp_int < 0) {
+  Int32 _len = 0;
+    _len = inpStream.read_long();
+    if (_len < 0) {
     throw new Dralevik.CORBA.BAD_PARAM();
     }
-    if (tmp_int == 0) {
+    if (_len == 0) {
     _s.object_key = null;
     } else {
     System.IO.MemoryStream _buf = new System.IO.MemoryStream();
-    for (int _i = 0; _i < tmp_int; _i++) {
+    for (int _i = 0; _i < _len; _i++) {
      _buf.WriteByte(inpStream.read_octet());
     }
     _s.object_key = _buf.ToArray();

@@ -75,18 +75,18 @@ namespace Dralevik.GIOP
  public static TargetAddress read(CORBA.portable.InputStream inpStream)
  {
   TargetAddress _s = new TargetAddress();
-  Int32 tmp_int = 0;
+  Int32 _len = 0;
   switch (AddressingDispositionHelper.read(inpStream)) {
    case 0:
-    tmp_int = inpStream.read_long();
-    if (tmp_int < 0) {
+    _len = inpStream.read_long();
+    if (_len < 0) {
     throw new Dralevik.CORBA.BAD_PARAM();
     }
-    if (tmp_int == 0) {
+    if (_len == 0) {
     _s.object_key = null;
     } else {
     System.IO.MemoryStream _buf = new System.IO.MemoryStream();
-    for (int _i = 0; _i < tmp_int; _i++) {
+    for (int _i = 0; _i < _len; _i++) {
      _buf.WriteByte(inpStream.read_octet());
     }
     _s.object_key = _buf.ToArray();
