@@ -129,13 +129,13 @@ namespace Dralevik.GIOP
 			get
 			{
 				if (_uninitialized) throw new BAD_OPERATION();
-				if (_discriminator != 0) throw new BAD_OPERATION();
+				if (_discriminator != KeyAddr.value) throw new BAD_OPERATION();
 				return m_object_key;
 			}
 			set
 			{
 				_uninitialized = false;
-				_discriminator = 0;
+				_discriminator = KeyAddr.value;
 				m_object_key = value;
 			}
 		}
@@ -145,13 +145,13 @@ namespace Dralevik.GIOP
 			get
 			{
 				if (_uninitialized) throw new BAD_OPERATION();
-				if (_discriminator != 1) throw new BAD_OPERATION();
+				if (_discriminator != ProfileAddr.value) throw new BAD_OPERATION();
 				return m_profile;
 			}
 			set
 			{
 				_uninitialized = false;
-				_discriminator = 1;
+				_discriminator = ProfileAddr.value;
 				m_profile = value;
 			}
 		}
@@ -161,13 +161,13 @@ namespace Dralevik.GIOP
 			get
 			{
 				if (_uninitialized) throw new BAD_OPERATION();
-				if (_discriminator != 2) throw new BAD_OPERATION();
+				if (_discriminator != ReferenceAddr.value) throw new BAD_OPERATION();
 				return m_ior;
 			}
 			set
 			{
 				_uninitialized = false;
-				_discriminator = 2;
+				_discriminator = ReferenceAddr.value;
 				m_ior = value;
 			}
 		}

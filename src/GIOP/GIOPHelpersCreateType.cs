@@ -227,13 +227,13 @@ namespace Dralevik.GIOP
 				_active = true;
 				UnionMember[] _members = new UnionMember[3];
 				Any _label0 = _orb.create_any();
-				_label0.insert_short(0);
+				_label0.insert_short(KeyAddr.value);
 				_members[0] = new UnionMember("object_key", _label0, _orb.create_sequence_tc(0, _orb.get_primitive_tc(TCKind.tk_octet)), null);
 				Any _label1 = _orb.create_any();
-				_label1.insert_short(1);
+				_label1.insert_short(ProfileAddr.value);
 				_members[1] = new UnionMember("profile", _label1, Dralevik.IOP.TaggedProfileHelper.type(), null);
 				Any _label2 = _orb.create_any();
-				_label2.insert_short(2);
+				_label2.insert_short(ReferenceAddr.value);
 				_members[2] = new UnionMember("ior", _label2, IORAddressingInfoHelper.type(), null);
 				_tc = _orb.create_union_tc(id(), "TargetAddress", AddressingDispositionHelper.type(), _members);
 				_active = false;

@@ -51,7 +51,7 @@ namespace Dralevik.GIOP
   }
   AddressingDispositionHelper.write(outpStream, s.discriminator);
   switch (s.discriminator) {
-   case 0:
+   case KeyAddr.value:
     if (s.object_key == null) {
      outpStream.write_long(0);
     } else {
@@ -61,10 +61,10 @@ namespace Dralevik.GIOP
     }
     }
    break;
-   case 1:
+   case ProfileAddr.value:
     TaggedProfileHelper.write(outpStream, s.profile);
    break;
-   case 2:
+   case ReferenceAddr.value:
     IORAddressingInfoHelper.write(outpStream, s.ior);
    break;
   }
@@ -77,7 +77,7 @@ namespace Dralevik.GIOP
   TargetAddress _s = new TargetAddress();
   Int32 _len = 0;
   switch (AddressingDispositionHelper.read(inpStream)) {
-   case 0:
+   case KeyAddr.value:
     _len = inpStream.read_long();
     if (_len < 0) {
     throw new Dralevik.CORBA.BAD_PARAM();
@@ -92,10 +92,10 @@ namespace Dralevik.GIOP
     _s.object_key = _buf.ToArray();
     }
    break;
-   case 1:
+   case ProfileAddr.value:
     _s.profile = TaggedProfileHelper.read(inpStream);
    break;
-   case 2:
+   case ReferenceAddr.value:
     _s.ior = IORAddressingInfoHelper.read(inpStream);
    break;
    default:
