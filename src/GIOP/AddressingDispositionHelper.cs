@@ -31,8 +31,7 @@ namespace Dralevik.GIOP
  public static TypeCode create_type()
  {
   TypeCode _disTypeCode = _ORB.ORB().get_primitive_tc(TCKind.tk_short);
-  TypeCode _aliasTypeCode = _ORB.ORB().create_alias_tc(id(), "AddressingDisposition", _disTypeCode);
-  return _aliasTypeCode;
+  return _ORB.ORB().create_alias_tc(id(), "AddressingDisposition", _disTypeCode);
  }
 
  /**
@@ -61,9 +60,7 @@ namespace Dralevik.GIOP
   */
  public static short read(CORBA.portable.InputStream inpStream)
  {
-  short _s = new short();
-  _s = inpStream.read_short();
-  return _s;
+  return inpStream.read_short();
  }
  }
 }

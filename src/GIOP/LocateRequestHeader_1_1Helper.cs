@@ -32,8 +32,7 @@ namespace Dralevik.GIOP
  public static TypeCode create_type()
  {
   TypeCode _disTypeCode = LocateRequestHeader_1_0Helper.create_type();
-  TypeCode _aliasTypeCode = _ORB.ORB().create_alias_tc(id(), "LocateRequestHeader_1_1", _disTypeCode);
-  return _aliasTypeCode;
+  return _ORB.ORB().create_alias_tc(id(), "LocateRequestHeader_1_1", _disTypeCode);
  }
 
  /**
@@ -62,9 +61,7 @@ namespace Dralevik.GIOP
   */
  public static LocateRequestHeader_1_0 read(CORBA.portable.InputStream inpStream)
  {
-  LocateRequestHeader_1_0 _s = new LocateRequestHeader_1_0();
-  _s = LocateRequestHeader_1_0Helper.read(inpStream);
-  return _s;
+  return LocateRequestHeader_1_0Helper.read(inpStream);
  }
  }
 }

@@ -51,7 +51,7 @@ namespace Dralevik.GIOP
   }
   AddressingDispositionHelper.write(outpStream, s.discriminator);
   switch (s.discriminator) {
-   case 0:
+   case KeyAddr.value:
     if (s.object_key == null) {
      outpStream.write_long(0);
     } else {
@@ -61,10 +61,10 @@ namespace Dralevik.GIOP
     }
     }
    break;
-   case 1:
+   case ProfileAddr.value:
     TaggedProfileHelper.write(outpStream, s.profile);
    break;
-   case 2:
+   case ReferenceAddr.value:
     IORAddressingInfoHelper.write(outpStream, s.ior);
    break;
   }
@@ -75,27 +75,27 @@ namespace Dralevik.GIOP
  public static TargetAddress read(CORBA.portable.InputStream inpStream)
  {
   TargetAddress _s = new TargetAddress();
-  Int32 tmp_int = 0;
+  Int32 _len = 0;
   switch (AddressingDispositionHelper.read(inpStream)) {
-   case 0:
-    tmp_int = inpStream.read_long();
-    if (tmp_int < 0) {
+   case KeyAddr.value:
+    _len = inpStream.read_long();
+    if (_len < 0) {
     throw new Dralevik.CORBA.BAD_PARAM();
     }
-    if (tmp_int == 0) {
+    if (_len == 0) {
     _s.object_key = null;
     } else {
     System.IO.MemoryStream _buf = new System.IO.MemoryStream();
-    for (int _i = 0; _i < tmp_int; _i++) {
+    for (int _i = 0; _i < _len; _i++) {
      _buf.WriteByte(inpStream.read_octet());
     }
     _s.object_key = _buf.ToArray();
     }
    break;
-   case 1:
+   case ProfileAddr.value:
     _s.profile = TaggedProfileHelper.read(inpStream);
    break;
-   case 2:
+   case ReferenceAddr.value:
     _s.ior = IORAddressingInfoHelper.read(inpStream);
    break;
    default:
