@@ -51,9 +51,7 @@ public class IdentityTokenTypeHelper
 
 	public static uint read(InputStream inpStream)
 	{
-		uint tmpResult7 = default;
-		tmpResult7 = inpStream.read_ulong();
-		return tmpResult7;
+		return inpStream.read_ulong();
 	}
 
 	private static string _id = "IDL:omg.org/CSI/IdentityTokenType:1.0";

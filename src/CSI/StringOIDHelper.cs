@@ -48,9 +48,7 @@ public class StringOIDHelper: System.Object
 
 	public static string read(InputStream inpStream)
 	{
-		string tmpResult4 = default;
-		tmpResult4 = inpStream.read_string();
-		return tmpResult4;
+		return inpStream.read_string();
 	}
 
 	private static string _id = "IDL:omg.org/CSI/StringOID:1.0";

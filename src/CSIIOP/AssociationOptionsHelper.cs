@@ -51,9 +51,7 @@ public class AssociationOptionsHelper
 
 	public static ushort read(InputStream inpStream)
 	{
-		ushort tmpResult7 = default;
-		tmpResult7 = inpStream.read_ushort();
-		return tmpResult7;
+		return inpStream.read_ushort();
 	}
 
 	private static string _id = "IDL:omg.org/CSIIOP/AssociationOptions:1.0";

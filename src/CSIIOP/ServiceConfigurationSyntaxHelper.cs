@@ -51,9 +51,7 @@ public class ServiceConfigurationSyntaxHelper
 
 	public static uint read(InputStream inpStream)
 	{
-		uint tmpResult7 = default;
-		tmpResult7 = inpStream.read_ulong();
-		return tmpResult7;
+		return inpStream.read_ulong();
 	}
 
 	private static string _id = "IDL:omg.org/CSIIOP/ServiceConfigurationSyntax:1.0";
