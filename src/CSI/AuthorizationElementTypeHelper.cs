@@ -43,8 +43,7 @@ namespace Dralevik.CSI
 
 		public static uint read(InputStream inpStream)
 		{
-			uint value = inpStream.read_ulong();
-			return value;
+			return inpStream.read_ulong();
 		}
 		private static string _id = "IDL:omg.org/CSI/AuthorizationElementType:1.0";
 

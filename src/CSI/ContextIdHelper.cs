@@ -43,8 +43,7 @@ namespace Dralevik.CSI
 
 		public static ulong read(InputStream inpStream)
 		{
-			ulong value = inpStream.read_ulonglong();
-			return value;
+			return inpStream.read_ulonglong();
 		}
 		private static string _id = "IDL:omg.org/CSI/ContextId:1.0";
 

@@ -43,8 +43,7 @@ namespace Dralevik.CSI
 
 		public static short read(InputStream inpStream)
 		{
-			short value = inpStream.read_short();
-			return value;
+			return inpStream.read_short();
 		}
 		private static string _id = "IDL:omg.org/CSI/MsgType:1.0";
 
