@@ -52,26 +52,23 @@ public class AuthorizationTokenHelper
 		else
 		{
 			outpStream.write_long(s.Length);
-			for (int i_4 = 0; i_4 < s.Length; i_4++)
+			for (int i = 0; i < s.Length; i++)
 			{
-				Dralevik.CSI.AuthorizationElementHelper.write(outpStream, s[i_4]);
+				Dralevik.CSI.AuthorizationElementHelper.write(outpStream, s[i]);
 			}
 		}
 	}
 
 	public static AuthorizationElement[] read(InputStream inpStream)
 	{
-		AuthorizationElement[] sResult = null;
-		int sqn0 = 0;
-		sqn0 = inpStream.read_long();
+		int length = inpStream.read_long();
 		List<AuthorizationElement> elements = new List<AuthorizationElement>();
-		for (uint i = 0; i < (uint)sqn0; i++)
+		for (uint i = 0; i < (uint)length; i++)
 		{
 			elements.Add(Dralevik.CSI.AuthorizationElementHelper.read(inpStream));
 		}
 
-		sResult = elements.ToArray();
-		return sResult;
+		return elements.ToArray();
 	}
 
 	private static string _id = "IDL:omg.org/CSI/AuthorizationToken:1.0";

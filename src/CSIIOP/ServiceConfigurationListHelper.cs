@@ -54,26 +54,23 @@ public class ServiceConfigurationListHelper
 		else
 		{
 			outpStream.write_long(s.Length);
-			for (int i_4 = 0; i_4 < s.Length; i_4++)
+			for (int i = 0; i < s.Length; i++)
 			{
-				Dralevik.CSIIOP.ServiceConfigurationHelper.write(outpStream, s[i_4]);
+				Dralevik.CSIIOP.ServiceConfigurationHelper.write(outpStream, s[i]);
 			}
 		}
 	}
 
 	public static ServiceConfiguration[] read(InputStream inpStream)
 	{
-		ServiceConfiguration[] sResult = null;
-		int sqn0 = 0;
-		sqn0 = inpStream.read_long();
+		int length = inpStream.read_long();
 		List<ServiceConfiguration> configurations = new List<ServiceConfiguration>();
-		for (uint i = 0; i < (uint)sqn0; i++)
+		for (uint i = 0; i < (uint)length; i++)
 		{
 			configurations.Add(Dralevik.CSIIOP.ServiceConfigurationHelper.read(inpStream));
 		}
 
-		sResult = configurations.ToArray();
-		return sResult;
+		return configurations.ToArray();
 	}
 
 	private static string _id = "IDL:omg.org/CSIIOP/ServiceConfigurationList:1.0";

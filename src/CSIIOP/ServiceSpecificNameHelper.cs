@@ -54,26 +54,23 @@ public class ServiceSpecificNameHelper
 		else
 		{
 			outpStream.write_long(s.Length);
-			for (int i_4 = 0; i_4 < s.Length; i_4++)
+			for (int i = 0; i < s.Length; i++)
 			{
-				outpStream.write_octet(s[i_4]);
+				outpStream.write_octet(s[i]);
 			}
 		}
 	}
 
 	public static byte[] read(InputStream inpStream)
 	{
-		byte[] sResult = null;
-		int sqn0 = 0;
-		sqn0 = inpStream.read_long();
+		int length = inpStream.read_long();
 		List<byte> octets = new List<byte>();
-		for (uint i = 0; i < (uint)sqn0; i++)
+		for (uint i = 0; i < (uint)length; i++)
 		{
 			octets.Add(inpStream.read_octet());
 		}
 
-		sResult = octets.ToArray();
-		return sResult;
+		return octets.ToArray();
 	}
 
 	private static string _id = "IDL:omg.org/CSIIOP/ServiceSpecificName:1.0";
