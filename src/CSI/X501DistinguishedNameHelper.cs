@@ -55,16 +55,13 @@ namespace Dralevik.CSI
 
 		public static byte[] read(InputStream inpStream)
 		{
-			byte[] value = null;
-			uint _len0 = 0;
-			_len0 = (uint)inpStream.read_long();
+			uint _len0 = (uint)inpStream.read_long();
 			System.Collections.Generic.List<byte> _buf0 = new System.Collections.Generic.List<byte>();
 			for (int ix = 0;ix < _len0;ix++)
 			{
 				_buf0.Add(inpStream.read_octet());
 			}
-			value = _buf0.ToArray();
-			return value;
+			return _buf0.ToArray();
 		}
 		private static string _id = "IDL:omg.org/CSI/X501DistinguishedName:1.0";
 
