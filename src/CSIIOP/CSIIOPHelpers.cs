@@ -114,9 +114,7 @@ namespace Dralevik.CSIIOP
 
 		public static CompoundSecMech[] read(InputStream inpStream) 
 		{
-			CompoundSecMech[] _list = null;
-			int len;
-			len = inpStream.read_long();
+			int len = inpStream.read_long();
 			if (len < 0) throw new BAD_PARAM();
 
 			List<CompoundSecMech> _items = new List<CompoundSecMech>();
@@ -124,8 +122,7 @@ namespace Dralevik.CSIIOP
 			{
 				_items.Add(CompoundSecMechHelper.read(inpStream));
 			}
-			_list = _items.ToArray();
-			return _list;
+			return _items.ToArray();
 		}
 	} // class CompoundSecMechanismsHelper
 
@@ -285,9 +282,7 @@ namespace Dralevik.CSIIOP
 
 		public static TransportAddress[] read(InputStream inpStream) 
 		{
-			TransportAddress[] _list = null;
-			int len;
-			len = inpStream.read_long();
+			int len = inpStream.read_long();
 			if (len < 0) throw new BAD_PARAM();
 
 			List<TransportAddress> _items = new List<TransportAddress>();
@@ -295,8 +290,7 @@ namespace Dralevik.CSIIOP
 			{
 				_items.Add(TransportAddressHelper.read(inpStream));
 			}
-			_list = _items.ToArray();
-			return _list;
+			return _items.ToArray();
 		}
 	} // class TransportAddressListHelper
 }
