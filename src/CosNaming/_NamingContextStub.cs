@@ -18,7 +18,7 @@ public class _NamingContextStub : Dralevik.CORBA.portable.ObjectImpl, CosNaming.
         try {
           Dralevik.CORBA.portable.OutputStream _os = _request ("bind", true);
           CosNaming.NameHelper.write (_os, a_n);
-          _os.write_Object ((Dralevik.CORBA.Object)a_obj);
+          _os.write_Object (a_obj);
           _is = _invoke (_os);
           return;
         }
@@ -50,7 +50,7 @@ public class _NamingContextStub : Dralevik.CORBA.portable.ObjectImpl, CosNaming.
         try {
           Dralevik.CORBA.portable.OutputStream _os = _request ("rebind", true);
           CosNaming.NameHelper.write (_os, a_n);
-          _os.write_Object ((Dralevik.CORBA.Object)a_obj);
+          _os.write_Object (a_obj);
           _is = _invoke (_os);
           return;
         }
