@@ -30,12 +30,12 @@ namespace Dralevik.CosNaming{
     }
 
     public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, BindingIterator s) {
-      outpStream.write_Object((Dralevik.CORBA.Object) s);
+      outpStream.write_Object(s);
     }
 
     public static  BindingIterator read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-      return narrow((Dralevik.CORBA.Object)inpStream.read_Object());
+      return narrow(inpStream.read_Object());
     }
 
     public static  BindingIterator narrow(Dralevik.CORBA.Object obj) {

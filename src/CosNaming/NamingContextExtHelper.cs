@@ -30,12 +30,12 @@ namespace Dralevik.CosNaming{
     }
 
     public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, NamingContextExt s) {
-      outpStream.write_Object((Dralevik.CORBA.Object) s);
+      outpStream.write_Object(s);
     }
 
     public static  NamingContextExt read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-      return narrow((Dralevik.CORBA.Object)inpStream.read_Object());
+      return narrow(inpStream.read_Object());
     }
 
     public static  NamingContextExt narrow(Dralevik.CORBA.Object obj) {
