@@ -15,9 +15,7 @@ namespace Dralevik.CosNaming{
     }
 
     public static  Dralevik.CORBA.TypeCode create_type() {
-        Dralevik.CORBA.TypeCode _tc =
-        Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"BindingIterator");
-      return _tc;
+      return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"BindingIterator");
     }
     public static  void insert(Dralevik.CORBA.Any a, BindingIterator s) {
       a.type(type());

@@ -15,9 +15,7 @@ namespace Dralevik.CosNaming{
     }
 
     public static  Dralevik.CORBA.TypeCode create_type() {
-        Dralevik.CORBA.TypeCode _tc =
-        Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"NamingContext");
-      return _tc;
+      return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"NamingContext");
     }
     public static  void insert(Dralevik.CORBA.Any a, NamingContext s) {
       a.type(type());
