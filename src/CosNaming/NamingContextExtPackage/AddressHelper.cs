@@ -34,9 +34,7 @@ namespace Dralevik.CosNaming.NamingContextExtPackage{
     }
 
     public static  string read(Dralevik.CORBA.portable.InputStream inpStream) {
-      string result = null;
-      result = inpStream.read_string();
-      return result;
+      return inpStream.read_string();
     }
 
     private static string _id = "IDL:omg.org/CosNaming/NamingContextExt/Address:1.0";
