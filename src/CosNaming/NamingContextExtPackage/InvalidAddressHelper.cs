@@ -46,8 +46,7 @@ namespace Dralevik.CosNaming.NamingContextExtPackage{
     // Read Exception value
     public static  InvalidAddress read(Dralevik.CORBA.portable.InputStream inpStream) {
       inpStream.read_string();
-      InvalidAddress result = new InvalidAddress();
-      return result;
+      return new InvalidAddress();
     }
 
     private static string _id = "IDL:omg.org/CosNaming/NamingContextExt/InvalidAddress:1.0";

@@ -46,8 +46,7 @@ namespace Dralevik.CosNaming.NamingContextPackage{
     // Read Exception value
     public static  AlreadyBound read(Dralevik.CORBA.portable.InputStream inpStream) {
       inpStream.read_string();
-      AlreadyBound result = new AlreadyBound();
-      return result;
+      return new AlreadyBound();
     }
 
     private static string _id = "IDL:omg.org/CosNaming/NamingContext/AlreadyBound:1.0";

@@ -46,8 +46,7 @@ namespace Dralevik.CosNaming.NamingContextPackage{
     // Read Exception value
     public static  InvalidName read(Dralevik.CORBA.portable.InputStream inpStream) {
       inpStream.read_string();
-      InvalidName result = new InvalidName();
-      return result;
+      return new InvalidName();
     }
 
     private static string _id = "IDL:omg.org/CosNaming/NamingContext/InvalidName:1.0";

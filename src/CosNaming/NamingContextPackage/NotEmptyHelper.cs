@@ -46,8 +46,7 @@ namespace Dralevik.CosNaming.NamingContextPackage{
     // Read Exception value
     public static  NotEmpty read(Dralevik.CORBA.portable.InputStream inpStream) {
       inpStream.read_string();
-      NotEmpty result = new NotEmpty();
-      return result;
+      return new NotEmpty();
     }
 
     private static string _id = "IDL:omg.org/CosNaming/NamingContext/NotEmpty:1.0";
