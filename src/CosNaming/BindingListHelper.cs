@@ -43,10 +43,8 @@ namespace Dralevik.CosNaming{
     }
 
     public static  Dralevik.CosNaming.Binding[] read(Dralevik.CORBA.portable.InputStream inpStream) {
-      Dralevik.CosNaming.Binding[] result = null;
-      int len0 = 0;
-      len0 = inpStream.read_long();
-      result = new Dralevik.CosNaming.Binding[checked((uint) len0)];
+      int len0 = inpStream.read_long();
+      Dralevik.CosNaming.Binding[] result = new Dralevik.CosNaming.Binding[len0];
       for (int ctr0 = 0; ctr0 < len0; ctr0++) {
         result[ctr0] = Dralevik.CosNaming.BindingHelper.read(inpStream);
       }
