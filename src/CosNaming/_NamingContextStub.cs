@@ -144,8 +144,7 @@ public class _NamingContextStub : Dralevik.CORBA.portable.ObjectImpl, CosNaming.
           Dralevik.CORBA.portable.OutputStream _os = _request ("resolve", true);
           CosNaming.NameHelper.write (_os, a_n);
           _is = _invoke (_os);
-          Dralevik.CORBA.Object _result = _is.read_Object ();
-          return _result;
+          return _is.read_Object ();
         }
         catch (Dralevik.CORBA.portable.RemarshalException) {}
         catch (Dralevik.CORBA.portable.ApplicationException _rx) {
@@ -202,8 +201,7 @@ public class _NamingContextStub : Dralevik.CORBA.portable.ObjectImpl, CosNaming.
         try {
           Dralevik.CORBA.portable.OutputStream _os = _request ("new_context", true);
           _is = _invoke (_os);
-          CosNaming.NamingContext _result = CosNaming.NamingContextHelper.read (_is);
-          return _result;
+          return CosNaming.NamingContextHelper.read (_is);
         }
         catch (Dralevik.CORBA.portable.RemarshalException) {}
         catch (Dralevik.CORBA.portable.ApplicationException _rx) {
@@ -225,8 +223,7 @@ public class _NamingContextStub : Dralevik.CORBA.portable.ObjectImpl, CosNaming.
           Dralevik.CORBA.portable.OutputStream _os = _request ("bind_new_context", true);
           CosNaming.NameHelper.write (_os, a_n);
           _is = _invoke (_os);
-          CosNaming.NamingContext _result = CosNaming.NamingContextHelper.read (_is);
-          return _result;
+          return CosNaming.NamingContextHelper.read (_is);
         }
         catch (Dralevik.CORBA.portable.RemarshalException) {}
         catch (Dralevik.CORBA.portable.ApplicationException _rx) {
