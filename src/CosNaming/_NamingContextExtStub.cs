@@ -20,8 +20,7 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("to_string", true);
 						NameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-                        String m_result = Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.read(m_inputStream);
-                        return m_result;
+                        return Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.read(m_inputStream);
                     }
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
@@ -60,8 +59,7 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("to_name", true);
 						Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.write(m_outputStream,a_sn);
 						m_inputStream = _invoke(m_outputStream);
-						NameComponent[] m_result = NameHelper.read(m_inputStream);
-                        return m_result;
+						return NameHelper.read(m_inputStream);
                     }
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
@@ -101,8 +99,7 @@ namespace Dralevik.CosNaming {
 						Dralevik.CosNaming.NamingContextExtPackage.AddressHelper.write(m_outputStream,a_addr);
 						Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.write(m_outputStream,a_sn);
 						m_inputStream = _invoke(m_outputStream);
-                        String m_result = Dralevik.CosNaming.NamingContextExtPackage.URLStringHelper.read(m_inputStream);
-                        return m_result;
+                        return Dralevik.CosNaming.NamingContextExtPackage.URLStringHelper.read(m_inputStream);
                     }
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
@@ -146,8 +143,7 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("resolve_str", true);
 						Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-						Dralevik.CORBA.Object m_result = m_inputStream.read_Object();
-                        return m_result;
+						return m_inputStream.read_Object();
                     }
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
@@ -418,8 +414,7 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("resolve", true);
 						NameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-						Dralevik.CORBA.Object m_result = m_inputStream.read_Object();
-						return m_result;
+						return m_inputStream.read_Object();
 					}
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
@@ -520,8 +515,7 @@ namespace Dralevik.CosNaming {
 					{
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("new_context", true);
 						m_inputStream = _invoke(m_outputStream);
-						NamingContext m_result = NamingContextHelper.read(m_inputStream);
-						return m_result;
+						return NamingContextHelper.read(m_inputStream);
 					}
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
@@ -554,8 +548,7 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("bind_new_context", true);
 						NameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-						NamingContext m_result = NamingContextHelper.read(m_inputStream);
-						return m_result;
+						return NamingContextHelper.read(m_inputStream);
 					}
 					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
 					{
