@@ -22,7 +22,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
                         return Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.read(m_inputStream);
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -61,7 +61,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return NameHelper.read(m_inputStream);
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -101,7 +101,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
                         return Dralevik.CosNaming.NamingContextExtPackage.URLStringHelper.read(m_inputStream);
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -145,7 +145,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return m_inputStream.read_Object();
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -199,7 +199,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -256,7 +256,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -308,7 +308,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -365,7 +365,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -416,7 +416,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return m_inputStream.read_Object();
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -467,7 +467,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -517,7 +517,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return NamingContextHelper.read(m_inputStream);
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -550,7 +550,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return NamingContextHelper.read(m_inputStream);
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -605,7 +605,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -648,7 +648,7 @@ namespace Dralevik.CosNaming {
 					a_bi = BindingIteratorHelper.read(m_inputStream);
 					return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
