@@ -15,9 +15,7 @@ namespace Dralevik.CosNaming{
     }
 
     public static  Dralevik.CORBA.TypeCode create_type() {
-        Dralevik.CORBA.TypeCode _tc =
-        Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"NamingContext");
-      return _tc;
+      return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(),"NamingContext");
     }
     public static  void insert(Dralevik.CORBA.Any a, NamingContext s) {
       a.type(type());
@@ -30,12 +28,12 @@ namespace Dralevik.CosNaming{
     }
 
     public static  void write(Dralevik.CORBA.portable.OutputStream outpStream, NamingContext s) {
-      outpStream.write_Object((Dralevik.CORBA.Object) s);
+      outpStream.write_Object(s);
     }
 
     public static  NamingContext read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-      return narrow((Dralevik.CORBA.Object)inpStream.read_Object());
+      return narrow(inpStream.read_Object());
     }
 
     public static  NamingContext narrow(Dralevik.CORBA.Object obj) {

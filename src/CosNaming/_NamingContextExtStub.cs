@@ -20,10 +20,9 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("to_string", true);
 						NameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-                        String m_result = Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.read(m_inputStream);
-                        return m_result;
+                        return Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.read(m_inputStream);
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -60,10 +59,9 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("to_name", true);
 						Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.write(m_outputStream,a_sn);
 						m_inputStream = _invoke(m_outputStream);
-						NameComponent[] m_result = NameHelper.read(m_inputStream);
-                        return m_result;
+						return NameHelper.read(m_inputStream);
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -101,10 +99,9 @@ namespace Dralevik.CosNaming {
 						Dralevik.CosNaming.NamingContextExtPackage.AddressHelper.write(m_outputStream,a_addr);
 						Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.write(m_outputStream,a_sn);
 						m_inputStream = _invoke(m_outputStream);
-                        String m_result = Dralevik.CosNaming.NamingContextExtPackage.URLStringHelper.read(m_inputStream);
-                        return m_result;
+                        return Dralevik.CosNaming.NamingContextExtPackage.URLStringHelper.read(m_inputStream);
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -146,10 +143,9 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("resolve_str", true);
 						Dralevik.CosNaming.NamingContextExtPackage.StringNameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-						Dralevik.CORBA.Object m_result = m_inputStream.read_Object();
-                        return m_result;
+						return m_inputStream.read_Object();
                     }
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -203,7 +199,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -260,7 +256,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -312,7 +308,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -369,7 +365,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -418,10 +414,9 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("resolve", true);
 						NameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-						Dralevik.CORBA.Object m_result = m_inputStream.read_Object();
-						return m_result;
+						return m_inputStream.read_Object();
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -472,7 +467,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -520,10 +515,9 @@ namespace Dralevik.CosNaming {
 					{
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("new_context", true);
 						m_inputStream = _invoke(m_outputStream);
-						NamingContext m_result = NamingContextHelper.read(m_inputStream);
-						return m_result;
+						return NamingContextHelper.read(m_inputStream);
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -554,10 +548,9 @@ namespace Dralevik.CosNaming {
 						Dralevik.CORBA.portable.OutputStream m_outputStream=_request("bind_new_context", true);
 						NameHelper.write(m_outputStream,a_n);
 						m_inputStream = _invoke(m_outputStream);
-						NamingContext m_result = NamingContextHelper.read(m_inputStream);
-						return m_result;
+						return NamingContextHelper.read(m_inputStream);
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -612,7 +605,7 @@ namespace Dralevik.CosNaming {
 						m_inputStream = _invoke(m_outputStream);
 						return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
@@ -655,7 +648,7 @@ namespace Dralevik.CosNaming {
 					a_bi = BindingIteratorHelper.read(m_inputStream);
 					return;
 					}
-					catch(Dralevik.CORBA.portable.RemarshalException m_rmeException)
+					catch(Dralevik.CORBA.portable.RemarshalException)
 					{
 					}
 					catch(Dralevik.CORBA.portable.ApplicationException m_appException)
