@@ -49,7 +49,7 @@ public class ConsumerAdminHelper
 
     public static ConsumerAdmin read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ConsumerAdmin) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ConsumerAdmin narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ConsumerAdminHelper
 			_ConsumerAdminStub stub;
 			stub = new _ConsumerAdminStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ConsumerAdmin) stub;
+			return stub;
 		}
         else
         {

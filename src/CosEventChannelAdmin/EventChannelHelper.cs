@@ -49,7 +49,7 @@ public class EventChannelHelper
 
     public static EventChannel read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(EventChannel) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static EventChannel narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class EventChannelHelper
 			_EventChannelStub stub;
 			stub = new _EventChannelStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(EventChannel) stub;
+			return stub;
 		}
         else
         {

@@ -49,7 +49,7 @@ public class ProxyPullConsumerHelper
 
     public static ProxyPullConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPullConsumer) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPullConsumer narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPullConsumerHelper
 			_ProxyPullConsumerStub stub;
 			stub = new _ProxyPullConsumerStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPullConsumer) stub;
+			return stub;
 		}
         else
         {

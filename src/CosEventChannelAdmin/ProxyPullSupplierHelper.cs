@@ -49,7 +49,7 @@ public class ProxyPullSupplierHelper
 
     public static ProxyPullSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPullSupplier) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPullSupplier narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPullSupplierHelper
 			_ProxyPullSupplierStub stub;
 			stub = new _ProxyPullSupplierStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPullSupplier) stub;
+			return stub;
 		}
         else
         {

@@ -49,7 +49,7 @@ public class ProxyPushConsumerHelper
 
     public static ProxyPushConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPushConsumer) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPushConsumer narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPushConsumerHelper
 			_ProxyPushConsumerStub stub;
 			stub = new _ProxyPushConsumerStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPushConsumer) stub;
+			return stub;
 		}
         else
         {

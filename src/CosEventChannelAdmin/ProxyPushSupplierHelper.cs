@@ -49,7 +49,7 @@ public class ProxyPushSupplierHelper
 
     public static ProxyPushSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPushSupplier) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPushSupplier narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPushSupplierHelper
 			_ProxyPushSupplierStub stub;
 			stub = new _ProxyPushSupplierStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPushSupplier) stub;
+			return stub;
 		}
         else
         {

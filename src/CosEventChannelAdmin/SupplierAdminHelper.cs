@@ -49,7 +49,7 @@ public class SupplierAdminHelper
 
     public static SupplierAdmin read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(SupplierAdmin) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static SupplierAdmin narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class SupplierAdminHelper
 			_SupplierAdminStub stub;
 			stub = new _SupplierAdminStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(SupplierAdmin) stub;
+			return stub;
 		}
         else
         {
