@@ -56,7 +56,7 @@ namespace Dralevik.CosTypedEventChannelAdmin
 
     public override Dralevik.CORBA.Object get_typed_supplier() 
     {
-      return ((Dralevik.CosTypedEventComm.TypedPullSupplierOperations)_impl).get_typed_supplier();
+      return _impl.get_typed_supplier();
     }
 
   }

@@ -51,7 +51,7 @@ namespace Dralevik.CosTypedEventChannelAdmin
 
     public override Dralevik.CORBA.Object get_typed_consumer() 
     {
-      return ((Dralevik.CosTypedEventComm.TypedPushConsumerOperations)_impl).get_typed_consumer();
+      return _impl.get_typed_consumer();
     }
 
   }

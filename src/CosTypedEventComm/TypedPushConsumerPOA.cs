@@ -50,7 +50,7 @@ namespace Dralevik.CosTypedEventComm
       {
 	  Dralevik.CORBA.Object __result = get_typed_consumer();
 	  _out = resh.createReply();
-	  _out.write_Object((Dralevik.CORBA.Object) __result);
+	  _out.write_Object(__result);
 	  break;
       }
       case "push":
