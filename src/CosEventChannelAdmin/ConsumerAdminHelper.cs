@@ -44,7 +44,7 @@ public class ConsumerAdminHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ConsumerAdmin s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ConsumerAdmin read(Dralevik.CORBA.portable.InputStream inpStream)

@@ -44,7 +44,7 @@ public class EventChannelHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ EventChannel s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static EventChannel read(Dralevik.CORBA.portable.InputStream inpStream)

@@ -44,7 +44,7 @@ public class ProxyPullConsumerHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPullConsumer s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPullConsumer read(Dralevik.CORBA.portable.InputStream inpStream)

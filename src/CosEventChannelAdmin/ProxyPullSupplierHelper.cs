@@ -44,7 +44,7 @@ public class ProxyPullSupplierHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPullSupplier s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPullSupplier read(Dralevik.CORBA.portable.InputStream inpStream)

@@ -44,7 +44,7 @@ public class ProxyPushConsumerHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPushConsumer s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPushConsumer read(Dralevik.CORBA.portable.InputStream inpStream)

@@ -44,7 +44,7 @@ public class ProxyPushSupplierHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPushSupplier s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPushSupplier read(Dralevik.CORBA.portable.InputStream inpStream)

@@ -44,7 +44,7 @@ public class SupplierAdminHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ SupplierAdmin s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static SupplierAdmin read(Dralevik.CORBA.portable.InputStream inpStream)

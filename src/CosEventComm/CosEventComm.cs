@@ -99,7 +99,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PushConsumer s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PushConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -154,7 +154,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PushSupplier s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PushSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -209,7 +209,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PullSupplier s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PullSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -264,7 +264,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PullConsumer s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PullConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
         {

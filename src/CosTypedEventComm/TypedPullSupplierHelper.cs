@@ -40,7 +40,7 @@ namespace Dralevik.CosTypedEventComm
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, TypedPullSupplier s)
     {
-      outpStream.write_Object((Dralevik.CORBA.Object) s);
+      outpStream.write_Object(s);
     }
 
     public static TypedPullSupplier read(Dralevik.CORBA.portable.InputStream inpStream)

@@ -40,7 +40,7 @@ namespace Dralevik.CosTypedEventComm
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, TypedPushConsumer s)
     {
-      outpStream.write_Object((Dralevik.CORBA.Object) s);
+      outpStream.write_Object(s);
     }
 
     public static TypedPushConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
