@@ -1103,7 +1103,7 @@ namespace Dralevik.CosNaming
         {
             if (s == null)
             {
-                outpStream.write_long((System.Int32)0);
+                outpStream.write_long(0);
                 return;
             }
             outpStream.write_long(s.Length);
