@@ -35,7 +35,7 @@ namespace Dralevik.CosEventComm
                 if (_active == true)
                     return Dralevik.CORBA._ORB.ORB().create_recursive_tc(_id);
                 _active = true;
-                Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_exception_tc(id(), "Disconnected", (Dralevik.CORBA.StructMember[])null);
+                Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_exception_tc(id(), "Disconnected", null);
                 _active = false;
                 return _ret;
             }
