@@ -44,12 +44,12 @@ public class ConsumerAdminHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ConsumerAdmin s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ConsumerAdmin read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ConsumerAdmin) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ConsumerAdmin narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ConsumerAdminHelper
 			_ConsumerAdminStub stub;
 			stub = new _ConsumerAdminStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ConsumerAdmin) stub;
+			return stub;
 		}
         else
         {

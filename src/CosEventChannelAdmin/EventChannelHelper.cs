@@ -44,12 +44,12 @@ public class EventChannelHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ EventChannel s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static EventChannel read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(EventChannel) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static EventChannel narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class EventChannelHelper
 			_EventChannelStub stub;
 			stub = new _EventChannelStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(EventChannel) stub;
+			return stub;
 		}
         else
         {

@@ -44,12 +44,12 @@ public class ProxyPullConsumerHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPullConsumer s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPullConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPullConsumer) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPullConsumer narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPullConsumerHelper
 			_ProxyPullConsumerStub stub;
 			stub = new _ProxyPullConsumerStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPullConsumer) stub;
+			return stub;
 		}
         else
         {

@@ -44,12 +44,12 @@ public class ProxyPullSupplierHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPullSupplier s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPullSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPullSupplier) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPullSupplier narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPullSupplierHelper
 			_ProxyPullSupplierStub stub;
 			stub = new _ProxyPullSupplierStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPullSupplier) stub;
+			return stub;
 		}
         else
         {

@@ -44,12 +44,12 @@ public class ProxyPushConsumerHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPushConsumer s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPushConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPushConsumer) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPushConsumer narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPushConsumerHelper
 			_ProxyPushConsumerStub stub;
 			stub = new _ProxyPushConsumerStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPushConsumer) stub;
+			return stub;
 		}
         else
         {

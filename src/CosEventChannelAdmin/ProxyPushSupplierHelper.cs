@@ -44,12 +44,12 @@ public class ProxyPushSupplierHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ ProxyPushSupplier s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static ProxyPushSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(ProxyPushSupplier) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static ProxyPushSupplier narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class ProxyPushSupplierHelper
 			_ProxyPushSupplierStub stub;
 			stub = new _ProxyPushSupplierStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(ProxyPushSupplier) stub;
+			return stub;
 		}
         else
         {

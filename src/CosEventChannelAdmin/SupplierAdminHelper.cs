@@ -44,12 +44,12 @@ public class SupplierAdminHelper
 
     public static void write(Dralevik.CORBA.portable.OutputStream outpStream, /*in*/ SupplierAdmin s)
     {
-        outpStream.write_Object((Dralevik.CORBA.Object) s);
+        outpStream.write_Object(s);
     }
 
     public static SupplierAdmin read(Dralevik.CORBA.portable.InputStream inpStream)
     {
-        return(SupplierAdmin) narrow(inpStream.read_Object());
+        return narrow(inpStream.read_Object());
     }
 	
     public static SupplierAdmin narrow(Dralevik.CORBA.Object obj)
@@ -67,7 +67,7 @@ public class SupplierAdminHelper
 			_SupplierAdminStub stub;
 			stub = new _SupplierAdminStub();
 			stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-			return(SupplierAdmin) stub;
+			return stub;
 		}
         else
         {

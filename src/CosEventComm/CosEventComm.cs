@@ -35,7 +35,7 @@ namespace Dralevik.CosEventComm
                 if (_active == true)
                     return Dralevik.CORBA._ORB.ORB().create_recursive_tc(_id);
                 _active = true;
-                Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_exception_tc(id(), "Disconnected", (Dralevik.CORBA.StructMember[])null);
+                Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_exception_tc(id(), "Disconnected", null);
                 _active = false;
                 return _ret;
             }
@@ -99,7 +99,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PushConsumer s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PushConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -154,7 +154,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PushSupplier s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PushSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -209,7 +209,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PullSupplier s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PullSupplier read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -264,7 +264,7 @@ namespace Dralevik.CosEventComm
         }
         public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Dralevik.CosEventComm.PullConsumer s)
         {
-            outpStream.write_Object((Dralevik.CORBA.Object)s);
+            outpStream.write_Object(s);
         }
         public static Dralevik.CosEventComm.PullConsumer read(Dralevik.CORBA.portable.InputStream inpStream)
         {
@@ -1103,7 +1103,7 @@ namespace Dralevik.CosNaming
         {
             if (s == null)
             {
-                outpStream.write_long((System.Int32)0);
+                outpStream.write_long(0);
                 return;
             }
             outpStream.write_long(s.Length);
