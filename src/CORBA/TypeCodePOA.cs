@@ -99,8 +99,8 @@ namespace Dralevik.CORBA
 		    {
 		      case  0 : // CORBA/TypeCode/equal 
 				{
-				  TypeCode a_tc10 = Dralevik.CORBA.TypeCodeHelper.read(ins);
-				  bool _result = this.equal(a_tc10);
+				  TypeCode a_tc = Dralevik.CORBA.TypeCodeHelper.read(ins);
+				  bool _result = this.equal(a_tc);
 				  _out = rh.createReply();
 				  _out.write_boolean(_result);
 				  break;
@@ -116,8 +116,8 @@ namespace Dralevik.CORBA
 
 		      case  2 : // CORBA/TypeCode/equivalent 
 				{
-				  TypeCode a_tc11 = Dralevik.CORBA.TypeCodeHelper.read(ins);
-				  bool _result = this.equivalent(a_tc11);
+				  TypeCode a_tc = Dralevik.CORBA.TypeCodeHelper.read(ins);
+				  bool _result = this.equivalent(a_tc);
 				  _out = rh.createReply();
 				  _out.write_boolean(_result);
 				  break;
@@ -179,8 +179,8 @@ namespace Dralevik.CORBA
 		      case  7 : // CORBA/TypeCode/member_name 
 				{
 				  try {
-				  uint a_index92 = ins.read_ulong();
-				  string _result = this.member_name(a_index92);
+				  uint a_index = ins.read_ulong();
+				  string _result = this.member_name(a_index);
 				  _out = rh.createReply();
 				  Dralevik.CORBA.IdentifierHelper.write(_out, _result);
 				  }
@@ -200,8 +200,8 @@ namespace Dralevik.CORBA
 		      case  8 : // CORBA/TypeCode/member_type 
 				{
 				  try {
-				  uint a_index93 = ins.read_ulong();
-				  TypeCode _result = this.member_type(a_index93);
+				  uint a_index = ins.read_ulong();
+				  TypeCode _result = this.member_type(a_index);
 				  _out = rh.createReply();
 				  Dralevik.CORBA.TypeCodeHelper.write(_out, _result);
 				  }
@@ -221,8 +221,8 @@ namespace Dralevik.CORBA
 		      case  9 : // CORBA/TypeCode/member_label 
 				{
 				  try {
-				  uint a_index94 = ins.read_ulong();
-				  Dralevik.CORBA.Any _result = this.member_label(a_index94);
+				  uint a_index = ins.read_ulong();
+				  Dralevik.CORBA.Any _result = this.member_label(a_index);
 				  _out = rh.createReply();
 				  _out.write_any(_result);
 				  }
