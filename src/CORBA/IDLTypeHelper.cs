@@ -1,5 +1,4 @@
 using System;
-using _ORB = Dralevik.CORBA.ORB;
 namespace Dralevik.CORBA
 {
 

@@ -1,7 +1,5 @@
 using Dralevik.CORBA.portable;
 
-using _ORB = Dralevik.CORBA.ORB;
-
 namespace Dralevik.CORBA
 {
 	public class PolicyHelper

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using _ORB = Dralevik.CORBA.ORB;
 
 namespace Dralevik.CORBA
 {

@@ -1,7 +1,5 @@
 using System;
 
-using _ORB = Dralevik.CORBA.ORB;
-
 namespace Dralevik.CORBA
 {
 	public partial class StructMemberHelper

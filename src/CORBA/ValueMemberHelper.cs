@@ -1,5 +1,3 @@
-using _ORB = Dralevik.CORBA.ORB;
-
 namespace Dralevik.CORBA
 {
 	public partial class ValueMemberHelper
