@@ -41,7 +41,7 @@ namespace Dralevik.CORBA
 
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, IDLType s)
 		{
-			outpStream.write_Object((Dralevik.CORBA.Object) s);
+			outpStream.write_Object(s);
 		}
 
 		public static IDLType read(Dralevik.CORBA.portable.InputStream inpStream)
@@ -63,7 +63,7 @@ namespace Dralevik.CORBA
 			if (obj._is_a(id()))
 			{
 				_IDLTypeStub stub = new _IDLTypeStub();
-				((Dralevik.CORBA.portable.ObjectImpl)stub)._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+				stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
 				return stub;
 			}
 			

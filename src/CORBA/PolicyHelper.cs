@@ -43,7 +43,7 @@ namespace Dralevik.CORBA
 		
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Policy s)
 		{
-			outpStream.write_Object((Dralevik.CORBA.Object) s);
+			outpStream.write_Object(s);
 		}
 		
 		public static Policy read(Dralevik.CORBA.portable.InputStream inpStream)
@@ -65,7 +65,7 @@ namespace Dralevik.CORBA
 			if (obj._is_a(id()))
 			{
 				_PolicyStub stub = new _PolicyStub();
-				((Dralevik.CORBA.portable.ObjectImpl)stub)._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+				stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
 				return stub;
 			}
 			

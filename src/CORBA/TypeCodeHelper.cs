@@ -35,7 +35,7 @@ namespace Dralevik.CORBA
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, TypeCode s)
 		{
-			outpStream.write_Object((Dralevik.CORBA.Object)s);
+			outpStream.write_Object(s);
 		}
 		public static TypeCode read(Dralevik.CORBA.portable.InputStream inpStream)
 		{

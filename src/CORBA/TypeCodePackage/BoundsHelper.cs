@@ -42,7 +42,7 @@ namespace Dralevik.CORBA.TypeCodePackage
         /// <param name="s">The data to insert.</param>
         public static void insert(Dralevik.CORBA.Any a, Bounds s)
         {
-            a.type(type()); write((Dralevik.CORBA.portable.OutputStream)a.create_output_stream(), s);
+            a.type(type()); write(a.create_output_stream(), s);
         }
 
         /// <summary>

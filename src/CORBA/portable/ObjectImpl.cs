@@ -117,12 +117,12 @@ namespace Dralevik.CORBA.portable
 		/// <returns></returns>
 		public Dralevik.CORBA.Request _request(string operation) 
 		{
-			return _get_delegate().request((Dralevik.CORBA.Object)this, operation);
+			return _get_delegate().request(this, operation);
 		}
 
 		public OutputStream _request(string operation, bool responseExpected) 
 		{
-			return _get_delegate().request((Dralevik.CORBA.Object)this, operation, responseExpected);
+			return _get_delegate().request(this, operation, responseExpected);
 		}
 
 		public InputStream _invoke(OutputStream output) 
