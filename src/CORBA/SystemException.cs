@@ -10,12 +10,12 @@ namespace Dralevik.CORBA
 		
 		public SystemException():base()
 		{
-			this.minor = (uint)0;
+			this.minor = 0;
 			this.completed = CompletionStatus.COMPLETED_MAYBE;
 		}
 		public  SystemException(string reason) : base(reason)
 		{
-			this.minor = (uint)0;
+			this.minor = 0;
 			this.completed = CompletionStatus.COMPLETED_MAYBE;
 		}
 		public  SystemException(uint minor, CompletionStatus completed)

@@ -4,7 +4,7 @@ using Dralevik.CORBA.portable;
 namespace Dralevik.CORBA {
     public class UNKNOWN : SystemException {
 
-        public UNKNOWN( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public UNKNOWN( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/UNKNOWN:1.0" ;
         }
         public UNKNOWN( string _reason ) : base( _reason )  {
@@ -24,7 +24,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class BAD_PARAM : SystemException {
 
-        public BAD_PARAM( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public BAD_PARAM( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/BAD_PARAM:1.0" ;
         }
         public BAD_PARAM( string _reason ) : base( _reason )  {
@@ -44,7 +44,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class NO_MEMORY : SystemException {
 
-        public NO_MEMORY( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public NO_MEMORY( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/NO_MEMORY:1.0" ;
         }
         public NO_MEMORY( string _reason ) : base( _reason )  {
@@ -64,7 +64,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class IMP_LIMIT : SystemException {
 
-        public IMP_LIMIT( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public IMP_LIMIT( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/IMP_LIMIT:1.0" ;
         }
         public IMP_LIMIT( string _reason ) : base( _reason )  {
@@ -84,7 +84,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class COMM_FAILURE : SystemException {
 
-        public COMM_FAILURE( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public COMM_FAILURE( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/COMM_FAILURE:1.0" ;
         }
         public COMM_FAILURE( string _reason ) : base( _reason )  {
@@ -104,7 +104,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class INV_OBJREF : SystemException {
 
-        public INV_OBJREF( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public INV_OBJREF( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/INV_OBJREF:1.0" ;
         }
         public INV_OBJREF( string _reason ) : base( _reason )  {
@@ -124,7 +124,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class NO_PERMISSION : SystemException {
 
-        public NO_PERMISSION( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public NO_PERMISSION( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/NO_PERMISSION:1.0" ;
         }
         public NO_PERMISSION( string _reason ) : base( _reason )  {
@@ -144,7 +144,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class INTERNAL : SystemException {
 
-        public INTERNAL( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public INTERNAL( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/INTERNAL:1.0" ;
         }
         public INTERNAL( string _reason ) : base( _reason )  {
@@ -164,7 +164,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class MARSHAL : SystemException {
 
-        public MARSHAL( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public MARSHAL( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/MARSHAL:1.0" ;
         }
         public MARSHAL( string _reason ) : base( _reason )  {
@@ -184,7 +184,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class INITIALIZE : SystemException {
 
-        public INITIALIZE( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public INITIALIZE( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/INITIALIZE:1.0" ;
         }
         public INITIALIZE( string _reason ) : base( _reason )  {
@@ -204,7 +204,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class NO_IMPLEMENT : SystemException {
 
-        public NO_IMPLEMENT( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public NO_IMPLEMENT( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/NO_IMPLEMENT:1.0" ;
         }
         public NO_IMPLEMENT( string _reason ) : base( _reason )  {
@@ -224,7 +224,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class BAD_TYPECODE : SystemException {
 
-        public BAD_TYPECODE( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public BAD_TYPECODE( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/BAD_TYPECODE:1.0" ;
         }
         public BAD_TYPECODE( string _reason ) : base( _reason )  {
@@ -244,7 +244,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class BAD_OPERATION : SystemException {
 
-        public BAD_OPERATION( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public BAD_OPERATION( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/BAD_OPERATION:1.0" ;
         }
         public BAD_OPERATION( string _reason ) : base( _reason )  {
@@ -264,7 +264,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class NO_RESOURCES : SystemException {
 
-        public NO_RESOURCES( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public NO_RESOURCES( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/NO_RESOURCES:1.0" ;
         }
         public NO_RESOURCES( string _reason ) : base( _reason )  {
@@ -284,7 +284,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class NO_RESPONSE : SystemException {
 
-        public NO_RESPONSE( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public NO_RESPONSE( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/NO_RESPONSE:1.0" ;
         }
         public NO_RESPONSE( string _reason ) : base( _reason )  {
@@ -304,7 +304,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class PERSIST_STORE : SystemException {
 
-        public PERSIST_STORE( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public PERSIST_STORE( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/PERSIST_STORE:1.0" ;
         }
         public PERSIST_STORE( string _reason ) : base( _reason )  {
@@ -324,7 +324,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class BAD_INV_ORDER : SystemException {
 
-        public BAD_INV_ORDER( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public BAD_INV_ORDER( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/BAD_INV_ORDER:1.0" ;
         }
         public BAD_INV_ORDER( string _reason ) : base( _reason )  {
@@ -344,7 +344,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class TRANSIENT : SystemException {
 
-        public TRANSIENT( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public TRANSIENT( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/TRANSIENT:1.0" ;
         }
         public TRANSIENT( string _reason ) : base( _reason )  {
@@ -364,7 +364,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class FREE_MEM : SystemException {
 
-        public FREE_MEM( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public FREE_MEM( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/FREE_MEM:1.0" ;
         }
         public FREE_MEM( string _reason ) : base( _reason )  {
@@ -384,7 +384,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class INV_IDENT : SystemException {
 
-        public INV_IDENT( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public INV_IDENT( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/INV_IDENT:1.0" ;
         }
         public INV_IDENT( string _reason ) : base( _reason )  {
@@ -404,7 +404,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class INV_FLAG : SystemException {
 
-        public INV_FLAG( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public INV_FLAG( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/INV_FLAG:1.0" ;
         }
         public INV_FLAG( string _reason ) : base( _reason )  {
@@ -424,7 +424,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class INTF_REPOS : SystemException {
 
-        public INTF_REPOS( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public INTF_REPOS( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/INTF_REPOS:1.0" ;
         }
         public INTF_REPOS( string _reason ) : base( _reason )  {
@@ -444,7 +444,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class BAD_CONTEXT : SystemException {
 
-        public BAD_CONTEXT( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public BAD_CONTEXT( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/BAD_CONTEXT:1.0" ;
         }
         public BAD_CONTEXT( string _reason ) : base( _reason )  {
@@ -464,7 +464,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class OBJ_ADAPTER : SystemException {
 
-        public OBJ_ADAPTER( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public OBJ_ADAPTER( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/OBJ_ADAPTER:1.0" ;
         }
         public OBJ_ADAPTER( string _reason ) : base( _reason )  {
@@ -484,7 +484,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class DATA_CONVERSION : SystemException {
 
-        public DATA_CONVERSION( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public DATA_CONVERSION( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/DATA_CONVERSION:1.0" ;
         }
         public DATA_CONVERSION( string _reason ) : base( _reason )  {
@@ -504,7 +504,7 @@ namespace Dralevik.CORBA {
 namespace Dralevik.CORBA {
     public class OBJECT_NOT_EXIST : SystemException {
 
-        public OBJECT_NOT_EXIST( ) : base( null, (uint)0, CompletionStatus.COMPLETED_MAYBE )  {
+        public OBJECT_NOT_EXIST( ) : base( null, 0, CompletionStatus.COMPLETED_MAYBE )  {
             strID  =  "IDL:omg.org/CORBA/OBJECT_NOT_EXIST:1.0" ;
         }
         public OBJECT_NOT_EXIST( string _reason ) : base( _reason )  {
