@@ -23,8 +23,7 @@ namespace Dralevik.CORBA
 		}
 		public static BAD_OPERATION extract(Any a)
 		{
-			BAD_OPERATION val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, BAD_OPERATION s)
 		{

@@ -23,8 +23,7 @@ namespace Dralevik.CORBA
 		}
 		public static COMM_FAILURE extract(Any a)
 		{
-			COMM_FAILURE val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, COMM_FAILURE s)
 		{

@@ -26,8 +26,7 @@ namespace Dralevik.CORBA
 		}
 		public static CompletionStatus extract(Any a)
 		{
-			CompletionStatus val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, CompletionStatus s)
 		{

@@ -23,8 +23,7 @@ namespace Dralevik.CORBA
 		}
 		public static IMP_LIMIT extract(Any a)
 		{
-			IMP_LIMIT val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, IMP_LIMIT s)
 		{

@@ -23,8 +23,7 @@ namespace Dralevik.CORBA
 		}
 		public static INITIALIZE extract(Any a)
 		{
-			INITIALIZE val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, INITIALIZE s)
 		{

@@ -23,8 +23,7 @@ namespace Dralevik.CORBA
 		}
 		public static NO_PERMISSION extract(Any a)
 		{
-			NO_PERMISSION val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, NO_PERMISSION s)
 		{

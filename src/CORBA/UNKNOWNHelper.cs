@@ -23,8 +23,7 @@ namespace Dralevik.CORBA
 		}
 		public static UNKNOWN extract(Any a)
 		{
-			UNKNOWN val = read(a.create_input_stream());
-			return val;
+			return read(a.create_input_stream());
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, UNKNOWN s)
 		{
