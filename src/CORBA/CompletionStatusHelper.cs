@@ -34,8 +34,7 @@ namespace Dralevik.CORBA
 		}
 		public static CompletionStatus read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			CompletionStatus s = (CompletionStatus)inpStream.read_long();
-			return s;
+			return (CompletionStatus)inpStream.read_long();
 		}
 	}
 } // namespace Dralevik.CORBA

@@ -44,9 +44,7 @@ namespace Dralevik.CORBA
 		}
 		public static string read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			string s;
-			s = inpStream.read_string();
-			return s;
+			return inpStream.read_string();
 		}
 	}
 }

@@ -44,8 +44,7 @@ namespace Dralevik.CORBA
 
 		public static short read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			var result = inpStream.read_short();
-			return result;
+			return inpStream.read_short();
 		}
 	}
 }

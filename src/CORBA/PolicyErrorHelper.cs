@@ -43,12 +43,11 @@ namespace Dralevik.CORBA
 		}
 		public static PolicyError read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			var discard = inpStream.read_string();
-			var result = new PolicyError
+			inpStream.read_string();
+			return new PolicyError
 			                   {
 				                   reason = PolicyErrorCodeHelper.read(inpStream)
 				                   								};
-			return result;
 		}
 	}
 }

@@ -44,8 +44,7 @@ namespace Dralevik.CORBA
 		
 		public static uint read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			uint result = inpStream.read_ulong();
-			return result;
+			return inpStream.read_ulong();
 		}
 	}
 }

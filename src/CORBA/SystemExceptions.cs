@@ -662,9 +662,7 @@ namespace Dralevik.CORBA {
         }
 
         public object read_value(InputStream inpStream) {
-            string s;
-            s= inpStream.read_string();
-            return s;
+            return inpStream.read_string();
         }
 
         public string get_id() {
@@ -731,9 +729,7 @@ namespace Dralevik.CORBA {
         }
 
         public object read_value(InputStream inpStream) {
-            string s;
-            s= inpStream.read_wstring();
-            return s;
+            return inpStream.read_wstring();
         }
 
         public string get_id() {
@@ -838,9 +834,7 @@ namespace Dralevik.Security {
             outpStream.write_string(s);
         }
         public static string read(Dralevik.CORBA.portable.InputStream inpStream) {
-            string s;
-            s= inpStream.read_string();
-            return s;
+            return inpStream.read_string();
         }
     }
 
@@ -957,9 +951,7 @@ namespace Dralevik.Security {
             outpStream.write_ushort(s);
         }
         public static ushort read(Dralevik.CORBA.portable.InputStream inpStream) {
-            ushort s;
-            s= inpStream.read_ushort();
-            return s;
+            return inpStream.read_ushort();
         }
     }
 

@@ -39,9 +39,7 @@ namespace Dralevik.CORBA
 		}
 		public static TCKind read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			TCKind s;
-			s = (TCKind)inpStream.read_long();
-			return s;
+			return (TCKind)inpStream.read_long();
 		}
 	}
 }

@@ -36,8 +36,7 @@ namespace Dralevik.CORBA {
     }
     
     public static short read(Dralevik.CORBA.portable.InputStream inpStream) {
-      short value = inpStream.read_short();
-      return value;
+      return inpStream.read_short();
     }
   }
 }

@@ -36,8 +36,7 @@ namespace Dralevik.CORBA {
     }
     
     public static string read(Dralevik.CORBA.portable.InputStream inpStream) {
-      string value = inpStream.read_string();
-      return value;
+      return inpStream.read_string();
     }
   }
 }

@@ -65,8 +65,7 @@ namespace Dralevik.CORBA.TypeCodePackage
         public static BadKind read(Dralevik.CORBA.portable.InputStream inpStream)
         {
             inpStream.read_string();
-            BadKind s = new BadKind();
-            return s;
+            return new BadKind();
         }
     }
 }

@@ -65,8 +65,7 @@ namespace Dralevik.CORBA.TypeCodePackage
         public static Bounds read(Dralevik.CORBA.portable.InputStream inpStream)
         {
             inpStream.read_string();
-            Bounds s = new Bounds();
-            return s;
+            return new Bounds();
         }
     }
 }
