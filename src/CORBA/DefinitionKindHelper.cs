@@ -17,8 +17,7 @@ namespace Dralevik.CORBA {
     }
     
     public static TypeCode create_type() {
-      TypeCode _tmp = _ORB.ORB().create_enum_tc(id(), "DefinitionKind",  new String [] {"dk_none", "dk_all", "dk_Attribute", "dk_Constant", "dk_Exception", "dk_Interface", "dk_Module", "dk_Operation", "dk_Typedef", "dk_Alias", "dk_Struct", "dk_Union", "dk_Enum", "dk_Primitive", "dk_String", "dk_Sequence", "dk_Array", "dk_Repository", "dk_Wstring", "dk_Fixed", "dk_Value", "dk_ValueBox", "dk_ValueMember", "dk_Native", "dk_AbstractInterface", "dk_LocalInterface"});
-      return _tmp;
+      return _ORB.ORB().create_enum_tc(id(), "DefinitionKind",  new String [] {"dk_none", "dk_all", "dk_Attribute", "dk_Constant", "dk_Exception", "dk_Interface", "dk_Module", "dk_Operation", "dk_Typedef", "dk_Alias", "dk_Struct", "dk_Union", "dk_Enum", "dk_Primitive", "dk_String", "dk_Sequence", "dk_Array", "dk_Repository", "dk_Wstring", "dk_Fixed", "dk_Value", "dk_ValueBox", "dk_ValueMember", "dk_Native", "dk_AbstractInterface", "dk_LocalInterface"});
     }
     
     public static void insert(Dralevik.CORBA.Any a, DefinitionKind s) {

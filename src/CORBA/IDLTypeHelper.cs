@@ -23,9 +23,7 @@ namespace Dralevik.CORBA
 
 		public static TypeCode create_type()
 		{
-			TypeCode _result;
-			_result = _ORB.ORB().create_interface_tc(id(),"IDLType");
-			return _result;
+			return _ORB.ORB().create_interface_tc(id(),"IDLType");
 		}
 
 		public static void  insert(Any a, IDLType s)

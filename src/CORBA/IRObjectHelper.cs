@@ -17,8 +17,7 @@ namespace Dralevik.CORBA {
     }
     
     public static TypeCode create_type() {
-      TypeCode _tmp = _ORB.ORB().create_interface_tc(id() , "IRObject");
-      return _tmp;
+      return _ORB.ORB().create_interface_tc(id() , "IRObject");
     }
     
     public static void insert(Dralevik.CORBA.Any a ,IRObject s) {

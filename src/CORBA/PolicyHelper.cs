@@ -23,11 +23,8 @@ namespace Dralevik.CORBA
 		
 		public static TypeCode create_type()
 		{
-			TypeCode _result;
-
 			//  ObjectDef - interface
-			_result = _ORB.ORB().create_interface_tc(id(), "Policy");
-			return _result;
+			return _ORB.ORB().create_interface_tc(id(), "Policy");
 		}
 		
 		public static void insert(Any a, Policy s)

@@ -20,9 +20,7 @@ namespace Dralevik.CORBA
 		}
 		public static TypeCode create_type()
 		{
-			TypeCode type;
-			type = _ORB.ORB().create_interface_tc(id(), "TypeCode");
-			return type;
+			return _ORB.ORB().create_interface_tc(id(), "TypeCode");
 		}
 		public static void insert(Any a, TypeCode s)
 		{
