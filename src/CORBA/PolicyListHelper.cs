@@ -59,19 +59,16 @@ namespace Dralevik.CORBA
 
 		public static Policy[] read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			Policy[] result = null;
-			var __len0 = 0;
-			__len0 = inpStream.read_long();
+			var __len0 = inpStream.read_long();
 			if (__len0 < 0)
 			{
 				throw new MARSHAL("Invalid sequence length");
 			}
 			var items = new List<Policy>();
 
-			for (var o2 = 0; o2 < __len0; ++o2)
+			for (var i = 0; i < __len0; ++i)
 				items.Add(PolicyHelper.read(inpStream));
-			result = items.ToArray();
-			return result;
+			return items.ToArray();
 		}
 	}
 }

@@ -58,19 +58,16 @@ namespace Dralevik.CORBA
 
 		public static byte[] read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			byte[] result = null;
-			int _len0 = 0;
-			_len0 = inpStream.read_long();
+			int _len0 = inpStream.read_long();
 			if (_len0 < 0)
 			{
 				throw new MARSHAL("Invalid sequence length");
 			}
 			List<byte> _items = new List<byte>();
 			
-			for (int _o1 = 0; _o1 < _len0; ++_o1)
+			for (int __index = 0; __index < _len0; ++__index)
 				_items.Add(inpStream.read_octet());
-			result = _items.ToArray();
-			return result;
+			return _items.ToArray();
 		}
 	}
 }

@@ -890,10 +890,7 @@ namespace Dralevik.Security {
             }
         }
         public static byte[] read(Dralevik.CORBA.portable.InputStream inpStream) {
-            byte[] s = null;
-            int _len0 = 0;
-
-            _len0 = inpStream.read_long();
+            int _len0 = inpStream.read_long();
             if (_len0 < 0) {
                 throw new Dralevik.CORBA.MARSHAL();
             }
@@ -901,9 +898,7 @@ namespace Dralevik.Security {
             for ( int i = 0; i < _len0; i++ ) {
                 _buf.Add(inpStream.read_octet());
             }
-            s = _buf.ToArray();
-
-            return s;
+            return _buf.ToArray();
         }
     }
 
