@@ -43,9 +43,9 @@ namespace Dralevik.CORBA {
       } else if (obj is Dralevik.CORBA.IRObject) {
         return (Dralevik.CORBA.IRObject) obj;
       } else if (obj._is_a(id())) {
-        _IRObjectStub impl = new _IRObjectStub();
-        impl._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
-        return impl;
+        _IRObjectStub stub = new _IRObjectStub();
+        stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+        return stub;
       } else {
         throw new Dralevik.CORBA.BAD_PARAM("Narrow failed");
       }
