@@ -71,10 +71,10 @@ public abstract class _ORB
 		NamingContextExt nc = ORBExt.getEmbeddedNameService(a_oORB);
 		if (nc == null)
 			throw new BAD_OPERATION("No embedded name service available.");
-		NameComponent[] nreqName = new NameComponent[1];
-		nreqName[0].id = a_strName;
-		nreqName[0].kind = "";
-		nc.rebind(nreqName, a_oObj);
+		NameComponent[] oName = new NameComponent[1];
+		oName[0].id = a_strName;
+		oName[0].kind = "";
+		nc.rebind(oName, a_oObj);
 
 	}
 
