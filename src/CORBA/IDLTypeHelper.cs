@@ -1,5 +1,4 @@
 using System;
-using _ORB = Dralevik.CORBA.ORB;
 namespace Dralevik.CORBA
 {
 
@@ -24,9 +23,7 @@ namespace Dralevik.CORBA
 
 		public static TypeCode create_type()
 		{
-			TypeCode _result;
-			_result = _ORB.ORB().create_interface_tc(id(),"IDLType");
-			return _result;
+			return _ORB.ORB().create_interface_tc(id(),"IDLType");
 		}
 
 		public static void  insert(Any a, IDLType s)
@@ -42,7 +39,7 @@ namespace Dralevik.CORBA
 
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, IDLType s)
 		{
-			outpStream.write_Object((Dralevik.CORBA.Object) s);
+			outpStream.write_Object(s);
 		}
 
 		public static IDLType read(Dralevik.CORBA.portable.InputStream inpStream)
@@ -64,7 +61,7 @@ namespace Dralevik.CORBA
 			if (obj._is_a(id()))
 			{
 				_IDLTypeStub stub = new _IDLTypeStub();
-				((Dralevik.CORBA.portable.ObjectImpl)stub)._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+				stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
 				return stub;
 			}
 			

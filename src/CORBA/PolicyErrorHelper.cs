@@ -1,5 +1,3 @@
-using _ORB = Dralevik.CORBA.ORB;
-
 namespace Dralevik.CORBA
 {
 	public partial class PolicyErrorHelper
@@ -45,12 +43,11 @@ namespace Dralevik.CORBA
 		}
 		public static PolicyError read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			var discard = inpStream.read_string();
-			var result = new PolicyError
+			inpStream.read_string();
+			return new PolicyError
 			                   {
 				                   reason = PolicyErrorCodeHelper.read(inpStream)
 				                   								};
-			return result;
 		}
 	}
 }

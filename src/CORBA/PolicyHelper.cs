@@ -1,7 +1,5 @@
 using Dralevik.CORBA.portable;
 
-using _ORB = Dralevik.CORBA.ORB;
-
 namespace Dralevik.CORBA
 {
 	public class PolicyHelper
@@ -25,11 +23,8 @@ namespace Dralevik.CORBA
 		
 		public static TypeCode create_type()
 		{
-			TypeCode _result;
-
 			//  ObjectDef - interface
-			_result = _ORB.ORB().create_interface_tc(id(), "Policy");
-			return _result;
+			return _ORB.ORB().create_interface_tc(id(), "Policy");
 		}
 		
 		public static void insert(Any a, Policy s)
@@ -45,7 +40,7 @@ namespace Dralevik.CORBA
 		
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, Policy s)
 		{
-			outpStream.write_Object((Dralevik.CORBA.Object) s);
+			outpStream.write_Object(s);
 		}
 		
 		public static Policy read(Dralevik.CORBA.portable.InputStream inpStream)
@@ -67,7 +62,7 @@ namespace Dralevik.CORBA
 			if (obj._is_a(id()))
 			{
 				_PolicyStub stub = new _PolicyStub();
-				((Dralevik.CORBA.portable.ObjectImpl)stub)._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
+				stub._set_delegate(((Dralevik.CORBA.portable.ObjectImpl) obj)._get_delegate());
 				return stub;
 			}
 			

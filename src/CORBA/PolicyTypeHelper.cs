@@ -1,5 +1,3 @@
-using _ORB = Dralevik.CORBA.ORB;
-
 namespace Dralevik.CORBA
 {
 	public class PolicyTypeHelper
@@ -46,8 +44,7 @@ namespace Dralevik.CORBA
 		
 		public static uint read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
-			uint result = inpStream.read_ulong();
-			return result;
+			return inpStream.read_ulong();
 		}
 	}
 }

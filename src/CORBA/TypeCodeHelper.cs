@@ -20,9 +20,7 @@ namespace Dralevik.CORBA
 		}
 		public static TypeCode create_type()
 		{
-			TypeCode type;
-			type = _ORB.ORB().create_interface_tc(id(), "TypeCode");
-			return type;
+			return _ORB.ORB().create_interface_tc(id(), "TypeCode");
 		}
 		public static void insert(Any a, TypeCode s)
 		{
@@ -35,7 +33,7 @@ namespace Dralevik.CORBA
 		}
 		public static void write(Dralevik.CORBA.portable.OutputStream outpStream, TypeCode s)
 		{
-			outpStream.write_Object((Dralevik.CORBA.Object)s);
+			outpStream.write_Object(s);
 		}
 		public static TypeCode read(Dralevik.CORBA.portable.InputStream inpStream)
 		{
