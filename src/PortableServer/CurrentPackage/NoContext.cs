@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.CurrentPackage
 		{
 		}
 
-		public NoContext(string p0)
+		public NoContext(string _reason)
 		{
 		}
 	}

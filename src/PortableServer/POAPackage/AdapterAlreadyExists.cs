@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public AdapterAlreadyExists(string p0)
+		public AdapterAlreadyExists(string _reason)
 		{
 		}
 	}

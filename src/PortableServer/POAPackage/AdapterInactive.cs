@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public AdapterInactive(string p0) : base(p0)
+		public AdapterInactive(string _reason) : base(_reason)
 		{
 		}
 	}

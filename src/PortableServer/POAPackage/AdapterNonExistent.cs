@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public AdapterNonExistent(string p0)
+		public AdapterNonExistent(string _reason)
 		{
 		}
 	}

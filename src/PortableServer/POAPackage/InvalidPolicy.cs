@@ -8,14 +8,14 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public InvalidPolicy(string p0, short p1) : base(p0)
+		public InvalidPolicy(string _reason, short index) : base(_reason)
 		{
-			index = p1;
+			this.index = index;
 		}
 
-		public InvalidPolicy(short p0)
+		public InvalidPolicy(short index)
 		{
-			index = p0;
+			this.index = index;
 		}
 	}
 }

@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public NoServant(string p0)
+		public NoServant(string _reason)
 		{
 		}
 	}

@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public ObjectAlreadyActive(string p0) : base(p0)
+		public ObjectAlreadyActive(string _reason) : base(_reason)
 		{
 		}
 	}

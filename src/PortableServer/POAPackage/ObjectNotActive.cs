@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public ObjectNotActive(string p0)
+		public ObjectNotActive(string _reason)
 		{
 		}
 	}

@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public ServantAlreadyActive(string p0)
+		public ServantAlreadyActive(string _reason)
 		{
 		}
 	}

@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public ServantNotActive(string p0)
+		public ServantNotActive(string _reason)
 		{
 		}
 	}

@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public WrongAdapter(string p0)
+		public WrongAdapter(string _reason)
 		{
 		}
 	}

@@ -6,7 +6,7 @@ namespace Dralevik.PortableServer.POAPackage
 		{
 		}
 
-		public WrongPolicy(string p0)
+		public WrongPolicy(string _reason)
 		{
 		}
 	}
