@@ -10,7 +10,7 @@ using System;
         /// CORBA object implements.  This is called by the POA 
         /// to determine the ids over which this object can be activated.
         /// </summary>
-        public abstract string[] _all_interfaces(POA p0,byte[] p1);
+        public abstract string[] _all_interfaces(POA a_oPoa,byte[] a_oId);
 
         /// <summary> Obtain a reference to this CORBA object.
         /// </summary>
