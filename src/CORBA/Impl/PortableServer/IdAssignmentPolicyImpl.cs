@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 19;
+				return ID_ASSIGNMENT_POLICY_ID.value;
 			}
 		}
 

@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 18;
+				return ID_UNIQUENESS_POLICY_ID.value;
 			}
 		}
 

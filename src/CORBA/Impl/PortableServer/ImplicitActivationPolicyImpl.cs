@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 20;
+				return IMPLICIT_ACTIVATION_POLICY_ID.value;
 			}
 		}
 

@@ -67,7 +67,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 17;
+				return LIFESPAN_POLICY_ID.value;
 			}
 		}
 

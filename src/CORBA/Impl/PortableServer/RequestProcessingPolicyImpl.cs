@@ -69,7 +69,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 22;
+				return REQUEST_PROCESSING_POLICY_ID.value;
 			}
 		}
 

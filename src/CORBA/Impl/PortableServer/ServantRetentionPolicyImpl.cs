@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 21;
+				return SERVANT_RETENTION_POLICY_ID.value;
 			}
 		}
 

@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 16;
+				return THREAD_POLICY_ID.value;
 			}
 		}
 
