@@ -27,7 +27,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 	    {
 			if (_value != IdAssignmentPolicyValue.USER_ID &&
 				_value != IdAssignmentPolicyValue.SYSTEM_ID ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			this.m_oValue = _value;
 	    }
 

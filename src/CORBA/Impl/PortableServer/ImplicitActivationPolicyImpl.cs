@@ -27,7 +27,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 	    {
 			if ( _value != ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION &&
 				_value != ImplicitActivationPolicyValue.NO_IMPLICIT_ACTIVATION ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			this.m_oValue = _value;
 	    }
 

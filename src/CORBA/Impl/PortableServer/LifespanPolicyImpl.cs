@@ -26,7 +26,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		public LifespanPolicyImpl(LifespanPolicyValue _value)
 	    {
 			if (_value != LifespanPolicyValue.TRANSIENT && _value != LifespanPolicyValue.PERSISTENT ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			this.m_oValue = _value; 
 	    }
 

@@ -28,7 +28,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 			if ( _value != RequestProcessingPolicyValue.USE_ACTIVE_OBJECT_MAP_ONLY &&
 				_value != RequestProcessingPolicyValue.USE_SERVANT_MANAGER &&
 				_value != RequestProcessingPolicyValue.USE_DEFAULT_SERVANT ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			m_oValue = _value;
 	    }
 

@@ -27,7 +27,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 	    {
 			if ( _value != ServantRetentionPolicyValue.RETAIN &&
 				_value != ServantRetentionPolicyValue.NON_RETAIN ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			this.m_oValue = _value;
 	    }
 

@@ -26,7 +26,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		public ThreadPolicyImpl(ThreadPolicyValue _value) 
 		{
 			if (_value != ThreadPolicyValue.ORB_CTRL_MODEL &&  _value != ThreadPolicyValue.SINGLE_THREAD_MODEL ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			this.m_oValue = _value;
 		    
 	    }
