@@ -86,7 +86,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		/** retrieve the policy value as a string used for debugging only */
 	    public string valueToString() 
 		{
-			return m_oValue.ToString(); ;
+			return m_oValue.ToString();
 		}
 
 		#endregion
