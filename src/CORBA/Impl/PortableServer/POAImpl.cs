@@ -166,11 +166,11 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             if (m_oPoaMap.hasChildAdapter(a_strAdapterName)) {
                 throw new Dralevik.PortableServer.POAPackage.AdapterAlreadyExists();
             }
-            POAImpl a_Req = new POAImpl(m_oOrb, a_strAdapterName,
+            POAImpl oChildPOA = new POAImpl(m_oOrb, a_strAdapterName,
                  this, a_oPOAMng, a_oPolicies);
             /// Add the new poa to the map with child poas.
-            m_oPoaMap.add(a_Req);
-            return ((Dralevik.PortableServer.POA)a_Req);
+            m_oPoaMap.add(oChildPOA);
+            return oChildPOA;
         } // Fin create_POA.
 
         /// <summary>
@@ -188,8 +188,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             }
             /// Check if the POA exist.
             if (m_oPoaMap.hasChildAdapter(_adapter_name)) {
-                return ((Dralevik.PortableServer.POA)
-                    m_oPoaMap.getAdapter(_adapter_name));
+                return m_oPoaMap.getAdapter(_adapter_name);
             } else {
                 throw new Dralevik.PortableServer.POAPackage.AdapterNonExistent();
             }
@@ -267,7 +266,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 if (m_poaManager == null) {
                     throw new OBJECT_NOT_EXIST();
                 }
-                return (POAManager)m_poaManager;
+                return m_poaManager;
             }
         }
 
