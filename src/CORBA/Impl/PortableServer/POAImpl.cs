@@ -550,12 +550,12 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 Dralevik.PortableServer.ServantRetentionPolicyValue.RETAIN)) &&
                 checkPolicy(create_id_uniqueness_policy(
                 Dralevik.PortableServer.IdUniquenessPolicyValue.UNIQUE_ID))) {
-                byte [] dhim_key = m_oActiveObjMap.getKey(servant);
-                if (dhim_key == null) {
+                byte [] key = m_oActiveObjMap.getKey(servant);
+                if (key == null) {
                     throw new
                         Dralevik.PortableServer.POAPackage.ServantNotActive();
                 }
-                return extractObjIdFromObjKey(dhim_key);
+                return extractObjIdFromObjKey(key);
             }
 
             if (checkPolicy(create_servant_retention_policy(
