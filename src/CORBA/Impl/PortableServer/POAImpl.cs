@@ -108,8 +108,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             m_oActiveObjMap    = new ActiveObjMap();
             m_oPoaMap          = new PoaMap();
 
-            setPOAManger(a_oPOAManager, a_oPOAParent);
-            setPolicys(a_oPolicies);
+            setPOAManager(a_oPOAManager, a_oPOAParent);
+            setPolicies(a_oPolicies);
             checkPolicyCombination(a_oPolicies);
             writeNewPOADbg();
 
@@ -990,12 +990,12 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 new InvokeContextImpl(m_oOrb, this, oServant, oid));
         } // fin startInvokeUserFkt.
 
-        private void EndInvokeUserFkt(
+        private void endInvokeUserFkt(
             ServerRequestImpl a_SrvReq,
             Dralevik.PortableServer.Servant oServant) {
             m_oOrb.getPOACurrent()._EndInvocation();
             m_oOrb.Debug.WriteLine(5, "_EndInvocation ok");
-        } // fin EndInvokeUserFkt.
+        } // fin endInvokeUserFkt.
 
         /// <summary>
         /// Invoke User Operation. 
@@ -1022,7 +1022,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 m_oOrb.Debug.WriteLine(5,
                     "Invoke Servant ok");
             } finally {
-                EndInvokeUserFkt(a_SrvReq, serv);
+                endInvokeUserFkt(a_SrvReq, serv);
             }
             return oOut;
         } // fin invokeUserFkt.
@@ -1375,7 +1375,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Set POA manger.
         /// </summary>
-        private void setPOAManger(Dralevik.PortableServer.POAManager a_oPOAManager,
+        private void setPOAManager(Dralevik.PortableServer.POAManager a_oPOAManager,
             POAImpl a_oPOAParent) {
             /// Create new PoaManger for Rootpoa.
             if (a_oPOAManager == null && a_oPOAParent == null) {
@@ -1389,7 +1389,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 m_poaManager = (POAManagerImpl)a_oPOAManager;
             }
 
-        } // fin setPOAManger.
+        } // fin setPOAManager.
 
         /// <summary>
         /// Write dbg info for new POA.
@@ -1415,7 +1415,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Set POA Policies.
         /// </summary>
-        private void setPolicys(Policy [] a_oPolicies) {
+        private void setPolicies(Policy [] a_oPolicies) {
             if (a_oPolicies == null || a_oPolicies.Length == 0) {
                 m_oPolicies = getDefPolicies();
             } else {
@@ -1423,7 +1423,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             }
             /// Add missing policies.
             addMissingPolicies();
-        } // fin setPolicys.
+        } // fin setPolicies.
 
         /// <summary>
         /// Default policies for a POA.
