@@ -47,7 +47,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// True if the POA has destroyed.
         /// </summary>
-        private bool m_oDestroyed = false;
+        private bool m_bDestroyed = false;
         /// <summary>
         /// Array with the active policies for the POA.
         /// </summary>
@@ -87,7 +87,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Synchronize object for POA access.
         /// </summary>
-        private bool m_oThreadAccess = true;
+        private bool m_bThreadAccess = true;
         /// <summary>
         /// Constructor.
         /// </summary>
@@ -160,7 +160,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             String a_strAdapterName,
             Dralevik.PortableServer.POAManager a_oPOAMng,
             Policy [] a_oPolicies) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             if (m_oPoaMap.hasChildAdapter(a_strAdapterName)) {
@@ -201,7 +201,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_wait_for_completion"></param>
         public void destroy(bool _etherealize_objects, bool _wait_for_completion) {
 
-            m_oDestroyed = true;
+            m_bDestroyed = true;
 
             POAImpl oChildPOA = null;
             IDictionaryEnumerator enmPoa = m_oPoaMap.Enumerator;
@@ -227,7 +227,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public String the_name {
             get	{
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_strPOAName;
@@ -239,7 +239,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public POA the_parent {
             get	{
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_oParentPOA;
@@ -251,7 +251,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public POA [] the_children {
             get	{
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_oPoaMap.toArray();
@@ -569,7 +569,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                     Dralevik.PortableServer.IdUniquenessPolicyValue.
                     MULTIPLE_ID)))
                 {
-                    if (m_oDestroyed) {
+                    if (m_bDestroyed) {
                         throw new OBJECT_NOT_EXIST("The POA has destroyed");
                     }
 
@@ -1231,8 +1231,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         private bool enterPOA() {
             bool bRet = false;
             lock(this) {
-                if (m_oThreadAccess == true) {
-                    m_oThreadAccess = false;
+                if (m_bThreadAccess == true) {
+                    m_bThreadAccess = false;
                     bRet = true;
                 }
             }
@@ -1244,8 +1244,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         private void exitPOA() {
             lock (this) {
-                if (m_oThreadAccess == false)	{
-                    m_oThreadAccess = true;
+                if (m_bThreadAccess == false)	{
+                    m_bThreadAccess = true;
                 }
             }
             /// Requests that waited for this one.
@@ -1591,7 +1591,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public String FullName {
             get  {
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_strFullName;
@@ -1607,7 +1607,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns> Interface PortableServer.ThreadPolicy.</returns>
         public Dralevik.PortableServer.ThreadPolicy create_thread_policy(Dralevik.PortableServer.ThreadPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new ThreadPolicyImpl(_value);
@@ -1619,7 +1619,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Interface Dralevik.PortableServer.LifespanPolicy".</returns>
         public Dralevik.PortableServer.LifespanPolicy create_lifespan_policy(Dralevik.PortableServer.LifespanPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new LifespanPolicyImpl(_value);
@@ -1632,7 +1632,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <returns>"Dralevik.PortableServer.IdUniquenessPolicy".</returns>
         public Dralevik.PortableServer.IdUniquenessPolicy create_id_uniqueness_policy(Dralevik.PortableServer.IdUniquenessPolicyValue _value) {
 
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new IdUniquenessPolicyImpl(_value);
@@ -1644,7 +1644,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Dralevik.PortableServer.IdAssignmentPolicy".</returns>
         public Dralevik.PortableServer.IdAssignmentPolicy create_id_assignment_policy(Dralevik.PortableServer.IdAssignmentPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new IdAssignmentPolicyImpl(_value);
@@ -1656,7 +1656,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Dralevik.PortableServer.ImplicitActivationPolicy".</returns>
         public Dralevik.PortableServer.ImplicitActivationPolicy create_implicit_activation_policy(Dralevik.PortableServer.ImplicitActivationPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new ImplicitActivationPolicyImpl(_value);
@@ -1668,7 +1668,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>Dralevik.PortableServer.ServantRetentionPolicy".</returns>
         public Dralevik.PortableServer.ServantRetentionPolicy create_servant_retention_policy(Dralevik.PortableServer.ServantRetentionPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new ServantRetentionPolicyImpl(_value);
@@ -1680,7 +1680,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Dralevik.PortableServer.RequestProcessingPolicy".</returns>
         public Dralevik.PortableServer.RequestProcessingPolicy create_request_processing_policy(Dralevik.PortableServer.RequestProcessingPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new RequestProcessingPolicyImpl(_value);
