@@ -1137,13 +1137,13 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Create an Objektkey.
         /// </summary>
-        /// <param name="a_str"></param>
+        /// <param name="a_strIntf"></param>
         /// <returns></returns>
-        private byte [] createObjKey(String a_str) {
+        private byte [] createObjKey(String a_strIntf) {
             DateTime oTime = DateTime.Now;
 
             string key = ArrayToString(createObjKeyPrefix()) +
-                a_str + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
+                a_strIntf + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
                 oTime.Millisecond;
             int keySize = key.Length;
             byte [] keyBytes = new byte [keySize];
