@@ -68,16 +68,12 @@ namespace Dralevik.CORBA.Impl.PortableServer
 				strKey = strKey + (char) a_arKey[j];	
 			}
 
-			Servant oServant = (Servant) this.m_hstOidSrv[strKey];
-
-			return oServant;
+			return (Servant) this.m_hstOidSrv[strKey];
 		}
 
 		public bool containsServant(Servant a_oServant)
 		{
-			bool bRet = this.m_hstOidSrv.ContainsValue(a_oServant);
-
-			return bRet;
+			return this.m_hstOidSrv.ContainsValue(a_oServant);
 		}
 
 		public bool containsKey(byte[] a_arKey)
@@ -89,8 +85,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 				strKey = strKey + (char) a_arKey[j];	
 			}
 
-			bool bRet =  this.m_hstOidSrv.ContainsKey(strKey);
-			return bRet;
+			return this.m_hstOidSrv.ContainsKey(strKey);
 		}
 
 		public byte[] getKey(Servant a_oServant)
