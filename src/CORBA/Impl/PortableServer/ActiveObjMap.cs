@@ -54,7 +54,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 				IDictionaryEnumerator oEnum = this.m_hstOidSrv.GetEnumerator();
 				while (oEnum.MoveNext())
 				{
-					Console.WriteLine("Key:'{0}'  Servant:'{1}'",oEnum.Key,((Object)oEnum.Value).ToString());
+					Console.WriteLine("Key:'{0}'  Servant:'{1}'",oEnum.Key,oEnum.Value.ToString());
 				}
 			}
 		}
