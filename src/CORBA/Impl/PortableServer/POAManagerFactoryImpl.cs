@@ -60,8 +60,7 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		public Dralevik.PortableServer.POAManager[] list()
 		{
 			var l_oPOAManagers = new Dralevik.PortableServer.POAManager[ m_oHsh.Count ];
-			var l_oVal = m_oHsh.Values;
-			l_oVal.CopyTo( l_oPOAManagers, 0 );
+			m_oHsh.Values.CopyTo( l_oPOAManagers, 0 );
 			return l_oPOAManagers;
 		}
 
