@@ -12,7 +12,7 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		*/
 
 		private ORBImpl m_oOrb;
-		private System.Collections.Hashtable m_oHsh;
+		private System.Collections.Hashtable m_hstManagers;
 
 	
 		/**
@@ -23,7 +23,7 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		public POAManagerFactoryImpl( ORBImpl a_oOrb )
 		{
 			m_oOrb = a_oOrb;
-			m_oHsh = System.Collections.Hashtable.Synchronized( new System.Collections.Hashtable() );
+			m_hstManagers = System.Collections.Hashtable.Synchronized( new System.Collections.Hashtable() );
 		}
 
 	
@@ -39,15 +39,15 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		 */
 		public Dralevik.PortableServer.POAManager create_POAManager( System.String a_strId, Policy[] _policies )
 		{
-			lock ( m_oHsh.SyncRoot )
+			lock ( m_hstManagers.SyncRoot )
 			{
-				if ( m_oHsh.ContainsKey( a_strId ) )
+				if ( m_hstManagers.ContainsKey( a_strId ) )
 				{
 					throw new Dralevik.PortableServer.POAManagerFactoryPackage.ManagerAlreadyExists();
 				}
 
-				m_oHsh.Add( a_strId, new Dralevik.CORBA.Impl.PortableServer.POAManagerImpl( m_oOrb, a_strId ) );
-				return ( Dralevik.PortableServer.POAManager )m_oHsh[ a_strId ];
+				m_hstManagers.Add( a_strId, new Dralevik.CORBA.Impl.PortableServer.POAManagerImpl( m_oOrb, a_strId ) );
+				return ( Dralevik.PortableServer.POAManager )m_hstManagers[ a_strId ];
 			}
 		}
 
@@ -59,8 +59,8 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		 */
 		public Dralevik.PortableServer.POAManager[] list()
 		{
-			var l_oPOAManagers = new Dralevik.PortableServer.POAManager[ m_oHsh.Count ];
-			m_oHsh.Values.CopyTo( l_oPOAManagers, 0 );
+			var l_oPOAManagers = new Dralevik.PortableServer.POAManager[ m_hstManagers.Count ];
+			m_hstManagers.Values.CopyTo( l_oPOAManagers, 0 );
 			return l_oPOAManagers;
 		}
 
@@ -74,9 +74,9 @@ namespace Dralevik.CORBA.Impl.PortableServer{
 		 */
 		public Dralevik.PortableServer.POAManager find( System.String a_strId)
 		{
-			if ( m_oHsh.ContainsKey( a_strId ) )
+			if ( m_hstManagers.ContainsKey( a_strId ) )
 			{
-				return ( Dralevik.PortableServer.POAManager )m_oHsh[ a_strId ];
+				return ( Dralevik.PortableServer.POAManager )m_hstManagers[ a_strId ];
 			}
 
 			return null;
