@@ -874,9 +874,9 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             } catch (ForwardRequest fw) {
                 exitPOA();
                 throw fw;
-            } catch (SystemException sofw) {
+            } catch (SystemException se) {
                 exitPOA();
-                throw sofw;
+                throw se;
             } catch (System.Exception ) {
                 exitPOA();
                 throw;
