@@ -27,7 +27,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 	    {
 			if ( _value != IdUniquenessPolicyValue.UNIQUE_ID &&
 				 _value != IdUniquenessPolicyValue.MULTIPLE_ID )  
-				throw new PolicyError(4); 			
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 			
 			this.m_oValue = _value;
 	    }
 
@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 18;
+				return ID_UNIQUENESS_POLICY_ID.value;
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		/** retrieve the policy value as a string used for debugging only */
 	    public string valueToString() 
 		{
-			return m_oValue.ToString();;
+			return m_oValue.ToString();
 		}
 
 		#endregion

@@ -27,7 +27,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 	    {
 			if ( _value != ImplicitActivationPolicyValue.IMPLICIT_ACTIVATION &&
 				_value != ImplicitActivationPolicyValue.NO_IMPLICIT_ACTIVATION ) 
-				throw new PolicyError(4); 
+				throw new PolicyError(UNSUPPORTED_POLICY_VALUE.value); 
 			this.m_oValue = _value;
 	    }
 
@@ -68,7 +68,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		{
 			get
 			{
-				return 20;
+				return IMPLICIT_ACTIVATION_POLICY_ID.value;
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace Dralevik.CORBA.Impl.PortableServer
 		/** retrieve the policy value as a string used for debugging only */
 	    public string valueToString() 
 		{
-			return m_oValue.ToString(); ;
+			return m_oValue.ToString();
 		}
 
 		#endregion

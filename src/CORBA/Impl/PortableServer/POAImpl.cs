@@ -47,7 +47,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// True if the POA has destroyed.
         /// </summary>
-        private bool m_oDestroyed = false;
+        private bool m_bDestroyed = false;
         /// <summary>
         /// Array with the active policies for the POA.
         /// </summary>
@@ -87,7 +87,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Synchronize object for POA access.
         /// </summary>
-        private bool m_oThreadAccess = true;
+        private bool m_bThreadAccess = true;
         /// <summary>
         /// Constructor.
         /// </summary>
@@ -108,8 +108,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             m_oActiveObjMap    = new ActiveObjMap();
             m_oPoaMap          = new PoaMap();
 
-            setPOAManger(a_oPOAManager, a_oPOAParent);
-            setPolicys(a_oPolicies);
+            setPOAManager(a_oPOAManager, a_oPOAParent);
+            setPolicies(a_oPolicies);
             checkPolicyCombination(a_oPolicies);
             writeNewPOADbg();
 
@@ -160,17 +160,17 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             String a_strAdapterName,
             Dralevik.PortableServer.POAManager a_oPOAMng,
             Policy [] a_oPolicies) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             if (m_oPoaMap.hasChildAdapter(a_strAdapterName)) {
                 throw new Dralevik.PortableServer.POAPackage.AdapterAlreadyExists();
             }
-            POAImpl a_Req = new POAImpl(m_oOrb, a_strAdapterName,
+            POAImpl oChildPOA = new POAImpl(m_oOrb, a_strAdapterName,
                  this, a_oPOAMng, a_oPolicies);
             /// Add the new poa to the map with child poas.
-            m_oPoaMap.add(a_Req);
-            return ((Dralevik.PortableServer.POA)a_Req);
+            m_oPoaMap.add(oChildPOA);
+            return oChildPOA;
         } // Fin create_POA.
 
         /// <summary>
@@ -188,8 +188,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             }
             /// Check if the POA exist.
             if (m_oPoaMap.hasChildAdapter(_adapter_name)) {
-                return ((Dralevik.PortableServer.POA)
-                    m_oPoaMap.getAdapter(_adapter_name));
+                return m_oPoaMap.getAdapter(_adapter_name);
             } else {
                 throw new Dralevik.PortableServer.POAPackage.AdapterNonExistent();
             }
@@ -202,7 +201,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_wait_for_completion"></param>
         public void destroy(bool _etherealize_objects, bool _wait_for_completion) {
 
-            m_oDestroyed = true;
+            m_bDestroyed = true;
 
             POAImpl oChildPOA = null;
             IDictionaryEnumerator enmPoa = m_oPoaMap.Enumerator;
@@ -228,7 +227,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public String the_name {
             get	{
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_strPOAName;
@@ -240,7 +239,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public POA the_parent {
             get	{
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_oParentPOA;
@@ -252,7 +251,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public POA [] the_children {
             get	{
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_oPoaMap.toArray();
@@ -267,7 +266,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 if (m_poaManager == null) {
                     throw new OBJECT_NOT_EXIST();
                 }
-                return (POAManager)m_poaManager;
+                return m_poaManager;
             }
         }
 
@@ -551,12 +550,12 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 Dralevik.PortableServer.ServantRetentionPolicyValue.RETAIN)) &&
                 checkPolicy(create_id_uniqueness_policy(
                 Dralevik.PortableServer.IdUniquenessPolicyValue.UNIQUE_ID))) {
-                byte [] dhim_key = m_oActiveObjMap.getKey(servant);
-                if (dhim_key == null) {
+                byte [] key = m_oActiveObjMap.getKey(servant);
+                if (key == null) {
                     throw new
                         Dralevik.PortableServer.POAPackage.ServantNotActive();
                 }
-                return extractObjIdFromObjKey(dhim_key);
+                return extractObjIdFromObjKey(key);
             }
 
             if (checkPolicy(create_servant_retention_policy(
@@ -570,7 +569,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                     Dralevik.PortableServer.IdUniquenessPolicyValue.
                     MULTIPLE_ID)))
                 {
-                    if (m_oDestroyed) {
+                    if (m_bDestroyed) {
                         throw new OBJECT_NOT_EXIST("The POA has destroyed");
                     }
 
@@ -875,9 +874,9 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             } catch (ForwardRequest fw) {
                 exitPOA();
                 throw fw;
-            } catch (SystemException sofw) {
+            } catch (SystemException se) {
                 exitPOA();
-                throw sofw;
+                throw se;
             } catch (System.Exception ) {
                 exitPOA();
                 throw;
@@ -991,12 +990,12 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 new InvokeContextImpl(m_oOrb, this, oServant, oid));
         } // fin startInvokeUserFkt.
 
-        private void EndInvokeUserFkt(
+        private void endInvokeUserFkt(
             ServerRequestImpl a_SrvReq,
             Dralevik.PortableServer.Servant oServant) {
             m_oOrb.getPOACurrent()._EndInvocation();
             m_oOrb.Debug.WriteLine(5, "_EndInvocation ok");
-        } // fin EndInvokeUserFkt.
+        } // fin endInvokeUserFkt.
 
         /// <summary>
         /// Invoke User Operation. 
@@ -1023,7 +1022,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 m_oOrb.Debug.WriteLine(5,
                     "Invoke Servant ok");
             } finally {
-                EndInvokeUserFkt(a_SrvReq, serv);
+                endInvokeUserFkt(a_SrvReq, serv);
             }
             return oOut;
         } // fin invokeUserFkt.
@@ -1138,13 +1137,13 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Create an Objektkey.
         /// </summary>
-        /// <param name="a_str"></param>
+        /// <param name="a_strIntf"></param>
         /// <returns></returns>
-        private byte [] createObjKey(String a_str) {
+        private byte [] createObjKey(String a_strIntf) {
             DateTime oTime = DateTime.Now;
 
             string key = ArrayToString(createObjKeyPrefix()) +
-                a_str + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
+                a_strIntf + (System.Threading.Interlocked.Increment(ref m_iObjCnt) - 1) + oTime.Month + oTime.Minute +
                 oTime.Millisecond;
             int keySize = key.Length;
             byte [] keyBytes = new byte [keySize];
@@ -1232,8 +1231,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         private bool enterPOA() {
             bool bRet = false;
             lock(this) {
-                if (m_oThreadAccess == true) {
-                    m_oThreadAccess = false;
+                if (m_bThreadAccess == true) {
+                    m_bThreadAccess = false;
                     bRet = true;
                 }
             }
@@ -1245,8 +1244,8 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         private void exitPOA() {
             lock (this) {
-                if (m_oThreadAccess == false)	{
-                    m_oThreadAccess = true;
+                if (m_bThreadAccess == false)	{
+                    m_bThreadAccess = true;
                 }
             }
             /// Requests that waited for this one.
@@ -1376,7 +1375,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Set POA manger.
         /// </summary>
-        private void setPOAManger(Dralevik.PortableServer.POAManager a_oPOAManager,
+        private void setPOAManager(Dralevik.PortableServer.POAManager a_oPOAManager,
             POAImpl a_oPOAParent) {
             /// Create new PoaManger for Rootpoa.
             if (a_oPOAManager == null && a_oPOAParent == null) {
@@ -1390,7 +1389,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
                 m_poaManager = (POAManagerImpl)a_oPOAManager;
             }
 
-        } // fin setPOAManger.
+        } // fin setPOAManager.
 
         /// <summary>
         /// Write dbg info for new POA.
@@ -1416,7 +1415,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <summary>
         /// Set POA Policies.
         /// </summary>
-        private void setPolicys(Policy [] a_oPolicies) {
+        private void setPolicies(Policy [] a_oPolicies) {
             if (a_oPolicies == null || a_oPolicies.Length == 0) {
                 m_oPolicies = getDefPolicies();
             } else {
@@ -1424,7 +1423,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
             }
             /// Add missing policies.
             addMissingPolicies();
-        } // fin setPolicys.
+        } // fin setPolicies.
 
         /// <summary>
         /// Default policies for a POA.
@@ -1592,7 +1591,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// </summary>
         public String FullName {
             get  {
-                if (m_oDestroyed) {
+                if (m_bDestroyed) {
                     throw new OBJECT_NOT_EXIST("The POA has destroyed");
                 }
                 return m_strFullName;
@@ -1608,7 +1607,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns> Interface PortableServer.ThreadPolicy.</returns>
         public Dralevik.PortableServer.ThreadPolicy create_thread_policy(Dralevik.PortableServer.ThreadPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new ThreadPolicyImpl(_value);
@@ -1620,7 +1619,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Interface Dralevik.PortableServer.LifespanPolicy".</returns>
         public Dralevik.PortableServer.LifespanPolicy create_lifespan_policy(Dralevik.PortableServer.LifespanPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new LifespanPolicyImpl(_value);
@@ -1633,7 +1632,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <returns>"Dralevik.PortableServer.IdUniquenessPolicy".</returns>
         public Dralevik.PortableServer.IdUniquenessPolicy create_id_uniqueness_policy(Dralevik.PortableServer.IdUniquenessPolicyValue _value) {
 
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new IdUniquenessPolicyImpl(_value);
@@ -1645,7 +1644,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Dralevik.PortableServer.IdAssignmentPolicy".</returns>
         public Dralevik.PortableServer.IdAssignmentPolicy create_id_assignment_policy(Dralevik.PortableServer.IdAssignmentPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new IdAssignmentPolicyImpl(_value);
@@ -1657,7 +1656,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Dralevik.PortableServer.ImplicitActivationPolicy".</returns>
         public Dralevik.PortableServer.ImplicitActivationPolicy create_implicit_activation_policy(Dralevik.PortableServer.ImplicitActivationPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new ImplicitActivationPolicyImpl(_value);
@@ -1669,7 +1668,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>Dralevik.PortableServer.ServantRetentionPolicy".</returns>
         public Dralevik.PortableServer.ServantRetentionPolicy create_servant_retention_policy(Dralevik.PortableServer.ServantRetentionPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new ServantRetentionPolicyImpl(_value);
@@ -1681,7 +1680,7 @@ namespace Dralevik.CORBA.Impl.PortableServer {
         /// <param name="_value"></param>
         /// <returns>"Dralevik.PortableServer.RequestProcessingPolicy".</returns>
         public Dralevik.PortableServer.RequestProcessingPolicy create_request_processing_policy(Dralevik.PortableServer.RequestProcessingPolicyValue _value) {
-            if (m_oDestroyed) {
+            if (m_bDestroyed) {
                 throw new OBJECT_NOT_EXIST("The POA has destroyed");
             }
             return new RequestProcessingPolicyImpl(_value);
