@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Dralevik.Tests
 {
-	/// TypeCodes, Anys and value types on the wire (issue 6).
+	/// TypeCodes, Anys and value types on the wire.
 	public class DataTests
 	{
 		static TypeCode P(ORB a_oOrb, TCKind a_k) { return a_oOrb.get_primitive_tc(a_k); }
