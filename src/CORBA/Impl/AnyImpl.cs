@@ -363,10 +363,10 @@ namespace Dralevik.CORBA.Impl
 		* org.omg.CORBA.Value method introduced in CORBA 2.3
 		*/
 		public object extract_Value() {
-			Dralevik.CORBA.TCKind tmpKind = m_TypeCode.kind();
+			Dralevik.CORBA.TCKind eKind = m_TypeCode.kind();
 			
-			if (tmpKind != Dralevik.CORBA.TCKind.tk_value && tmpKind != Dralevik.CORBA.TCKind.tk_value_box) {
-				if (tmpKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
+			if (eKind != Dralevik.CORBA.TCKind.tk_value && eKind != Dralevik.CORBA.TCKind.tk_value_box) {
+				if (eKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
 					throw new Dralevik.CORBA.BAD_OPERATION();
 				} else {
 					if (m_Value is Dralevik.CORBA.Object) {
@@ -435,10 +435,10 @@ namespace Dralevik.CORBA.Impl
 				throw new Dralevik.CORBA.BAD_PARAM();
 			} //if
 			
-			Dralevik.CORBA.TCKind tmpKind = a_oTypeCode.kind();
+			Dralevik.CORBA.TCKind eKind = a_oTypeCode.kind();
 			
-			if (tmpKind != Dralevik.CORBA.TCKind.tk_value && tmpKind != Dralevik.CORBA.TCKind.tk_value_box) {
-				if (tmpKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
+			if (eKind != Dralevik.CORBA.TCKind.tk_value && eKind != Dralevik.CORBA.TCKind.tk_value_box) {
+				if (eKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
 					throw new Dralevik.CORBA.BAD_PARAM();
 				} else {
 					if (a_oValue is Dralevik.CORBA.Object) {
