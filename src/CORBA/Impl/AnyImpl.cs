@@ -421,7 +421,7 @@ namespace Dralevik.CORBA.Impl
 
 			Dralevik.CORBA.portable.ValueCreator oCreator = m_oORB.lookup_value_creator(oType.FullName);
 			if (oCreator != null) {
-				insert_Value((object)oCreator.create_value(value));
+				insert_Value(oCreator.create_value(value));
 				return;
 			} //if
 			throw new Dralevik.CORBA.MARSHAL("Insufficient TypeCode information");
@@ -546,10 +546,10 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_value:
 				case Dralevik.CORBA.TCKind.tk_value_box:
 				case Dralevik.CORBA.TCKind.tk_abstract_interface:
-					CDRCodecOutStream opTmpStream = new CDRCodecOutStream(m_oORB);
-					m_Value = opTmpStream;
-					opTmpStream.getBuffer().WriteCursorPos = 0;
-					((CDRCodecInStream) a_ipStream).read_AnyValue(a_Tc, (CDRCodecOutStream) m_Value);
+					CDRCodecOutStream opValueStream = new CDRCodecOutStream(m_oORB);
+					m_Value = opValueStream;
+					opValueStream.getBuffer().WriteCursorPos = 0;
+					((CDRCodecInStream) a_ipStream).read_AnyValue(a_Tc, opValueStream);
 					break;
 
 				case Dralevik.CORBA.TCKind.tk_null:
@@ -633,10 +633,10 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_value_box:
 				case Dralevik.CORBA.TCKind.tk_abstract_interface:
 					if (m_Value is Dralevik.CORBA.portable.OutputStream) {
-						CDRCodecInStream tmpStream = 
+						CDRCodecInStream ipStream = 
 						new CDRCodecInStream(m_oORB, ((CDRCodecOutStream)m_Value).BigEndianess, ((CDRCodecOutStream)m_Value).getBuffer().getStream());
-						tmpStream.getBuffer().ReadCursorPos = 0;
-						((CDRCodecOutStream)a_opStream).write_AnyValue(m_TypeCode, tmpStream);					
+						ipStream.getBuffer().ReadCursorPos = 0;
+						((CDRCodecOutStream)a_opStream).write_AnyValue(m_TypeCode, ipStream);					
 					} //if
 					break;
 
