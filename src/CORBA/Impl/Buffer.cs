@@ -389,7 +389,7 @@ namespace Dralevik.CORBA.Impl
 			//
 			// Seems they don't quite get the idea.
 			//
-			if (lb>0 && lb <(2147483647-255))
+			if (lb>0 && lb <(Int32.MaxValue-255))
 			{
 				m_iChunkEndPos = m_iRdCur+lb;
 			}
@@ -429,7 +429,7 @@ namespace Dralevik.CORBA.Impl
 			alignRd(4);
 			int l = BitConverter.ToInt32(readEndi(4),0);
 
-			if (l > 0 && l < (2147483647 - 255))
+			if (l > 0 && l < (Int32.MaxValue - 255))
 			{
 				m_iChunkEndPos = m_iRdCur+l;
 			}
@@ -475,7 +475,7 @@ namespace Dralevik.CORBA.Impl
 
 			if (nesting > -1)
 			{
-				if (nesting>0 && nesting <(2147483647-255))
+				if (nesting>0 && nesting <(Int32.MaxValue-255))
 				{
 					m_iChunkEndPos = m_iRdCur+nesting;
 				}
