@@ -324,7 +324,7 @@ namespace Dralevik.CORBA.Impl
                 case 0x000:
                     throw new BAD_PARAM("Bad code set", 5, CompletionStatus.COMPLETED_NO);
                 // UTF-8
-                case 0x05010001:
+                case PDUTool.CodeSetId.UTF_8:
                     if (this.GiopMinorVersion < 2)
                     {
                         throw new MARSHAL("UTF-8 is not supported for GIOP-Minor 1." + this.GiopMinorVersion, 5, CompletionStatus.COMPLETED_NO);
@@ -333,7 +333,7 @@ namespace Dralevik.CORBA.Impl
                     cRetVal = m_oUTF8Encoding.GetChars(m_oBuffer.read(iNumberOfBytes))[0];
                     break;
                 // UTF-16
-                case 0x00010109:
+                case PDUTool.CodeSetId.UTF_16:
                     if (this.GiopMinorVersion < 2)
                     {
                         cRetVal = (char) read_ushort();
@@ -424,7 +424,7 @@ namespace Dralevik.CORBA.Impl
                 switch (iCharCodeSetId)
                 {
                     // UTF-8
-                    case 0x05010001:
+                    case PDUTool.CodeSetId.UTF_8:
                         retVal = m_oUTF8Encoding.GetString(cByte, 0, cByte.Length - 1);
                         break;
                     default:
@@ -450,7 +450,7 @@ namespace Dralevik.CORBA.Impl
                     case 0x000:
                         throw new BAD_PARAM("Bad code set", 5, CompletionStatus.COMPLETED_NO);
                     // UTF-8
-                    case 0x05010001:
+                    case PDUTool.CodeSetId.UTF_8:
                         if (this.GiopMinorVersion < 2)
                         {
                             throw new MARSHAL("wstring: UTF-8 is not supported for GIOP-Minor 1." + this.GiopMinorVersion, 5, CompletionStatus.COMPLETED_NO);
@@ -458,7 +458,7 @@ namespace Dralevik.CORBA.Impl
                         retVal = m_oUTF8Encoding.GetString(m_oBuffer.read(nDataLen), 0, nDataLen);
                         break;
                     // UTF-16
-                    case 0x00010109:
+                    case PDUTool.CodeSetId.UTF_16:
                         if (this.GiopMinorVersion < 2)
                         {
                             // the length counts the terminating null wchar too
@@ -1304,13 +1304,13 @@ namespace Dralevik.CORBA.Impl
             switch (a_iValue)
             {
                 // ISO 8859-1
-                case 0x00010001:
+                case PDUTool.CodeSetId.ISO8859_1:
                     retValue = "ISO-8859-1";
                     break;
-                case 0x00010109:
+                case PDUTool.CodeSetId.UTF_16:
                     retValue = "UTF-16";
                     break;
-                case 0x05010001:
+                case PDUTool.CodeSetId.UTF_8:
                     retValue = "UTF-8";
                     break;
                 default:
