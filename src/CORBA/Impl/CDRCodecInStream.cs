@@ -1685,36 +1685,36 @@ namespace Dralevik.CORBA.Impl
                 info = "";
                 switch (ctx.context_id)
                 {
-                    case 0:
+                    case TransactionService.value:
                         info = "TransactionService";
                         break;
-                    case 1:
+                    case CodeSets.value:
                         info = "CodeSets";
                         info += extractCodeSetContext(a_oOrb, a_oContextList[i].context_data);
                         break;
-                    case 2:
+                    case ChainBypassCheck.value:
                         info = "ChainBypassCheck";
                         break;
-                    case 3:
+                    case ChainBypassInfo.value:
                         info = "ChainBypassInfo";
                         break;
-                    case 4:
+                    case LogicalThreadId.value:
                         info = "LogicalThreadId";
                         break;
-                    case 5:
+                    case BI_DIR_IIOP.value:
                         info = "BI_DIR_IIOP";
                         break;
-                    case 6:
+                    case SendingContextRunTime.value:
                         info = "SendingContextRunTime";
                         break;
-                    case 7:
+                    case INVOCATION_POLICIES.value:
                         info = "INVOCATION_POLICIES";
                         break;
 
-                    case 8:
+                    case FORWARDED_IDENTITY.value:
                         info = "FORWARDED_IDENTITY";
                         break;
-                    case 9:
+                    case UnknownExceptionInfo.value:
                         info = "UnknownExceptionInfo";
                         CDRCodecInStream is0 = new CDRCodecInStream(this, a_oContextList[i].context_data);
                         object obj = is0.read_value();
@@ -1727,7 +1727,7 @@ namespace Dralevik.CORBA.Impl
                             info += obj.GetType();
                         }
                         break;
-                    case 14:
+                    case ExceptionDetailMessage.value:
                         info = "ExceptionDetailMessage";
                         info += extractExceptionDetailMessage(a_oOrb, a_oContextList[i].context_data);
                         break;

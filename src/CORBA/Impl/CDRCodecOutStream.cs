@@ -1105,7 +1105,7 @@ namespace Dralevik.CORBA.Impl
 				}
 		
 				CONV_FRAME.CodeSetContextHelper.write(l_oOutStr, l_oCSC);
-				Dralevik.IOP.ServiceContext l_oCSCOnt = new Dralevik.IOP.ServiceContext(1, l_oOutStr.getBuffer().getStream( 0 ) );
+				Dralevik.IOP.ServiceContext l_oCSCOnt = new Dralevik.IOP.ServiceContext(Dralevik.IOP.CodeSets.value, l_oOutStr.getBuffer().getStream( 0 ) );
 				l_aSc[0] = l_oCSCOnt;	      
 				
 				m_bHasCodeSetInfo = true;
