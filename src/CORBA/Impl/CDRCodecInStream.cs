@@ -1644,7 +1644,7 @@ namespace Dralevik.CORBA.Impl
         public uint getMsgId(Buffer oBuffer)
         {
             setBuffer(oBuffer);
-            oBuffer.ReadCursorPos = 12;
+            oBuffer.ReadCursorPos = PDUTool.GIOPHeaderLen;
             uint retVal = 0;
 
             // a LocateReply starts with its request id in every version
