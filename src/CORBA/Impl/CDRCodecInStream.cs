@@ -329,7 +329,7 @@ namespace Dralevik.CORBA.Impl
                     {
                         throw new MARSHAL("UTF-8 is not supported for GIOP-Minor 1." + this.GiopMinorVersion, 5, CompletionStatus.COMPLETED_NO);
                     }
-                    iNumberOfBytes = (int) m_oBuffer.read();
+                    iNumberOfBytes = m_oBuffer.read();
                     cRetVal = m_oUTF8Encoding.GetChars(m_oBuffer.read(iNumberOfBytes))[0];
                     break;
                 // UTF-16
@@ -340,7 +340,7 @@ namespace Dralevik.CORBA.Impl
                     }
                     else
                     {
-                        iNumberOfBytes = (int) m_oBuffer.read();
+                        iNumberOfBytes = m_oBuffer.read();
                         byte[] wcharByte = m_oBuffer.read(iNumberOfBytes);
                         // Little endian...
                         if (wcharByte[0] == m_oUnicodeEncoding.GetPreamble()[0]
@@ -908,7 +908,7 @@ namespace Dralevik.CORBA.Impl
         #region read any
         public override Any read_any()
         {
-            AnyImpl any = new AnyImpl((ORB)m_oORB);
+            AnyImpl any = new AnyImpl(m_oORB);
 
             // an any inside a value keeps the recursive TypeCodes of the value for its later members
             Hashtable l_oRecursiveTCMap = m_oRecursiveTCMap;
@@ -941,7 +941,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             short l = read_short();
                             oostream.write_short(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_short())
                                 {
@@ -955,7 +955,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             int l = read_long();
                             oostream.write_long(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_long())
                                 {
@@ -969,7 +969,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             ushort s = read_ushort();
                             oostream.write_ushort(s);
-                            for (uint l = 0; (long)l < (long)tc.member_count(); l++)
+                            for (uint l = 0; l < tc.member_count(); l++)
                             {
                                 if ((int)l != default_index && s == tc.member_label(l).extract_ushort())
                                 {
@@ -984,7 +984,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             uint l = read_ulong();
                             oostream.write_ulong(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_ulong())
                                 {
@@ -998,7 +998,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             long l = read_longlong();
                             oostream.write_longlong(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_longlong())
                                 {
@@ -1012,7 +1012,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             ulong l = read_ulonglong();
                             oostream.write_ulonglong(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_ulonglong())
                                 {
@@ -1026,7 +1026,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             char l = read_char();
                             oostream.write_char(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_char())
                                 {
@@ -1040,7 +1040,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             bool l = read_boolean();
                             oostream.write_boolean(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index && l == tc.member_label(l2).extract_boolean())
                                 {
@@ -1054,7 +1054,7 @@ namespace Dralevik.CORBA.Impl
                         {
                             int l = read_long();
                             oostream.write_long(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
                             {
                                 if ((int)l2 != default_index)
                                 {
@@ -1579,7 +1579,7 @@ namespace Dralevik.CORBA.Impl
             {
                 this.m_oBuffer.ReadCursorPos -= 4;
                 int pos = this.m_oBuffer.ReadCursorPos;
-                uint length = (uint) this.read_ulong();
+                uint length = this.read_ulong();
                 string[] retVal = new string[length];
                 for (int i = 0; i < length; i++)
                 {
