@@ -1340,8 +1340,7 @@ namespace Dralevik.CORBA.Impl
         #region read_value() methode aus CORBA/InputStream
         public override object read_value()
         {
-            object retVal = null;
-            retVal = read_value((string[]) null,
+            object retVal = read_value((string[]) null,
                 (Dralevik.CORBA.portable.BoxedValueHelper) null);
             if (retVal is Dralevik.CORBA.portable.MappedValue)
             {
@@ -1358,8 +1357,7 @@ namespace Dralevik.CORBA.Impl
             string[] rep_ids = null;
             if (rep_id != null)
             {
-                string[] t = {rep_id};
-                rep_ids = t;
+                rep_ids = new string[] {rep_id};
             }
             return read_value(rep_ids, null);
         }
