@@ -1322,8 +1322,8 @@ namespace Dralevik.CORBA.Impl
 
         private string extractCodeSetContext(ORBImpl a_oOrb, byte[] component_data)
         {
-            CDRCodecInStream is0 = new CDRCodecInStream(a_oOrb, component_data);
-            m_oCodeSetContext = CodeSetContextHelper.read(is0);
+            CDRCodecInStream oContextStream = new CDRCodecInStream(a_oOrb, component_data);
+            m_oCodeSetContext = CodeSetContextHelper.read(oContextStream);
             string retString = "\tCodeSet  CHAR=" + CodeSetToString(m_oCodeSetContext.char_data);
             retString += ",  WCHAR=" + CodeSetToString(m_oCodeSetContext.wchar_data);
             return retString;
@@ -1331,8 +1331,8 @@ namespace Dralevik.CORBA.Impl
 
         private string extractExceptionDetailMessage(ORBImpl a_oOrb, byte[] component_data)
         {
-            CDRCodecInStream is0 = new CDRCodecInStream(this, component_data);
-            m_strExceptionDetailMessage = is0.read_wstring();
+            CDRCodecInStream oContextStream = new CDRCodecInStream(this, component_data);
+            m_strExceptionDetailMessage = oContextStream.read_wstring();
             return "\tExceptionDetailMessage:\n\t" + m_strExceptionDetailMessage;
         }
 
@@ -1714,8 +1714,8 @@ namespace Dralevik.CORBA.Impl
                         break;
                     case UnknownExceptionInfo.value:
                         info = "UnknownExceptionInfo";
-                        CDRCodecInStream is0 = new CDRCodecInStream(this, a_oContextList[i].context_data);
-                        object obj = is0.read_value();
+                        CDRCodecInStream oContextStream = new CDRCodecInStream(this, a_oContextList[i].context_data);
+                        object obj = oContextStream.read_value();
                         if (obj is System.Exception)
                         {
                             exception = ((System.Exception) obj);
