@@ -830,11 +830,11 @@ namespace Dralevik.CORBA.Impl
 					
 					
 				case TCKind.tk_ulonglong: 
-					long sul = ( long ) (ins.read_ulonglong());
-					write_ulonglong(( ulong ) sul);
+					ulong sul = ins.read_ulonglong();
+					write_ulonglong(sul);
 					for (uint i = 0; i < tc.member_count(); i++)
 					{
-						if (i != default_index && sul == ( long ) tc.member_label(i).extract_ulonglong())
+						if (i != default_index && sul == tc.member_label(i).extract_ulonglong())
 						{
 							used_index = ( int ) (i);
 							break;
@@ -1049,13 +1049,13 @@ namespace Dralevik.CORBA.Impl
 					break;
 
 				case TCKind.tk_value: 
-					write_value((object) ins.read_value((string) null), ( string ) null);
+					write_value(ins.read_value((string) null), ( string ) null);
 					break;
 					
 				case TCKind.tk_value_box: 
 				{
 					BoxedValueHelper l_oBH = m_oORB.retrieve_boxed_value_helper(tc.id());
-					write_value((object) ins.read_value(l_oBH), l_oBH);
+					write_value(ins.read_value(l_oBH), l_oBH);
 					break;
 				}
 					
@@ -1066,11 +1066,11 @@ namespace Dralevik.CORBA.Impl
 					write_boolean(l_b);
 					if (l_b)
 					{
-						write_Object((Object) ins.read_Object());
+						write_Object(ins.read_Object());
 					}
 					else
 					{
-						write_value((object) ins.read_value((string) null), ( string ) null);
+						write_value(ins.read_value((string) null), ( string ) null);
 					}
 					break;
 				}
@@ -1097,11 +1097,11 @@ namespace Dralevik.CORBA.Impl
 		
 				if (a_bBigEndianess)
 				{
-					l_oOutStr.write_octet(( byte ) 0);
+					l_oOutStr.write_octet(0);
 				}
 				else
 				{
-					l_oOutStr.write_octet(( byte ) 1);
+					l_oOutStr.write_octet(1);
 				}
 		
 				CONV_FRAME.CodeSetContextHelper.write(l_oOutStr, l_oCSC);
