@@ -65,16 +65,16 @@ namespace Dralevik.CORBA.Impl
 		{
 			m_oEncapsulation = (Encapsulation) m_oEncapsStack.Pop();
 
-			int l_iTmpWriteCursorPos = m_oBuffer.WriteCursorPos;
+			int l_iEncapsulationLen = m_oBuffer.WriteCursorPos;
 			int l_iNewWriteCursorPos = m_oEncapsulation.m_iEncapsulationStartPoint;
 	
 			m_oEncapsulation.m_oDefBuffer.WriteCursorPos = l_iNewWriteCursorPos;
-			m_oEncapsulation.m_oDefBuffer.write(m_oBuffer.getStream(), l_iTmpWriteCursorPos);
+			m_oEncapsulation.m_oDefBuffer.write(m_oBuffer.getStream(), l_iEncapsulationLen);
 			m_oBuffer = m_oEncapsulation.m_oDefBuffer;
 			m_bBigEndianess = m_oEncapsulation.m_bDefBigEndianess;
 			m_oBuffer.WriteCursorPos = l_iNewWriteCursorPos - 4;
-			write_ulong((uint) l_iTmpWriteCursorPos);
-			m_oBuffer.WriteCursorPos = l_iNewWriteCursorPos + l_iTmpWriteCursorPos;
+			write_ulong((uint) l_iEncapsulationLen);
+			m_oBuffer.WriteCursorPos = l_iNewWriteCursorPos + l_iEncapsulationLen;
 			m_iAbsPos -= m_oEncapsulation.m_iEncapsulationStartPoint;
 			m_oEncapsulation = null;
 		}
