@@ -16,9 +16,9 @@ namespace Dralevik.CORBA.Impl
 		}
 
 
-		internal DataInputStreamImpl( CDRCodecInStream is_Renamed )
+		internal DataInputStreamImpl( CDRCodecInStream ins )
 		{
-			m_oDelegate = is_Renamed;
+			m_oDelegate = ins;
 		}
 
 		/* (non-Javadoc)

@@ -30,104 +30,104 @@ namespace Dralevik.CORBA.Impl
 			return null;
 		}
 	   
-		public void write_any(Dralevik.CORBA.Any value_Renamed)
+		public void write_any(Dralevik.CORBA.Any value)
 		{
-			m_oDelegate.write_any(value_Renamed);
+			m_oDelegate.write_any(value);
 		}
 	   
-		public void write_boolean(System.Boolean value_Renamed)
+		public void write_boolean(System.Boolean value)
 		{
-			m_oDelegate.write_boolean(value_Renamed);
+			m_oDelegate.write_boolean(value);
 		}
 	   
-		public void write_char(System.Char value_Renamed)
+		public void write_char(System.Char value)
 		{
-			m_oDelegate.write_char(value_Renamed);
+			m_oDelegate.write_char(value);
 		}
 	   
-		public void write_wchar(System.Char value_Renamed)
+		public void write_wchar(System.Char value)
 		{
-			m_oDelegate.write_wchar(value_Renamed);
+			m_oDelegate.write_wchar(value);
 		}
 	   
-		public void write_octet(System.Byte value_Renamed)
+		public void write_octet(System.Byte value)
 		{
-			m_oDelegate.write_octet(value_Renamed);
+			m_oDelegate.write_octet(value);
 		}
 	   
-		public void write_short(System.Int16 value_Renamed)
+		public void write_short(System.Int16 value)
 		{
-			m_oDelegate.write_short(value_Renamed);
+			m_oDelegate.write_short(value);
 		}
 
-		public void write_ushort(System.UInt16 value_Renamed)
+		public void write_ushort(System.UInt16 value)
 		{
-			m_oDelegate.write_ushort(value_Renamed);
+			m_oDelegate.write_ushort(value);
 		}
 
-		public void  write_long(System.Int32 value_Renamed)
+		public void  write_long(System.Int32 value)
 		{
-			m_oDelegate.write_long(value_Renamed);
+			m_oDelegate.write_long(value);
 		}
 	   
-		public void write_ulong(System.UInt32 value_Renamed)
+		public void write_ulong(System.UInt32 value)
 		{
-			m_oDelegate.write_ulong(value_Renamed);
+			m_oDelegate.write_ulong(value);
 		}
 	   
-		public void write_longlong(System.Int64 value_Renamed)
+		public void write_longlong(System.Int64 value)
 		{
-			m_oDelegate.write_longlong(value_Renamed);
+			m_oDelegate.write_longlong(value);
 		}
 	   
-		public void write_ulonglong(System.UInt64 value_Renamed)
+		public void write_ulonglong(System.UInt64 value)
 		{
-			m_oDelegate.write_ulonglong(value_Renamed);
+			m_oDelegate.write_ulonglong(value);
 		}
 	   
-		public void write_float(System.Single value_Renamed)
+		public void write_float(System.Single value)
 		{
-			m_oDelegate.write_float(value_Renamed);
+			m_oDelegate.write_float(value);
 		}
 	   
-		public void write_double(System.Double value_Renamed)
+		public void write_double(System.Double value)
 		{
-			m_oDelegate.write_double(value_Renamed);
+			m_oDelegate.write_double(value);
 		}
 	   
-		public void write_longdouble(System.Double value_Renamed)
+		public void write_longdouble(System.Double value)
 		{
 			throw new  NO_IMPLEMENT();
 		}
 	   
-		public void write_string(System.String value_Renamed)
+		public void write_string(System.String value)
 		{
-			m_oDelegate.write_string(value_Renamed);
+			m_oDelegate.write_string(value);
 		}
 	   
-		public void write_wstring(System.String value_Renamed)
+		public void write_wstring(System.String value)
 		{
-			m_oDelegate.write_wstring(value_Renamed);
+			m_oDelegate.write_wstring(value);
 		}
 	   
-		public void write_Object(Dralevik.CORBA.Object value_Renamed)
+		public void write_Object(Dralevik.CORBA.Object value)
 		{
-			m_oDelegate.write_Object(value_Renamed);
+			m_oDelegate.write_Object(value);
 		}
 	   
-		public void write_Abstract(System.Object value_Renamed)
+		public void write_Abstract(System.Object value)
 		{
-			m_oDelegate.write_abstract_interface(value_Renamed);
+			m_oDelegate.write_abstract_interface(value);
 		}
 	   
-		public void write_Value(System.Object value_Renamed)
+		public void write_Value(System.Object value)
 		{
-			m_oDelegate.write_value(value_Renamed, (string) null);
+			m_oDelegate.write_value(value, (string) null);
 		}
 
-		public void write_TypeCode(Dralevik.CORBA.TypeCode value_Renamed)
+		public void write_TypeCode(Dralevik.CORBA.TypeCode value)
 		{
-			m_oDelegate.write_TypeCode(value_Renamed);
+			m_oDelegate.write_TypeCode(value);
 		}
 
 		public void write_any_array(Dralevik.CORBA.Any[] seq, System.Int32 offset, System.Int32 length)
