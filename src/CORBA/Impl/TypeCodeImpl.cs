@@ -200,7 +200,7 @@ namespace Dralevik.CORBA.Impl {
   
      internal static TypeCode get_primitive_tc(TCKind a_eKind) {
        loadPrimitives();
-       return (TypeCode) m_arPrimitives[(int) a_eKind];
+       return m_arPrimitives[(int) a_eKind];
      }
   
      ///
