@@ -28,10 +28,10 @@ namespace Dralevik.CORBA.Impl
 			register_assembly("JavaBuiltinTypesSP.dll") ;
 			m_oAssemblies.Add (Assembly.GetExecutingAssembly());
 
-			Assembly[] ass = AppDomain.CurrentDomain.GetAssemblies();
-			for (int i =0; i < ass.Length; i++) 
+			Assembly[] arAssemblies = AppDomain.CurrentDomain.GetAssemblies();
+			for (int i =0; i < arAssemblies.Length; i++) 
 			{
-				Assembly oAssembly = ass[i];
+				Assembly oAssembly = arAssemblies[i];
 				if (!oAssembly.FullName.StartsWith("mscorlib")&&
 					!oAssembly.FullName.StartsWith("System")&&
 					!m_oAssemblies.Contains(oAssembly))			
