@@ -655,51 +655,51 @@ namespace Dralevik.CORBA.Impl
 				}
 				else 
 				{
-					object obj2 = s.GetValue(i) ;
+					object oElement = s.GetValue(i) ;
 					// marshal the action parameters
-					if (obj2 != null)
+					if (oElement != null)
 					{
-						Type oType = obj2.GetType();
+						Type oType = oElement.GetType();
 						if (oType == typeof(bool)) 
 						{
-							outpStream.write_boolean((bool)obj2);
+							outpStream.write_boolean((bool)oElement);
 						} 
 						else if (oType == typeof(byte)) 
 						{
-							outpStream.write_octet((byte)obj2);
+							outpStream.write_octet((byte)oElement);
 						} 
 						else if (oType == typeof(char)) 
 						{
-							outpStream.write_wchar((char)obj2);
+							outpStream.write_wchar((char)oElement);
 						} 
 						else if (oType == typeof(double)) 
 						{
-							outpStream.write_double((double)obj2);
+							outpStream.write_double((double)oElement);
 						} 
 						else if (oType == typeof(float)) 
 						{
-							outpStream.write_float((float)obj2);
+							outpStream.write_float((float)oElement);
 						} 
 						else if (oType == typeof(int)) 
 						{
-							outpStream.write_long((int)obj2);
+							outpStream.write_long((int)oElement);
 						} 
 						else if (oType == typeof(long)) 
 						{
-							outpStream.write_longlong((long)obj2);
+							outpStream.write_longlong((long)oElement);
 						} 
 						else if (oType == typeof(short)) 
 						{
-							outpStream.write_short((short)obj2);
+							outpStream.write_short((short)oElement);
 						} 
 						else
 						{
-							outpStream.write_value(obj2, (string) null);
+							outpStream.write_value(oElement, (string) null);
 						}
 					}
 					else
 					{
-						outpStream.write_value(obj2, (string) null);
+						outpStream.write_value(oElement, (string) null);
 					}
 				}				
 			}
