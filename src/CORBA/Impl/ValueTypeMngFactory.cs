@@ -534,9 +534,9 @@ namespace Dralevik.CORBA.Impl
 					}
 					}
 					strRepId = strRepId.Remove(0,4);
-					int iMinVersion = strRepId.IndexOf(":");
-					string strPackageClass = strRepId.Substring(0,iMinVersion).Replace('/','.');
-					strRepId = strRepId.Substring(iMinVersion,strRepId.Length-iMinVersion);
+					int iVersionPos = strRepId.IndexOf(":");
+					string strPackageClass = strRepId.Substring(0,iVersionPos).Replace('/','.');
+					strRepId = strRepId.Substring(iVersionPos,strRepId.Length-iVersionPos);
 
 					strId +=  "L"+strPackageClass+";"+strRepId;
 				}
