@@ -718,9 +718,9 @@ namespace Dralevik.CORBA.Impl
 			if (iDimension > 1)
 			{  // array of boxed values
 				object[] a= null;
-				string strhelpstr = _id.Replace("RMI:[","RMI:");
+				string strElementId = _id.Replace("RMI:[","RMI:");
 
-				Dralevik.CORBA.portable.BoxedValueHelper bvh = ((Dralevik.CORBA.Impl.ORBImpl)inpStream.orb ()). retrieve_boxed_value_helper (strhelpstr);
+				Dralevik.CORBA.portable.BoxedValueHelper bvh = ((Dralevik.CORBA.Impl.ORBImpl)inpStream.orb ()). retrieve_boxed_value_helper (strElementId);
 
 				for (int i = 0; i < iLength; i++) 
 				{
