@@ -845,8 +845,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				strHelper = "Dralevik.CORBA.WStringValueHelper";
 			}
-			Type helperType = ValueTypeMng.GetType(strHelper);
-			return helperType;
+			return ValueTypeMng.GetType(strHelper);
 		}
 
 		private static string ExtractClassName(string strId)
