@@ -392,7 +392,7 @@ namespace Dralevik.CORBA.Impl
 			return null;
 		}
 
-		public static string ClassNameToRepId(string RepId)
+		public static string ClassNameToRepId(string ClassName)
 		{
 			return null;
 		}
