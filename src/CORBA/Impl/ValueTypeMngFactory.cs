@@ -746,49 +746,49 @@ namespace Dralevik.CORBA.Impl
 					{
 						b[i] = inpStream.read_octet ();
 					}  
-					return (Array)b;
+					return b;
 				case 'C':
 					char[] c = new char [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						c[i] = inpStream.read_wchar ();
 					}
-					return (Array)c;
+					return c;
 				case 'D':
 					double[] d = new double [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						d[i] = inpStream.read_double ();
 					}
-					return (Array)d;
+					return d;
 				case 'F':
 					float[] f = new float [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						f[i] = inpStream.read_float ();
 					}
-					return (Array)f;
+					return f;
 				case 'I':
 					int[] ii = new int [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						ii[i] = inpStream.read_long ();
 					}
-					return (Array)ii;
+					return ii;
 				case 'J':
 					long[] l = new long [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						l[i] = inpStream.read_longlong ();
 					}
-					return (Array)l;
+					return l;
 				case 'S':
 					short[] ss = new short [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						ss[i] = inpStream.read_short ();
 					}
-					return (Array)ss;
+					return ss;
 				case 'L':
 					object[] oArray = null;
 					{  // is it an array of boxed values ?
@@ -828,7 +828,7 @@ namespace Dralevik.CORBA.Impl
 					{
 						z[i] = inpStream.read_boolean ();
 					}
-					return (Array)z;
+					return z;
 			}
 			throw new  Dralevik.CORBA.MARSHAL("Trying to unmarshal an unknown value array");
 		}			
