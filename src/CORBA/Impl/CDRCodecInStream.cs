@@ -941,11 +941,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             short l = read_short();
                             oostream.write_short(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_short())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_short())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -955,11 +955,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             int l = read_long();
                             oostream.write_long(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_long())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_long())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -969,11 +969,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             ushort s = read_ushort();
                             oostream.write_ushort(s);
-                            for (uint l = 0; l < tc.member_count(); l++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l != default_index && s == tc.member_label(l).extract_ushort())
+                                if ((int)i != default_index && s == tc.member_label(i).extract_ushort())
                                 {
-                                    selectedMemberIndex = (int) l;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -984,11 +984,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             uint l = read_ulong();
                             oostream.write_ulong(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_ulong())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_ulong())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -998,11 +998,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             long l = read_longlong();
                             oostream.write_longlong(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_longlong())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_longlong())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1012,11 +1012,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             ulong l = read_ulonglong();
                             oostream.write_ulonglong(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_ulonglong())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_ulonglong())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1026,11 +1026,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             char l = read_char();
                             oostream.write_char(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_char())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_char())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1040,11 +1040,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             bool l = read_boolean();
                             oostream.write_boolean(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_boolean())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_boolean())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1054,14 +1054,14 @@ namespace Dralevik.CORBA.Impl
                         {
                             int l = read_long();
                             oostream.write_long(l);
-                            for (uint l2 = 0; l2 < tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index)
+                                if ((int)i != default_index)
                                 {
-                                    int l3 = tc.member_label(l2).create_input_stream().read_long();
-                                    if (l == l3)
+                                    int li = tc.member_label(i).create_input_stream().read_long();
+                                    if (l == li)
                                     {
-                                        selectedMemberIndex = (int) l2;
+                                        selectedMemberIndex = (int) i;
                                         break;
                                     }
                                 }
