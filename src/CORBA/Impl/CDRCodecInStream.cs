@@ -234,7 +234,7 @@ namespace Dralevik.CORBA.Impl
 
 
 			// read endianess of the encapsulated octet sequence
-			if(read_octet() == 0)
+			if(read_octet() == PDUTool.BIG_ENDIAN)
 			{
 				BigEndianess = true;
 			}

@@ -51,7 +51,7 @@ namespace Dralevik.CORBA.Impl
 
 			if (a_bBigEndianess)
 			{
-				write_octet(0);
+				write_octet(PDUTool.BIG_ENDIAN);
 			}
 			else
 			{
@@ -1097,7 +1097,7 @@ namespace Dralevik.CORBA.Impl
 		
 				if (a_bBigEndianess)
 				{
-					l_oOutStr.write_octet(0);
+					l_oOutStr.write_octet(PDUTool.BIG_ENDIAN);
 				}
 				else
 				{
