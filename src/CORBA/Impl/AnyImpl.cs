@@ -363,10 +363,10 @@ namespace Dralevik.CORBA.Impl
 		* org.omg.CORBA.Value method introduced in CORBA 2.3
 		*/
 		public object extract_Value() {
-			Dralevik.CORBA.TCKind tmpKind = m_TypeCode.kind();
+			Dralevik.CORBA.TCKind eKind = m_TypeCode.kind();
 			
-			if (tmpKind != Dralevik.CORBA.TCKind.tk_value && tmpKind != Dralevik.CORBA.TCKind.tk_value_box) {
-				if (tmpKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
+			if (eKind != Dralevik.CORBA.TCKind.tk_value && eKind != Dralevik.CORBA.TCKind.tk_value_box) {
+				if (eKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
 					throw new Dralevik.CORBA.BAD_OPERATION();
 				} else {
 					if (m_Value is Dralevik.CORBA.Object) {
@@ -421,7 +421,7 @@ namespace Dralevik.CORBA.Impl
 
 			Dralevik.CORBA.portable.ValueCreator oCreator = m_oORB.lookup_value_creator(oType.FullName);
 			if (oCreator != null) {
-				insert_Value((object)oCreator.create_value(value));
+				insert_Value(oCreator.create_value(value));
 				return;
 			} //if
 			throw new Dralevik.CORBA.MARSHAL("Insufficient TypeCode information");
@@ -435,10 +435,10 @@ namespace Dralevik.CORBA.Impl
 				throw new Dralevik.CORBA.BAD_PARAM();
 			} //if
 			
-			Dralevik.CORBA.TCKind tmpKind = a_oTypeCode.kind();
+			Dralevik.CORBA.TCKind eKind = a_oTypeCode.kind();
 			
-			if (tmpKind != Dralevik.CORBA.TCKind.tk_value && tmpKind != Dralevik.CORBA.TCKind.tk_value_box) {
-				if (tmpKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
+			if (eKind != Dralevik.CORBA.TCKind.tk_value && eKind != Dralevik.CORBA.TCKind.tk_value_box) {
+				if (eKind != Dralevik.CORBA.TCKind.tk_abstract_interface) {
 					throw new Dralevik.CORBA.BAD_PARAM();
 				} else {
 					if (a_oValue is Dralevik.CORBA.Object) {
@@ -546,10 +546,10 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_value:
 				case Dralevik.CORBA.TCKind.tk_value_box:
 				case Dralevik.CORBA.TCKind.tk_abstract_interface:
-					CDRCodecOutStream opTmpStream = new CDRCodecOutStream(m_oORB);
-					m_Value = opTmpStream;
-					opTmpStream.getBuffer().WriteCursorPos = 0;
-					((CDRCodecInStream) a_ipStream).read_AnyValue(a_Tc, (CDRCodecOutStream) m_Value);
+					CDRCodecOutStream opValueStream = new CDRCodecOutStream(m_oORB);
+					m_Value = opValueStream;
+					opValueStream.getBuffer().WriteCursorPos = 0;
+					((CDRCodecInStream) a_ipStream).read_AnyValue(a_Tc, opValueStream);
 					break;
 
 				case Dralevik.CORBA.TCKind.tk_null:
@@ -633,10 +633,10 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.CORBA.TCKind.tk_value_box:
 				case Dralevik.CORBA.TCKind.tk_abstract_interface:
 					if (m_Value is Dralevik.CORBA.portable.OutputStream) {
-						CDRCodecInStream tmpStream = 
+						CDRCodecInStream ipStream = 
 						new CDRCodecInStream(m_oORB, ((CDRCodecOutStream)m_Value).BigEndianess, ((CDRCodecOutStream)m_Value).getBuffer().getStream());
-						tmpStream.getBuffer().ReadCursorPos = 0;
-						((CDRCodecOutStream)a_opStream).write_AnyValue(m_TypeCode, tmpStream);					
+						ipStream.getBuffer().ReadCursorPos = 0;
+						((CDRCodecOutStream)a_opStream).write_AnyValue(m_TypeCode, ipStream);					
 					} //if
 					break;
 

@@ -234,7 +234,7 @@ namespace Dralevik.CORBA.Impl
 
 
 			// read endianess of the encapsulated octet sequence
-			if(read_octet() == 0)
+			if(read_octet() == PDUTool.BIG_ENDIAN)
 			{
 				BigEndianess = true;
 			}
@@ -324,23 +324,23 @@ namespace Dralevik.CORBA.Impl
                 case 0x000:
                     throw new BAD_PARAM("Bad code set", 5, CompletionStatus.COMPLETED_NO);
                 // UTF-8
-                case 0x05010001:
+                case PDUTool.CodeSetId.UTF_8:
                     if (this.GiopMinorVersion < 2)
                     {
                         throw new MARSHAL("UTF-8 is not supported for GIOP-Minor 1." + this.GiopMinorVersion, 5, CompletionStatus.COMPLETED_NO);
                     }
-                    iNumberOfBytes = (int) m_oBuffer.read();
+                    iNumberOfBytes = m_oBuffer.read();
                     cRetVal = m_oUTF8Encoding.GetChars(m_oBuffer.read(iNumberOfBytes))[0];
                     break;
                 // UTF-16
-                case 0x00010109:
+                case PDUTool.CodeSetId.UTF_16:
                     if (this.GiopMinorVersion < 2)
                     {
                         cRetVal = (char) read_ushort();
                     }
                     else
                     {
-                        iNumberOfBytes = (int) m_oBuffer.read();
+                        iNumberOfBytes = m_oBuffer.read();
                         byte[] wcharByte = m_oBuffer.read(iNumberOfBytes);
                         // Little endian...
                         if (wcharByte[0] == m_oUnicodeEncoding.GetPreamble()[0]
@@ -424,7 +424,7 @@ namespace Dralevik.CORBA.Impl
                 switch (iCharCodeSetId)
                 {
                     // UTF-8
-                    case 0x05010001:
+                    case PDUTool.CodeSetId.UTF_8:
                         retVal = m_oUTF8Encoding.GetString(cByte, 0, cByte.Length - 1);
                         break;
                     default:
@@ -450,7 +450,7 @@ namespace Dralevik.CORBA.Impl
                     case 0x000:
                         throw new BAD_PARAM("Bad code set", 5, CompletionStatus.COMPLETED_NO);
                     // UTF-8
-                    case 0x05010001:
+                    case PDUTool.CodeSetId.UTF_8:
                         if (this.GiopMinorVersion < 2)
                         {
                             throw new MARSHAL("wstring: UTF-8 is not supported for GIOP-Minor 1." + this.GiopMinorVersion, 5, CompletionStatus.COMPLETED_NO);
@@ -458,7 +458,7 @@ namespace Dralevik.CORBA.Impl
                         retVal = m_oUTF8Encoding.GetString(m_oBuffer.read(nDataLen), 0, nDataLen);
                         break;
                     // UTF-16
-                    case 0x00010109:
+                    case PDUTool.CodeSetId.UTF_16:
                         if (this.GiopMinorVersion < 2)
                         {
                             // the length counts the terminating null wchar too
@@ -908,7 +908,7 @@ namespace Dralevik.CORBA.Impl
         #region read any
         public override Any read_any()
         {
-            AnyImpl any = new AnyImpl((ORB)m_oORB);
+            AnyImpl any = new AnyImpl(m_oORB);
 
             // an any inside a value keeps the recursive TypeCodes of the value for its later members
             Hashtable l_oRecursiveTCMap = m_oRecursiveTCMap;
@@ -941,11 +941,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             short l = read_short();
                             oostream.write_short(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_short())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_short())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -955,11 +955,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             int l = read_long();
                             oostream.write_long(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_long())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_long())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -969,11 +969,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             ushort s = read_ushort();
                             oostream.write_ushort(s);
-                            for (uint l = 0; (long)l < (long)tc.member_count(); l++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l != default_index && s == tc.member_label(l).extract_ushort())
+                                if ((int)i != default_index && s == tc.member_label(i).extract_ushort())
                                 {
-                                    selectedMemberIndex = (int) l;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -984,11 +984,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             uint l = read_ulong();
                             oostream.write_ulong(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_ulong())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_ulong())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -998,11 +998,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             long l = read_longlong();
                             oostream.write_longlong(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_longlong())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_longlong())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1012,11 +1012,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             ulong l = read_ulonglong();
                             oostream.write_ulonglong(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_ulonglong())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_ulonglong())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1026,11 +1026,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             char l = read_char();
                             oostream.write_char(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_char())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_char())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1040,11 +1040,11 @@ namespace Dralevik.CORBA.Impl
                         {
                             bool l = read_boolean();
                             oostream.write_boolean(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index && l == tc.member_label(l2).extract_boolean())
+                                if ((int)i != default_index && l == tc.member_label(i).extract_boolean())
                                 {
-                                    selectedMemberIndex = (int) l2;
+                                    selectedMemberIndex = (int) i;
                                     break;
                                 }
                             }
@@ -1054,14 +1054,14 @@ namespace Dralevik.CORBA.Impl
                         {
                             int l = read_long();
                             oostream.write_long(l);
-                            for (uint l2 = 0; (long)l2 < (long)tc.member_count(); l2++)
+                            for (uint i = 0; i < tc.member_count(); i++)
                             {
-                                if ((int)l2 != default_index)
+                                if ((int)i != default_index)
                                 {
-                                    int l3 = tc.member_label(l2).create_input_stream().read_long();
-                                    if (l == l3)
+                                    int li = tc.member_label(i).create_input_stream().read_long();
+                                    if (l == li)
                                     {
-                                        selectedMemberIndex = (int) l2;
+                                        selectedMemberIndex = (int) i;
                                         break;
                                     }
                                 }
@@ -1304,13 +1304,13 @@ namespace Dralevik.CORBA.Impl
             switch (a_iValue)
             {
                 // ISO 8859-1
-                case 0x00010001:
+                case PDUTool.CodeSetId.ISO8859_1:
                     retValue = "ISO-8859-1";
                     break;
-                case 0x00010109:
+                case PDUTool.CodeSetId.UTF_16:
                     retValue = "UTF-16";
                     break;
-                case 0x05010001:
+                case PDUTool.CodeSetId.UTF_8:
                     retValue = "UTF-8";
                     break;
                 default:
@@ -1322,8 +1322,8 @@ namespace Dralevik.CORBA.Impl
 
         private string extractCodeSetContext(ORBImpl a_oOrb, byte[] component_data)
         {
-            CDRCodecInStream is0 = new CDRCodecInStream(a_oOrb, component_data);
-            m_oCodeSetContext = CodeSetContextHelper.read(is0);
+            CDRCodecInStream oContextStream = new CDRCodecInStream(a_oOrb, component_data);
+            m_oCodeSetContext = CodeSetContextHelper.read(oContextStream);
             string retString = "\tCodeSet  CHAR=" + CodeSetToString(m_oCodeSetContext.char_data);
             retString += ",  WCHAR=" + CodeSetToString(m_oCodeSetContext.wchar_data);
             return retString;
@@ -1331,8 +1331,8 @@ namespace Dralevik.CORBA.Impl
 
         private string extractExceptionDetailMessage(ORBImpl a_oOrb, byte[] component_data)
         {
-            CDRCodecInStream is0 = new CDRCodecInStream(this, component_data);
-            m_strExceptionDetailMessage = is0.read_wstring();
+            CDRCodecInStream oContextStream = new CDRCodecInStream(this, component_data);
+            m_strExceptionDetailMessage = oContextStream.read_wstring();
             return "\tExceptionDetailMessage:\n\t" + m_strExceptionDetailMessage;
         }
 
@@ -1340,8 +1340,7 @@ namespace Dralevik.CORBA.Impl
         #region read_value() methode aus CORBA/InputStream
         public override object read_value()
         {
-            object retVal = null;
-            retVal = read_value((string[]) null,
+            object retVal = read_value((string[]) null,
                 (Dralevik.CORBA.portable.BoxedValueHelper) null);
             if (retVal is Dralevik.CORBA.portable.MappedValue)
             {
@@ -1358,8 +1357,7 @@ namespace Dralevik.CORBA.Impl
             string[] rep_ids = null;
             if (rep_id != null)
             {
-                string[] t = {rep_id};
-                rep_ids = t;
+                rep_ids = new string[] {rep_id};
             }
             return read_value(rep_ids, null);
         }
@@ -1579,7 +1577,7 @@ namespace Dralevik.CORBA.Impl
             {
                 this.m_oBuffer.ReadCursorPos -= 4;
                 int pos = this.m_oBuffer.ReadCursorPos;
-                uint length = (uint) this.read_ulong();
+                uint length = this.read_ulong();
                 string[] retVal = new string[length];
                 for (int i = 0; i < length; i++)
                 {
@@ -1644,7 +1642,7 @@ namespace Dralevik.CORBA.Impl
         public uint getMsgId(Buffer oBuffer)
         {
             setBuffer(oBuffer);
-            oBuffer.ReadCursorPos = 12;
+            oBuffer.ReadCursorPos = PDUTool.GIOPHeaderLen;
             uint retVal = 0;
 
             // a LocateReply starts with its request id in every version
@@ -1685,39 +1683,39 @@ namespace Dralevik.CORBA.Impl
                 info = "";
                 switch (ctx.context_id)
                 {
-                    case 0:
+                    case TransactionService.value:
                         info = "TransactionService";
                         break;
-                    case 1:
+                    case CodeSets.value:
                         info = "CodeSets";
                         info += extractCodeSetContext(a_oOrb, a_oContextList[i].context_data);
                         break;
-                    case 2:
+                    case ChainBypassCheck.value:
                         info = "ChainBypassCheck";
                         break;
-                    case 3:
+                    case ChainBypassInfo.value:
                         info = "ChainBypassInfo";
                         break;
-                    case 4:
+                    case LogicalThreadId.value:
                         info = "LogicalThreadId";
                         break;
-                    case 5:
+                    case BI_DIR_IIOP.value:
                         info = "BI_DIR_IIOP";
                         break;
-                    case 6:
+                    case SendingContextRunTime.value:
                         info = "SendingContextRunTime";
                         break;
-                    case 7:
+                    case INVOCATION_POLICIES.value:
                         info = "INVOCATION_POLICIES";
                         break;
 
-                    case 8:
+                    case FORWARDED_IDENTITY.value:
                         info = "FORWARDED_IDENTITY";
                         break;
-                    case 9:
+                    case UnknownExceptionInfo.value:
                         info = "UnknownExceptionInfo";
-                        CDRCodecInStream is0 = new CDRCodecInStream(this, a_oContextList[i].context_data);
-                        object obj = is0.read_value();
+                        CDRCodecInStream oContextStream = new CDRCodecInStream(this, a_oContextList[i].context_data);
+                        object obj = oContextStream.read_value();
                         if (obj is System.Exception)
                         {
                             exception = ((System.Exception) obj);
@@ -1727,7 +1725,7 @@ namespace Dralevik.CORBA.Impl
                             info += obj.GetType();
                         }
                         break;
-                    case 14:
+                    case ExceptionDetailMessage.value:
                         info = "ExceptionDetailMessage";
                         info += extractExceptionDetailMessage(a_oOrb, a_oContextList[i].context_data);
                         break;

@@ -28,10 +28,10 @@ namespace Dralevik.CORBA.Impl
 			register_assembly("JavaBuiltinTypesSP.dll") ;
 			m_oAssemblies.Add (Assembly.GetExecutingAssembly());
 
-			Assembly[] ass = AppDomain.CurrentDomain.GetAssemblies();
-			for (int i =0; i < ass.Length; i++) 
+			Assembly[] arAssemblies = AppDomain.CurrentDomain.GetAssemblies();
+			for (int i =0; i < arAssemblies.Length; i++) 
 			{
-				Assembly oAssembly = ass[i];
+				Assembly oAssembly = arAssemblies[i];
 				if (!oAssembly.FullName.StartsWith("mscorlib")&&
 					!oAssembly.FullName.StartsWith("System")&&
 					!m_oAssemblies.Contains(oAssembly))			
@@ -392,7 +392,7 @@ namespace Dralevik.CORBA.Impl
 			return null;
 		}
 
-		public static string ClassNameToRepId(string RepId)
+		public static string ClassNameToRepId(string ClassName)
 		{
 			return null;
 		}
@@ -534,9 +534,9 @@ namespace Dralevik.CORBA.Impl
 					}
 					}
 					strRepId = strRepId.Remove(0,4);
-					int iMinVersion = strRepId.IndexOf(":");
-					string strPackageClass = strRepId.Substring(0,iMinVersion).Replace('/','.');
-					strRepId = strRepId.Substring(iMinVersion,strRepId.Length-iMinVersion);
+					int iVersionPos = strRepId.IndexOf(":");
+					string strPackageClass = strRepId.Substring(0,iVersionPos).Replace('/','.');
+					strRepId = strRepId.Substring(iVersionPos,strRepId.Length-iVersionPos);
 
 					strId +=  "L"+strPackageClass+";"+strRepId;
 				}
@@ -655,51 +655,51 @@ namespace Dralevik.CORBA.Impl
 				}
 				else 
 				{
-					object obj2 = s.GetValue(i) ;
+					object oElement = s.GetValue(i) ;
 					// marshal the action parameters
-					if (obj2 != null)
+					if (oElement != null)
 					{
-						Type oType = obj2.GetType();
+						Type oType = oElement.GetType();
 						if (oType == typeof(bool)) 
 						{
-							outpStream.write_boolean((bool)obj2);
+							outpStream.write_boolean((bool)oElement);
 						} 
 						else if (oType == typeof(byte)) 
 						{
-							outpStream.write_octet((byte)obj2);
+							outpStream.write_octet((byte)oElement);
 						} 
 						else if (oType == typeof(char)) 
 						{
-							outpStream.write_wchar((char)obj2);
+							outpStream.write_wchar((char)oElement);
 						} 
 						else if (oType == typeof(double)) 
 						{
-							outpStream.write_double((double)obj2);
+							outpStream.write_double((double)oElement);
 						} 
 						else if (oType == typeof(float)) 
 						{
-							outpStream.write_float((float)obj2);
+							outpStream.write_float((float)oElement);
 						} 
 						else if (oType == typeof(int)) 
 						{
-							outpStream.write_long((int)obj2);
+							outpStream.write_long((int)oElement);
 						} 
 						else if (oType == typeof(long)) 
 						{
-							outpStream.write_longlong((long)obj2);
+							outpStream.write_longlong((long)oElement);
 						} 
 						else if (oType == typeof(short)) 
 						{
-							outpStream.write_short((short)obj2);
+							outpStream.write_short((short)oElement);
 						} 
 						else
 						{
-							outpStream.write_value(obj2, (string) null);
+							outpStream.write_value(oElement, (string) null);
 						}
 					}
 					else
 					{
-						outpStream.write_value(obj2, (string) null);
+						outpStream.write_value(oElement, (string) null);
 					}
 				}				
 			}
@@ -718,9 +718,9 @@ namespace Dralevik.CORBA.Impl
 			if (iDimension > 1)
 			{  // array of boxed values
 				object[] a= null;
-				string strhelpstr = _id.Replace("RMI:[","RMI:");
+				string strElementId = _id.Replace("RMI:[","RMI:");
 
-				Dralevik.CORBA.portable.BoxedValueHelper bvh = ((Dralevik.CORBA.Impl.ORBImpl)inpStream.orb ()). retrieve_boxed_value_helper (strhelpstr);
+				Dralevik.CORBA.portable.BoxedValueHelper bvh = ((Dralevik.CORBA.Impl.ORBImpl)inpStream.orb ()). retrieve_boxed_value_helper (strElementId);
 
 				for (int i = 0; i < iLength; i++) 
 				{
@@ -746,49 +746,49 @@ namespace Dralevik.CORBA.Impl
 					{
 						b[i] = inpStream.read_octet ();
 					}  
-					return (Array)b;
+					return b;
 				case 'C':
 					char[] c = new char [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						c[i] = inpStream.read_wchar ();
 					}
-					return (Array)c;
+					return c;
 				case 'D':
 					double[] d = new double [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						d[i] = inpStream.read_double ();
 					}
-					return (Array)d;
+					return d;
 				case 'F':
 					float[] f = new float [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						f[i] = inpStream.read_float ();
 					}
-					return (Array)f;
+					return f;
 				case 'I':
 					int[] ii = new int [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						ii[i] = inpStream.read_long ();
 					}
-					return (Array)ii;
+					return ii;
 				case 'J':
 					long[] l = new long [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						l[i] = inpStream.read_longlong ();
 					}
-					return (Array)l;
+					return l;
 				case 'S':
 					short[] ss = new short [iLength];
 					for(int i = 0 ; i < iLength ; i++)
 					{
 						ss[i] = inpStream.read_short ();
 					}
-					return (Array)ss;
+					return ss;
 				case 'L':
 					object[] oArray = null;
 					{  // is it an array of boxed values ?
@@ -828,7 +828,7 @@ namespace Dralevik.CORBA.Impl
 					{
 						z[i] = inpStream.read_boolean ();
 					}
-					return (Array)z;
+					return z;
 			}
 			throw new  Dralevik.CORBA.MARSHAL("Trying to unmarshal an unknown value array");
 		}			
@@ -845,8 +845,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				strHelper = "Dralevik.CORBA.WStringValueHelper";
 			}
-			Type helperType = ValueTypeMng.GetType(strHelper);
-			return helperType;
+			return ValueTypeMng.GetType(strHelper);
 		}
 
 		private static string ExtractClassName(string strId)
