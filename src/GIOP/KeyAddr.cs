@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.GIOP {
 	public struct KeyAddr : Dralevik.CORBA.portable.IDLEntity {
-		public const short value = (short)0;
+		public const short value = 0;
 	}
 }

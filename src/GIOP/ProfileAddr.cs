@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.GIOP {
 	public struct ProfileAddr : Dralevik.CORBA.portable.IDLEntity {
-		public const short value = (short)1;
+		public const short value = 1;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.GIOP {
 	public struct ReferenceAddr : Dralevik.CORBA.portable.IDLEntity {
-		public const short value = (short)2;
+		public const short value = 2;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct BI_DIR_IIOP : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)5;
+		public const uint value = 5;
 	}
 }

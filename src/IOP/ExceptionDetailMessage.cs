@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct ExceptionDetailMessage : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)14;
+		public const uint value = 14;
 	}
 }

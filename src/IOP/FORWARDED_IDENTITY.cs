@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct FORWARDED_IDENTITY : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)8;
+		public const uint value = 8;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct INVOCATION_POLICIES : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)7;
+		public const uint value = 7;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct LogicalThreadId : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)4;
+		public const uint value = 4;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct SendingContextRunTime : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)6;
+		public const uint value = 6;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct TAG_ALTERNATIVE_IIOP_ADDRESS : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)3;
+		public const uint value = 3;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct TAG_ASSOCIATION_OPTIONS : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)13;
+		public const uint value = 13;
 	}
 }

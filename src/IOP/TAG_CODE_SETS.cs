@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct TAG_CODE_SETS : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)1;
+		public const uint value = 1;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct TAG_JAVA_CODEBASE : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)25;
+		public const uint value = 25;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct TAG_ORB_TYPE : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)0;
+		public const uint value = 0;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct TAG_POLICIES : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)2;
+		public const uint value = 2;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.IOP {
 	public struct UnknownExceptionInfo : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)9;
+		public const uint value = 9;
 	}
 }

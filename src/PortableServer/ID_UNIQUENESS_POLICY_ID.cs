@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.PortableServer {
 	public struct ID_UNIQUENESS_POLICY_ID : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)18;
+		public const uint value = 18;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.PortableServer {
 	public struct SERVANT_RETENTION_POLICY_ID : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)21;
+		public const uint value = 21;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.PortableServer {
 	public struct THREAD_POLICY_ID : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)16;
+		public const uint value = 16;
 	}
 }

@@ -3,7 +3,7 @@ using Dralevik.CORBA;
 
 namespace Dralevik.SSLIOP {
 	public struct TAG_SSL_SEC_TRANS : Dralevik.CORBA.portable.IDLEntity {
-		public const uint value = (uint)20;
+		public const uint value = 20;
 
 	}
 }

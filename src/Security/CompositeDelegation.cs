@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct CompositeDelegation : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)512;
+		public const ushort value = 512;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct Confidentiality : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)4;
+		public const ushort value = 4;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct DetectMisordering : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)16;
+		public const ushort value = 16;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct DetectReplay : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)8;
+		public const ushort value = 8;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct EstablishTrustInClient : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)64;
+		public const ushort value = 64;
 	}
 }

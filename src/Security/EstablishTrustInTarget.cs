@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct EstablishTrustInTarget : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)32;
+		public const ushort value = 32;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct Integrity : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)2;
+		public const ushort value = 2;
 	}
 }

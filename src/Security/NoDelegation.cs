@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct NoDelegation : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)128;
+		public const ushort value = 128;
 	}
 }

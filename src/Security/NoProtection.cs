@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct NoProtection : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)1;
+		public const ushort value = 1;
 	}
 }

@@ -3,6 +3,6 @@ using Dralevik.CORBA;
 
 namespace Dralevik.Security {
 	public struct SimpleDelegation : Dralevik.CORBA.portable.IDLEntity {
-		public const ushort value = (ushort)256;
+		public const ushort value = 256;
 	}
 }
