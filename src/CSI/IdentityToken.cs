@@ -30,13 +30,13 @@ public class IdentityToken : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 0u) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != ITTAbsent.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_absent;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 0u;
+			_discriminator = ITTAbsent.value;
 			m_absent = value;
 		}
 	}
@@ -46,13 +46,13 @@ public class IdentityToken : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 1u) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != ITTAnonymous.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_anonymous;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 1u;
+			_discriminator = ITTAnonymous.value;
 			m_anonymous = value;
 		}
 	}
@@ -62,13 +62,13 @@ public class IdentityToken : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 2u) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != ITTPrincipalName.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_principal_name;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 2u;
+			_discriminator = ITTPrincipalName.value;
 			m_principal_name = value;
 		}
 	}
@@ -78,13 +78,13 @@ public class IdentityToken : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 4u) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != ITTX509CertChain.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_certificate_chain;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 4u;
+			_discriminator = ITTX509CertChain.value;
 			m_certificate_chain = value;
 		}
 	}
@@ -94,13 +94,13 @@ public class IdentityToken : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 8u) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != ITTDistinguishedName.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_dn;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 8u;
+			_discriminator = ITTDistinguishedName.value;
 			m_dn = value;
 		}
 	}

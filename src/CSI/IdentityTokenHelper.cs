@@ -47,31 +47,31 @@ public partial class IdentityTokenHelper
 		Dralevik.CSI.IdentityTokenTypeHelper.write(outpStream, s.discriminator);
 		switch (s.discriminator)
 		{
-			case 0:
+			case ITTAbsent.value:
 			{
 				outpStream.write_boolean(s.absent);
 				break;
 			}
 
-			case 1:
+			case ITTAnonymous.value:
 			{
 				outpStream.write_boolean(s.anonymous);
 				break;
 			}
 
-			case 2:
+			case ITTPrincipalName.value:
 			{
 				Dralevik.CSI.GSS_NT_ExportedNameHelper.write(outpStream, s.principal_name);
 				break;
 			}
 
-			case 4:
+			case ITTX509CertChain.value:
 			{
 				Dralevik.CSI.X509CertificateChainHelper.write(outpStream, s.certificate_chain);
 				break;
 			}
 
-			case 8:
+			case ITTDistinguishedName.value:
 			{
 				Dralevik.CSI.X501DistinguishedNameHelper.write(outpStream, s.dn);
 				break;
@@ -91,31 +91,31 @@ public partial class IdentityTokenHelper
 		IdentityToken sResult = new IdentityToken();
 		switch (Dralevik.CSI.IdentityTokenTypeHelper.read(inpStream))
 		{
-			case 0:
+			case ITTAbsent.value:
 			{
 				sResult.absent = inpStream.read_boolean();
 				break;
 			}
 
-			case 1:
+			case ITTAnonymous.value:
 			{
 				sResult.anonymous = inpStream.read_boolean();
 				break;
 			}
 
-			case 2:
+			case ITTPrincipalName.value:
 			{
 				sResult.principal_name = Dralevik.CSI.GSS_NT_ExportedNameHelper.read(inpStream);
 				break;
 			}
 
-			case 4:
+			case ITTX509CertChain.value:
 			{
 				sResult.certificate_chain = Dralevik.CSI.X509CertificateChainHelper.read(inpStream);
 				break;
 			}
 
-			case 8:
+			case ITTDistinguishedName.value:
 			{
 				sResult.dn = Dralevik.CSI.X501DistinguishedNameHelper.read(inpStream);
 				break;

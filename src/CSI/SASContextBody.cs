@@ -28,13 +28,13 @@ public class SASContextBody : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 0) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != MTEstablishContext.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_establish_msg;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 0;
+			_discriminator = MTEstablishContext.value;
 			m_establish_msg = value;
 		}
 	}
@@ -44,13 +44,13 @@ public class SASContextBody : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 1) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != MTCompleteEstablishContext.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_complete_msg;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 1;
+			_discriminator = MTCompleteEstablishContext.value;
 			m_complete_msg = value;
 		}
 	}
@@ -60,13 +60,13 @@ public class SASContextBody : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 4) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != MTContextError.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_error_msg;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 4;
+			_discriminator = MTContextError.value;
 			m_error_msg = value;
 		}
 	}
@@ -76,13 +76,13 @@ public class SASContextBody : Dralevik.CORBA.portable.IDLEntity
 		get
 		{
 			if (_uninitialized) throw new Dralevik.CORBA.BAD_OPERATION();
-			if (_discriminator != 5) throw new Dralevik.CORBA.BAD_OPERATION();
+			if (_discriminator != MTMessageInContext.value) throw new Dralevik.CORBA.BAD_OPERATION();
 			return m_in_context_msg;
 		}
 		set
 		{
 			_uninitialized = false;
-			_discriminator = 5;
+			_discriminator = MTMessageInContext.value;
 			m_in_context_msg = value;
 		}
 	}

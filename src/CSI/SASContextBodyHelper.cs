@@ -47,25 +47,25 @@ public partial class SASContextBodyHelper
 		Dralevik.CSI.MsgTypeHelper.write(outpStream, s.discriminator);
 		switch (s.discriminator)
 		{
-			case 0:
+			case MTEstablishContext.value:
 			{
 				Dralevik.CSI.EstablishContextHelper.write(outpStream, s.establish_msg);
 				break;
 			}
 
-			case 1:
+			case MTCompleteEstablishContext.value:
 			{
 				Dralevik.CSI.CompleteEstablishContextHelper.write(outpStream, s.complete_msg);
 				break;
 			}
 
-			case 4:
+			case MTContextError.value:
 			{
 				Dralevik.CSI.ContextErrorHelper.write(outpStream, s.error_msg);
 				break;
 			}
 
-			case 5:
+			case MTMessageInContext.value:
 			{
 				Dralevik.CSI.MessageInContextHelper.write(outpStream, s.in_context_msg);
 				break;
@@ -84,25 +84,25 @@ public partial class SASContextBodyHelper
 		SASContextBody sResult = new SASContextBody();
 		switch (Dralevik.CSI.MsgTypeHelper.read(inpStream))
 		{
-			case 0:
+			case MTEstablishContext.value:
 			{
 				sResult.establish_msg = Dralevik.CSI.EstablishContextHelper.read(inpStream);
 				break;
 			}
 
-			case 1:
+			case MTCompleteEstablishContext.value:
 			{
 				sResult.complete_msg = Dralevik.CSI.CompleteEstablishContextHelper.read(inpStream);
 				break;
 			}
 
-			case 4:
+			case MTContextError.value:
 			{
 				sResult.error_msg = Dralevik.CSI.ContextErrorHelper.read(inpStream);
 				break;
 			}
 
-			case 5:
+			case MTMessageInContext.value:
 			{
 				sResult.in_context_msg = Dralevik.CSI.MessageInContextHelper.read(inpStream);
 				break;
