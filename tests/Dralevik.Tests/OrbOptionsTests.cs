@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Dralevik.Tests
 {
-	/// ORB start, command-line options, debug log, run/shutdown/destroy (issue 3).
+	/// ORB start, command-line options, debug log, run/shutdown/destroy.
 	public class OrbOptionsTests
 	{
 		static int m_iCount = 0;
