@@ -26,22 +26,22 @@ namespace Dralevik.CORBA.Impl
 
 	    public static Hashtable getConfig(ORB a_oORB)
 		{
-			return ((ORBImpl)(ORB)a_oORB).getConfig();
+			return ((ORBImpl)a_oORB).getConfig();
 		}
 
 		public static void setAlias(ORB a_oORB, String a_strAlias,String a_strObjKey)
 		{
-			((ORBImpl)(ORB)a_oORB).setAlias(a_strAlias, a_strObjKey);
+			((ORBImpl)a_oORB).setAlias(a_strAlias, a_strObjKey);
 		}
 
 		public static NamingContextExt getEmbeddedNameService(ORB a_oORB)
 		{
-			return ((ORBImpl)(ORB)a_oORB).getEmbeddedNameService();
+			return ((ORBImpl)a_oORB).getEmbeddedNameService();
 		}
 
 		public static ValueCreator lookup_value_creator(ORB a_oORB, String a_strId)
 		{
-			return ((ORBImpl)(ORB)a_oORB).lookup_value_creator(a_strId);
+			return ((ORBImpl)a_oORB).lookup_value_creator(a_strId);
 		}
 	}
 }
