@@ -82,7 +82,7 @@ namespace Dralevik.CORBA.Impl {
 		/// <param name = "a_oConType"> Gibt den Verbindungstyp mit aus der CORBA Referenz, erlaubte Parameter sind
 		/// TCP, SSL oder TLS </param>
 		public CltCon(ORBImpl a_oOrbImp, string a_strHost, string a_strPort, ConType a_oConType, CodeSetComponentInfo a_oCodeSetComponentInfo) {
-			m_oOrbImp = a_oOrbImp as ORBImpl;
+			m_oOrbImp = a_oOrbImp;
 			m_oConType = a_oConType;
 			DetermineCodeSet(a_oCodeSetComponentInfo);
 			if (a_oConType == ConType.InterORB)

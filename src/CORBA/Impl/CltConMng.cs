@@ -48,7 +48,7 @@ namespace Dralevik.CORBA.Impl
 		public CltConMng(ORBImpl a_oORBImpl)
 		{
 			// create default PERORB connection container
-			this.m_oOrbImp = a_oORBImpl as ORBImpl;
+			this.m_oOrbImp = a_oORBImpl;
 			this.m_oCltHash = Hashtable.Synchronized(new Hashtable());
 			this.m_oConHash = Hashtable.Synchronized(new Hashtable());
 		}
