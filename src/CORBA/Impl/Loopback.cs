@@ -29,21 +29,21 @@ namespace Dralevik.CORBA.Impl
 			m_oLstInterORB = Hashtable.Synchronized(new Hashtable());
 		}
 		
-		public void sendInterORBMsgToSrv(byte[] a_oMsgStraem)
+		public void sendInterORBMsgToSrv(byte[] a_oMsgStream)
 		{
 			lock (this)
 			{
 				m_oOrb.Debug.WriteLine(5, "sendInterORBMsgToSrv Hdl.:" + Dralevik.MCSystem.Threading.Thread.CurrentThread.GetHashCode());
-				m_oOrb.SrvThdPool.AddMsg(a_oMsgStraem, Dralevik.MCSystem.Threading.Thread.CurrentThread.GetHashCode());
+				m_oOrb.SrvThdPool.AddMsg(a_oMsgStream, Dralevik.MCSystem.Threading.Thread.CurrentThread.GetHashCode());
 			}
 		}
-		public void sendInterORBMsgToClt(byte[] a_oMsgStraem, int a_iInterORBHdl)
+		public void sendInterORBMsgToClt(byte[] a_oMsgStream, int a_iInterORBHdl)
 		{
 			lock (this)
 			{
 				m_oOrb.Debug.WriteLine(5, "sendInterORBMsgToClt Hdl.:" + a_iInterORBHdl);
 				m_oLstInterORB.Remove(a_iInterORBHdl.ToString());
-				m_oLstInterORB.Add(a_iInterORBHdl.ToString(), a_oMsgStraem);
+				m_oLstInterORB.Add(a_iInterORBHdl.ToString(), a_oMsgStream);
 			}
 		}
 
