@@ -7,7 +7,7 @@ namespace Dralevik.CORBA.Impl
 	/// </summary>
 	internal class PDULocateReplyInStream : CDRCodecInStream
 	{
-		private uint m_uiExpectetRequestId = 0;
+		private uint m_uiExpectedRequestId = 0;
 		private uint m_iGiopMinorVersion = 0;
 		private uint m_uiGIOPBodyLen = 0;
 		private uint m_uiRequestId = 0;
@@ -20,10 +20,10 @@ namespace Dralevik.CORBA.Impl
 		private Dralevik.GIOP.LocateStatusType_1_2 m_uiReplyStatus;
 		private bool m_bFragment;
 
-		public PDULocateReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectetRequestId)
+		public PDULocateReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectedRequestId)
 			: base(a_oObj.object_reference().getOrb(), a_oObj.object_reference().BigEndian , null)
 		{
-			m_uiExpectetRequestId = a_uiExpectetRequestId;
+			m_uiExpectedRequestId = a_uiExpectedRequestId;
 			m_oObj = a_oObj;
 		}
 
@@ -56,7 +56,7 @@ namespace Dralevik.CORBA.Impl
 
 		public void receive()
 		{
-			m_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectetRequestId);
+			m_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectedRequestId);
 			Dralevik.GIOP.MsgType_1_1 iMsgType = Dralevik.GIOP.MsgType_1_1.Request;
 			bool bBigEndianess = true;
 			PDUTool.scanGIOPHeader(m_oORB, m_oBuffer.getStream(), ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref bBigEndianess, ref m_bFragment, ref iMsgType);

@@ -10,7 +10,7 @@ namespace Dralevik.CORBA.Impl
 
 	internal class PDUReplyInStream : CDRCodecInStream
 	{
-		uint m_uiExpectetRequestId = 0;
+		uint m_uiExpectedRequestId = 0;
 		uint m_iGiopMinorVersion = 0;
 		uint m_uiGIOPBodyLen = 0; // Tot message length in bytes
 		uint m_uiRequestId;
@@ -54,10 +54,10 @@ namespace Dralevik.CORBA.Impl
 		{
 		}
 
-		public PDUReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectetRequestId)
+		public PDUReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectedRequestId)
 			: base(a_oObj.object_reference().getOrb(), a_oObj.object_reference().BigEndian, null)
 		{
-			m_uiExpectetRequestId = a_uiExpectetRequestId;
+			m_uiExpectedRequestId = a_uiExpectedRequestId;
 			m_oObj = a_oObj;
 		}
 
@@ -66,7 +66,7 @@ namespace Dralevik.CORBA.Impl
 			// Wait for the answer:
 			MsgType_1_1 msgtype = MsgType_1_1.Request;
 			Buffer l_oBuffer = new Buffer(BigEndianess);
-			l_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectetRequestId);
+			l_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectedRequestId);
 			bool l_bBigEndian = true;
 			PDUTool.scanGIOPHeader(m_oORB, l_oBuffer.getStream(), ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref l_bBigEndian, ref m_bFragment, ref msgtype);
 			BigEndianess = l_bBigEndian;
