@@ -9,7 +9,7 @@ namespace Dralevik.CORBA.Impl
   internal  class SrvMsg : ISrvMsg
   {
     private byte[]  m_byteMsgStream;
-    private int     m_uiInterORBHdl;
+    private int     m_iInterORBHdl;
     private SrvCon  m_oSrvCon;
     SrvMsgType.MsgTyp m_oSrvMsgType;
     ServerRequestImpl m_oSrvReq = null;
@@ -18,14 +18,14 @@ namespace Dralevik.CORBA.Impl
     {
       m_oSrvCon = a_oSrvCon;
       m_byteMsgStream = a_byteMsgStream;
-      m_uiInterORBHdl = -1;
+      m_iInterORBHdl = -1;
       m_oSrvMsgType   = SrvMsgType.MsgTyp.StreamExtern;
     }
 
-    public SrvMsg(byte[] a_byteMsgStram,int a_iInterOrbHdl)
+    public SrvMsg(byte[] a_byteMsgStream,int a_iInterOrbHdl)
     {
-      m_byteMsgStream = a_byteMsgStram;
-      m_uiInterORBHdl = a_iInterOrbHdl;
+      m_byteMsgStream = a_byteMsgStream;
+      m_iInterORBHdl = a_iInterOrbHdl;
       m_oSrvMsgType   = SrvMsgType.MsgTyp.StreamIntern;
     }
 
@@ -59,7 +59,7 @@ namespace Dralevik.CORBA.Impl
     {
       get
 	    {
-        return m_uiInterORBHdl; 
+        return m_iInterORBHdl; 
       }
 	  }
 
