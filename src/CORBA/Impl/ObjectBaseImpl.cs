@@ -161,7 +161,7 @@ namespace Dralevik.CORBA.Impl
 							Dralevik.CORBA.portable.ObjectImpl pi =(Dralevik.CORBA.portable.ObjectImpl) fr.forward_reference;
 							ObjectBaseImpl cb = (ObjectBaseImpl) pi._get_delegate();
 							m_ObjRef =cb.object_reference();
-							return(is_aForwardExecption(self, repositoryIdentifier));
+							return(is_aForwardException(self, repositoryIdentifier));
 						} 
 						catch (ForwardRequest fr2) 
 						{
@@ -183,7 +183,7 @@ namespace Dralevik.CORBA.Impl
 			return (bRes);
 		}
 
-		private bool is_aForwardExecption(Object self, String repositoryIdentifier)
+		private bool is_aForwardException(Object self, String repositoryIdentifier)
 		{
 			bool	bHasOneWayOrLocate = false;
 		
