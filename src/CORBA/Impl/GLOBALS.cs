@@ -5,6 +5,6 @@ namespace Dralevik.CORBA.Impl
 	/// </summary>
 	internal static class GLOBALS
 	{
-		public const short KeyAdressingMode = 0, ProfileAdressingMode = 1, ReferenceAdressingMode = 2;
+		public const short KeyAddressingMode = 0, ProfileAddressingMode = 1, ReferenceAddressingMode = 2;
 	}
 }

@@ -20,7 +20,7 @@ namespace Dralevik.CORBA.Impl
 		private string[]	ids = {"" , "IDL:omg.org/CORBA/Object:1.0"};
 		public string	m_strTypeId;
 		private CltCon	m_Connection=null;
-		private short	m_sAdressingMode = 0;
+		private short	m_sAddressingMode = 0;
 		protected uint	m_uiCharCodeSetId = 0;
 		protected uint	m_uiWcharCodeSetId = 0;
 		public uint CharCodeSet
@@ -191,15 +191,15 @@ namespace Dralevik.CORBA.Impl
 			}
 		}
 
-		public short AdressingMode
+		public short AddressingMode
 		{
 			get
 			{
-				return m_sAdressingMode;
+				return m_sAddressingMode;
 			}
 			set
 			{
-				m_sAdressingMode= value;
+				m_sAddressingMode= value;
 			}
 		}
 

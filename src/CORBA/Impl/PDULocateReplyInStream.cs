@@ -90,7 +90,7 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_HERE:
 					return;
 				case Dralevik.GIOP.LocateStatusType_1_2.LOC_NEEDS_ADDRESSING_MODE:
-					m_oObj.object_reference().AdressingMode = this.read_short();
+					m_oObj.object_reference().AddressingMode = this.read_short();
 					return;
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_FORWARD_PERM:
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_FORWARD:

@@ -147,7 +147,7 @@ namespace Dralevik.CORBA.Impl
 					break;
 				case 2:
 					Dralevik.GIOP.TargetAddress oTargetAdd = new TargetAddress();
-					switch(m_oObj.object_reference().AdressingMode)
+					switch(m_oObj.object_reference().AddressingMode)
 					{
 						case(0):
 							oTargetAdd.object_key = m_oObj.object_reference().getObjKey();

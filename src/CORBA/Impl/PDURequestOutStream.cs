@@ -265,14 +265,14 @@ namespace Dralevik.CORBA.Impl
 				case 2:
 					byte[] c1 = new byte[4]; //RESERVED FIELD
 					TargetAddress oTargetAddress = new TargetAddress();
-					switch (this.m_oObj.object_reference().AdressingMode)
+					switch (this.m_oObj.object_reference().AddressingMode)
 					{
-						case GLOBALS.KeyAdressingMode:
+						case GLOBALS.KeyAddressingMode:
 						{
 							oTargetAddress.object_key = this.m_oObj.object_reference().getObjKey();
 						}
 							break;
-						case GLOBALS.ProfileAdressingMode:
+						case GLOBALS.ProfileAddressingMode:
 						{
 							ProfileBody_1_1 profile = this.m_oObj.object_reference().ProfileBody;
 							// write profile body into buffer
@@ -281,7 +281,7 @@ namespace Dralevik.CORBA.Impl
 							oTargetAddress.profile = new TaggedProfile(0, oCodecOut.getBuffer().getStream(0));
 						}
 							break;
-						case GLOBALS.ReferenceAdressingMode:
+						case GLOBALS.ReferenceAddressingMode:
 						{
 							oTargetAddress.ior = new IORAddressingInfo(0, this.m_oObj.object_reference().IOR);
 						}
