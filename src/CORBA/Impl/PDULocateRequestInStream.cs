@@ -104,9 +104,9 @@ namespace Dralevik.CORBA.Impl
                     m_uiRequestId = oHeader2.request_id;
                     switch (oHeader2.target.discriminator)
                     {
-                        case 0: m_oObjectKey = oHeader2.target.object_key; break;
-                        case 1: m_oObjectKey = Dralevik.IIOP.ProfileBody_1_1Helper.read(new CDRCodecInStream(m_oORB, BigEndianess, oHeader2.target.profile.profile_data)).object_key; break;
-                        case 2: m_oObjectKey = new ObjRefHdl(oHeader2.target.ior.ior, this.ORB).ObjectKey; break;
+                        case GLOBALS.KeyAddressingMode: m_oObjectKey = oHeader2.target.object_key; break;
+                        case GLOBALS.ProfileAddressingMode: m_oObjectKey = Dralevik.IIOP.ProfileBody_1_1Helper.read(new CDRCodecInStream(m_oORB, BigEndianess, oHeader2.target.profile.profile_data)).object_key; break;
+                        case GLOBALS.ReferenceAddressingMode: m_oObjectKey = new ObjRefHdl(oHeader2.target.ior.ior, this.ORB).ObjectKey; break;
                     }
                     break;
                 default:

@@ -149,16 +149,16 @@ namespace Dralevik.CORBA.Impl
 					Dralevik.GIOP.TargetAddress oTargetAdd = new TargetAddress();
 					switch(m_oObj.object_reference().AddressingMode)
 					{
-						case(0):
+						case(GLOBALS.KeyAddressingMode):
 							oTargetAdd.object_key = m_oObj.object_reference().getObjKey();
 							break;
-						case(1):
+						case(GLOBALS.ProfileAddressingMode):
 							Dralevik.IIOP.ProfileBody_1_1 oProfileBody = m_oObj.object_reference().ProfileBody;
 							Dralevik.CORBA.Impl.CDRCodecOutStream oStream = new Dralevik.CORBA.Impl.CDRCodecOutStream(m_oORB, this.BigEndianess);
 							Dralevik.IIOP.ProfileBody_1_1Helper.write(oStream, oProfileBody);							
 							oTargetAdd.profile = new Dralevik.IOP.TaggedProfile(0, oStream.getBuffer().getStream(0));
 							break;
-						case(2):
+						case(GLOBALS.ReferenceAddressingMode):
 							oTargetAdd.ior = new Dralevik.GIOP.IORAddressingInfo(0, m_oObj.object_reference().IOR);
 							break;
 					}

@@ -161,8 +161,8 @@ namespace Dralevik.CORBA.Impl
 					extractContextInfos(m_oORB, srvRequestInfo_1_2.service_context);
 					switch (srvRequestInfo_1_2.target.discriminator)
 					{
-						case 0: m_oObjectKey		= srvRequestInfo_1_2.target.object_key; break;
-						case 1: 
+						case GLOBALS.KeyAddressingMode: m_oObjectKey		= srvRequestInfo_1_2.target.object_key; break;
+						case GLOBALS.ProfileAddressingMode: 
 							if (srvRequestInfo_1_2.target.profile.tag != TAG_INTERNET_IOP.value) { throw new NO_IMPLEMENT("GIOP 1.2 profile.tag undef." + srvRequestInfo_1_2.target.profile.tag); }
 							else
 							{
@@ -171,7 +171,7 @@ namespace Dralevik.CORBA.Impl
 								m_oObjectKey		= profile_body.object_key;
 							}
 							break;
-						case 2:
+						case GLOBALS.ReferenceAddressingMode:
 						    ObjRefHdl objref;
 						    objref = new ObjRefHdl(srvRequestInfo_1_2.target.ior.ior, this.ORB);
 							m_oObjectKey		=objref.ObjectKey;
