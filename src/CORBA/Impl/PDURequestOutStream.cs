@@ -184,7 +184,7 @@ namespace Dralevik.CORBA.Impl
 					//GIOP::MessageHeader ver 1.0
 					bool bByteOrder = !this.BigEndianess;
 					Dralevik.GIOP.Version ver10 = new Dralevik.GIOP.Version(1, 0);
-					MessageHeader_1_0 hdr10 = new MessageHeader_1_0(m_arMagic, ver10, bByteOrder, 0, 0);
+					MessageHeader_1_0 hdr10 = new MessageHeader_1_0(m_arMagic, ver10, bByteOrder, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_0Helper.write(this, hdr10);
 					this.m_iPosGIOPMsgLen = 8;
 					this.m_iGIOPHeaderLen = 12;
@@ -201,7 +201,7 @@ namespace Dralevik.CORBA.Impl
 						byteOrder11 = (byte) 1;
 					}
 					Dralevik.GIOP.Version ver11 = new Dralevik.GIOP.Version(1, 1);
-					MessageHeader_1_1 hdr11 = new MessageHeader_1_1(m_arMagic, ver11, byteOrder11, 0, 0);
+					MessageHeader_1_1 hdr11 = new MessageHeader_1_1(m_arMagic, ver11, byteOrder11, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_1Helper.write(this, hdr11);
 					this.m_iPosGIOPMsgLen = 8;
 					this.m_iGIOPHeaderLen = 12;
@@ -218,7 +218,7 @@ namespace Dralevik.CORBA.Impl
 						byteOrder12 = (byte) 1;
 					}
 					Dralevik.GIOP.Version ver12 = new Dralevik.GIOP.Version(1, 2);
-					MessageHeader_1_1 hdr12 = new MessageHeader_1_1(m_arMagic, ver12, byteOrder12, 0, 0);
+					MessageHeader_1_1 hdr12 = new MessageHeader_1_1(m_arMagic, ver12, byteOrder12, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_2Helper.write(this, hdr12);
 					this.m_iPosGIOPMsgLen = 8;
 					this.m_iGIOPHeaderLen = 12;
