@@ -156,7 +156,7 @@ namespace Dralevik.CORBA.Impl
 							Dralevik.IIOP.ProfileBody_1_1 oProfileBody = m_oObj.object_reference().ProfileBody;
 							Dralevik.CORBA.Impl.CDRCodecOutStream oStream = new Dralevik.CORBA.Impl.CDRCodecOutStream(m_oORB, this.BigEndianess);
 							Dralevik.IIOP.ProfileBody_1_1Helper.write(oStream, oProfileBody);							
-							oTargetAdd.profile = new Dralevik.IOP.TaggedProfile(0, oStream.getBuffer().getStream(0));
+							oTargetAdd.profile = new Dralevik.IOP.TaggedProfile(Dralevik.IOP.TAG_INTERNET_IOP.value, oStream.getBuffer().getStream(0));
 							break;
 						case(GLOBALS.ReferenceAddressingMode):
 							oTargetAdd.ior = new Dralevik.GIOP.IORAddressingInfo(0, m_oObj.object_reference().IOR);

@@ -278,7 +278,7 @@ namespace Dralevik.CORBA.Impl
 							// write profile body into buffer
 							CDRCodecOutStream oCodecOut = new CDRCodecOutStream(this.m_oORB, this.BigEndianess);
 							ProfileBody_1_1Helper.write(oCodecOut, profile);
-							oTargetAddress.profile = new TaggedProfile(0, oCodecOut.getBuffer().getStream(0));
+							oTargetAddress.profile = new TaggedProfile(TAG_INTERNET_IOP.value, oCodecOut.getBuffer().getStream(0));
 						}
 							break;
 						case GLOBALS.ReferenceAddressingMode:
