@@ -84,7 +84,7 @@ namespace Dralevik.CORBA.Impl
 					a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, (uint)12);
 					throw new System.SystemException("Wrong GIOP Version");
 			}
-			a_iMsgType = (Dralevik.GIOP.MsgType_1_1)a_oStream[7];
+			a_iMsgType = (Dralevik.GIOP.MsgType_1_1)a_oStream[IGIOPMessageHeader_1_1.IDX_OF_MSGTYPE];
 			if (a_bBigEndianess)
 				a_uiGIOPBodyLen = ((0xffu & a_oStream[8]) << 24) + ((0xffu & a_oStream[9]) << 16) + ((0xffu & a_oStream[10]) << 8) + (0xffu & a_oStream[11]);
 			else
@@ -108,7 +108,7 @@ namespace Dralevik.CORBA.Impl
 		{
 			if (a_oMsgStream[0] != 0x47 || a_oMsgStream[1] != 0x49 || a_oMsgStream[2] != 0x4f || a_oMsgStream[3] != 0x50) 
 				return -1;
-			return a_oMsgStream[7];
+			return a_oMsgStream[IGIOPMessageHeader_1_1.IDX_OF_MSGTYPE];
 		}
 
 		public static int MsgLenBigEndian(byte[] a_oStream)

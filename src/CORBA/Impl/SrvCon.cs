@@ -299,7 +299,7 @@ namespace Dralevik.CORBA.Impl
       if (!PDUTool.isFragmentation(a_oMsg))
       {
         // last fragment
-        byte iMsgType = orgMsg[7];
+        byte iMsgType = orgMsg[IGIOPMessageHeader_1_1.IDX_OF_MSGTYPE];
         if ( iMsgType != (byte)MsgType_1_1.Request )
           return;
         m_oFragments.Remove(iReqId.ToString());
