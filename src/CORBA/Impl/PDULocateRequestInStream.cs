@@ -53,7 +53,7 @@ namespace Dralevik.CORBA.Impl
 			bool bBigEndianess = true;
 			PDUTool.scanGIOPHeader(m_oORB, a_oStream, ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref bBigEndianess, ref m_bFragment, ref iMsgType);
 			this.BigEndianess = bBigEndianess;
-			m_oBuffer.ReadCursorPos = 12;
+			m_oBuffer.ReadCursorPos = PDUTool.GIOPHeaderLen;
 			this.readRequestHeader();
 			m_oORB.Debug.WriteLine(5, "Rec LocateRequest" , "GIOP:1." + m_iGiopMinorVersion + " BigEndian:" + BigEndianess);
 			m_oORB.Debug.WriteLine(6, "<---" , a_oStream, (uint)a_oStream.GetLength(0));

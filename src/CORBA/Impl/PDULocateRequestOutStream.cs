@@ -94,7 +94,7 @@ namespace Dralevik.CORBA.Impl
 					Dralevik.GIOP.MessageHeader_1_0 oMsgHdr0 = new Dralevik.GIOP.MessageHeader_1_0(m_arMagic, oVer1_0, bEnd, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_0Helper.write(this, oMsgHdr0);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 1:
 					byte bIsBigEndian1_1;
@@ -110,7 +110,7 @@ namespace Dralevik.CORBA.Impl
 					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsBigEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_1Helper.write(this, oMsgHdr1);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 2:
 					byte bIsBigEndian1_2;
@@ -126,7 +126,7 @@ namespace Dralevik.CORBA.Impl
 					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsBigEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_2Helper.write(this, oMsgHdr2);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				default:
 					throw new ApplicationException("Not supported GIOP Version 1." + m_oObj.object_reference().GIOPMinor);

@@ -187,7 +187,7 @@ namespace Dralevik.CORBA.Impl
 					MessageHeader_1_0 hdr10 = new MessageHeader_1_0(m_arMagic, ver10, bByteOrder, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_0Helper.write(this, hdr10);
 					this.m_iPosGIOPMsgLen = 8;
-					this.m_iGIOPHeaderLen = 12;
+					this.m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 1:
 					//GIOP::MessageHeader ver 1.1
@@ -204,7 +204,7 @@ namespace Dralevik.CORBA.Impl
 					MessageHeader_1_1 hdr11 = new MessageHeader_1_1(m_arMagic, ver11, byteOrder11, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_1Helper.write(this, hdr11);
 					this.m_iPosGIOPMsgLen = 8;
-					this.m_iGIOPHeaderLen = 12;
+					this.m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 2:
 					//GIOP::MessageHeader ver 1.2
@@ -221,7 +221,7 @@ namespace Dralevik.CORBA.Impl
 					MessageHeader_1_1 hdr12 = new MessageHeader_1_1(m_arMagic, ver12, byteOrder12, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_2Helper.write(this, hdr12);
 					this.m_iPosGIOPMsgLen = 8;
-					this.m_iGIOPHeaderLen = 12;
+					this.m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				default:
 					throw new System.ApplicationException("Not supported GIOP Version 1." + this.m_oObj.object_reference().GIOPMinor);
