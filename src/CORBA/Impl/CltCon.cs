@@ -306,8 +306,8 @@ namespace Dralevik.CORBA.Impl {
 			//
 			//	* Empfangen des Nachrichtenkopfes
 			//
-			int m_iReceivedSize = recv(m_oBuffer, 12, 0);
-			if (m_iReceivedSize >= 12) {
+			int m_iReceivedSize = recv(m_oBuffer, PDUTool.GIOPHeaderLen, 0);
+			if (m_iReceivedSize >= PDUTool.GIOPHeaderLen) {
 				//  Prüft ob Giop Kennung im Nachrichtenkopf ist
 				// auch hier kann es passieren das Einstellungen im ORB nicht stimmen evelt.
 				// auf Little und Bigindien einstellungen überprüfen.
@@ -320,10 +320,10 @@ namespace Dralevik.CORBA.Impl {
 				// So wird fesgestellt wie lange der Array sein muß für den Empfang
 				// für die Rest-Nachricht
 				int iMsgSize = PDUTool.EvaluateMsgLength(m_oBuffer.getStream());
-				if (m_iReceivedSize == 12) {
-					m_oBuffer.Length = iMsgSize + 12;
+				if (m_iReceivedSize == PDUTool.GIOPHeaderLen) {
+					m_oBuffer.Length = iMsgSize + PDUTool.GIOPHeaderLen;
 					//mit den ermittelten Informationen wird die Nachricht komplettiert.
-					recv(m_oBuffer, iMsgSize, 12);
+					recv(m_oBuffer, iMsgSize, PDUTool.GIOPHeaderLen);
 				}
 				return (MsgType_1_1)iMsgType;
 			}

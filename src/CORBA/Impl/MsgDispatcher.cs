@@ -118,18 +118,18 @@ namespace Dralevik.CORBA.Impl
       int i=0;
       int j=0;
       int orglen = orgMsg.MsgStream.Length;
-      byte[] newMsg = new byte[orglen + a_oMsg.MsgStream.Length - 12 - 4];
+      byte[] newMsg = new byte[orglen + a_oMsg.MsgStream.Length - PDUTool.GIOPHeaderLen - 4];
 
       for (i=0;i<orglen;i++)
       {
         newMsg[i] = orgMsg.MsgStream[i];
       }
 
-      orglen = a_oMsg.MsgStream.Length - 12 - 4;
+      orglen = a_oMsg.MsgStream.Length - PDUTool.GIOPHeaderLen - 4;
 
       for (j=0;j<orglen;j++)
       {
-        newMsg[i+j] = a_oMsg.MsgStream[j+12+4];
+        newMsg[i+j] = a_oMsg.MsgStream[j+PDUTool.GIOPHeaderLen+4];
       }
       orgMsg.MsgStream = newMsg;
       if (!PDUTool.isFragmentation(a_oMsg.MsgStream))
@@ -149,7 +149,7 @@ namespace Dralevik.CORBA.Impl
 
     private void NoGiopMsg(SrvMsg a_oMsg)
     {
-      m_oOrb.Debug.WriteLine(1,"ERROR: no GIOP Message  ", a_oMsg.MsgStream, 12);
+      m_oOrb.Debug.WriteLine(1,"ERROR: no GIOP Message  ", a_oMsg.MsgStream, PDUTool.GIOPHeaderLen);
     }
 
     //---------------------------------------  public     --------------------------------------------------

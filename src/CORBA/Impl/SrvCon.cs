@@ -280,18 +280,18 @@ namespace Dralevik.CORBA.Impl
       int i=0;
       int j=0;
       int orglen = orgMsg.Length;
-      byte[] newMsg = new byte[orglen + a_oMsg.Length - 12 - 4];
+      byte[] newMsg = new byte[orglen + a_oMsg.Length - PDUTool.GIOPHeaderLen - 4];
 
       for (i=0;i<orglen;i++)
       {
         newMsg[i] = orgMsg[i];
       }
 
-      orglen = a_oMsg.Length - 12 - 4;
+      orglen = a_oMsg.Length - PDUTool.GIOPHeaderLen - 4;
 
       for (j=0;j<orglen;j++)
       {
-        newMsg[i+j] = a_oMsg[j+12+4];
+        newMsg[i+j] = a_oMsg[j+PDUTool.GIOPHeaderLen+4];
       }
       orgMsg = newMsg;
       m_oFragments[iReqId.ToString()] = orgMsg;

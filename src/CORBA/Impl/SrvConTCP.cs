@@ -46,10 +46,10 @@ namespace Dralevik.CORBA.Impl
     public override void startRd()
     {
       base.startRd();
-      m_MsgStream = new byte[12];
+      m_MsgStream = new byte[PDUTool.GIOPHeaderLen];
       try
       {
-        m_netStream.BeginRead(m_MsgStream,0,12,m_asyncCbRead,0);
+        m_netStream.BeginRead(m_MsgStream,0,PDUTool.GIOPHeaderLen,m_asyncCbRead,0);
       }
       catch(Exception )
       {
@@ -62,15 +62,15 @@ namespace Dralevik.CORBA.Impl
       int iRest;
       int iMsgLen = PDUTool.EvaluateMsgLength(m_MsgStream);
       // resize Msg Stream MsgLen + GIOP_MESSAGE_SIZE(12)
-      byte[] abNewMsg = new byte[iMsgLen+12];
-      Array.Copy(m_MsgStream,0,abNewMsg,0,12);
+      byte[] abNewMsg = new byte[iMsgLen+PDUTool.GIOPHeaderLen];
+      Array.Copy(m_MsgStream,0,abNewMsg,0,PDUTool.GIOPHeaderLen);
       m_MsgStream = abNewMsg; // assign resized Array
       while (iBytesRead < iMsgLen)
       {
-        iRest = m_netStream.Read(m_MsgStream,iBytesRead+12,iMsgLen-iBytesRead);
+        iRest = m_netStream.Read(m_MsgStream,iBytesRead+PDUTool.GIOPHeaderLen,iMsgLen-iBytesRead);
         if(iRest <=0)
         {
-          closeConnection("ERROR Close Connection while reading Message. Zero bytes read.",m_MsgStream,12);
+          closeConnection("ERROR Close Connection while reading Message. Zero bytes read.",m_MsgStream,PDUTool.GIOPHeaderLen);
         }
         iBytesRead+=iRest;
       }
@@ -96,19 +96,19 @@ namespace Dralevik.CORBA.Impl
           {}
           return;
         }
-        while (iBytesRead < 12)
+        while (iBytesRead < PDUTool.GIOPHeaderLen)
         {
-          iRest = m_netStream.Read(m_MsgStream,iBytesRead,12-iBytesRead);
+          iRest = m_netStream.Read(m_MsgStream,iBytesRead,PDUTool.GIOPHeaderLen-iBytesRead);
           if(iRest <=0)
           {
-            closeConnection("ERROR Close Connection while reading Message. Zero bytes read.",m_MsgStream,12);
+            closeConnection("ERROR Close Connection while reading Message. Zero bytes read.",m_MsgStream,PDUTool.GIOPHeaderLen);
           }
           iBytesRead+=iRest;
         }
 
         if (!PDUTool.isGIOPHeader(m_MsgStream))
         {
-          closeConnection("ERROR RecMsg unknown Message, Close Connection",m_MsgStream,12);
+          closeConnection("ERROR RecMsg unknown Message, Close Connection",m_MsgStream,PDUTool.GIOPHeaderLen);
           return;
         }
 
@@ -118,7 +118,7 @@ namespace Dralevik.CORBA.Impl
         }
         catch (Exception e) 
         {
-          closeConnection("ERROR Close Connection while reading Message. Reason:"+e,m_MsgStream,12);
+          closeConnection("ERROR Close Connection while reading Message. Reason:"+e,m_MsgStream,PDUTool.GIOPHeaderLen);
           return;
         }
       }
