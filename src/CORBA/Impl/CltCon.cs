@@ -100,7 +100,7 @@ namespace Dralevik.CORBA.Impl {
 			#region char code set
 			m_uiCharCodeSetId = 0;
 			if (a_oCodeSetComponentInfo.ForCharData.native_code_set == 0)
-				m_uiCharCodeSetId = 0x00010001u; // ISO 8859-1
+				m_uiCharCodeSetId = PDUTool.CodeSetId.ISO8859_1;
 			else
 				if (a_oCodeSetComponentInfo.ForCharData.native_code_set != PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set) {
 					try {
@@ -134,7 +134,7 @@ namespace Dralevik.CORBA.Impl {
 					catch {
 					}
 					if (m_uiCharCodeSetId == 0)
-						m_uiCharCodeSetId = 0x05010001u; // UTF-8
+						m_uiCharCodeSetId = PDUTool.CodeSetId.UTF_8;
 				}
 				else {
 					m_uiCharCodeSetId = a_oCodeSetComponentInfo.ForCharData.native_code_set;
@@ -174,7 +174,7 @@ namespace Dralevik.CORBA.Impl {
 				catch {
 				}
 				if (m_uiWcharCodeSetId == 0)
-					m_uiWcharCodeSetId = 0x00010109u; // UTF-16
+					m_uiWcharCodeSetId = PDUTool.CodeSetId.UTF_16;
 			}
 			else
 				m_uiWcharCodeSetId = a_oCodeSetComponentInfo.ForWcharData.native_code_set;

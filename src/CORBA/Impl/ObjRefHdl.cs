@@ -292,10 +292,10 @@ namespace Dralevik.CORBA.Impl
 				{
 					return new CodeSetComponentInfo(
 						new CodeSetComponent(
-						0x00010001, // ISO 8859-1
+						PDUTool.CodeSetId.ISO8859_1,
 						null),
 						new CodeSetComponent(
-						0x00010109, // ISO UTF-16
+						PDUTool.CodeSetId.UTF_16,
 						null)
 						);
 				}
@@ -313,10 +313,10 @@ namespace Dralevik.CORBA.Impl
 					//Return null obj
 					return new CodeSetComponentInfo(
 						new CodeSetComponent(
-						0x00010001, // ISO 8859-1
+						PDUTool.CodeSetId.ISO8859_1,
 						null),
 						new CodeSetComponent(
-						0x00010109, // ISO UTF-16
+						PDUTool.CodeSetId.UTF_16,
 						null)
 						);
 				}
