@@ -129,7 +129,7 @@ namespace Dralevik.CORBA.Impl
 			}
 		}
 
-		public void send(object a_oNetWorkStream)
+		public void send(object a_oSrvCon)
 		{
 			int iCurPos = m_oBuffer.WriteCursorPos;
 			m_oBuffer.WriteCursorPos = m_iPosGIOPMsgLen;
@@ -137,13 +137,13 @@ namespace Dralevik.CORBA.Impl
 			m_oBuffer.WriteCursorPos = iCurPos;
 			m_oORB.Debug.WriteLine(5, "Send LocateReply", "GIOP:1." + m_iGiopMinorVersion + " ID:" + m_uiRequestId + " BigEndian:" + BigEndianess + " Status:" + m_iReplyStatus);
 			m_oORB.Debug.WriteLine(6, "--->" , m_oBuffer.getStream(), (uint)m_oBuffer.WriteCursorPos);
-			if (a_oNetWorkStream is Dralevik.CORBA.Impl.SrvCon)
+			if (a_oSrvCon is Dralevik.CORBA.Impl.SrvCon)
 			{
-				((Impl.SrvCon)a_oNetWorkStream).send(this.getBuffer().getStream(), this.getBuffer().WriteCursorPos);
+				((Impl.SrvCon)a_oSrvCon).send(this.getBuffer().getStream(), this.getBuffer().WriteCursorPos);
 			}
 			else
 			{
-				m_oORB.Loopback.sendInterORBMsgToClt(getBuffer().getStream(), (int)a_oNetWorkStream);
+				m_oORB.Loopback.sendInterORBMsgToClt(getBuffer().getStream(), (int)a_oSrvCon);
 			}
 		}
 	}

@@ -72,7 +72,7 @@ namespace Dralevik.CORBA.Impl
 			writeReplyHeader();
 		}// *** End of PDUReplyOutStream ***
 
-		public void send(object a_oNetWorkStream)
+		public void send(object a_oSrvCon)
 		{
 			// Set the messagelength in the GIOP-Message header, bevor sending......
 			int iSaveIndex = m_oBuffer.WriteCursorPos;
@@ -86,11 +86,11 @@ namespace Dralevik.CORBA.Impl
 				+ " BigEndian:" + BigEndianess.ToString()
 				+ " Status:" + m_iReplyStatus);
 			m_oORB.Debug.WriteLine(6, "--->", m_oBuffer.getStream(), (uint)m_oBuffer.WriteCursorPos);
-			if (a_oNetWorkStream is Dralevik.CORBA.Impl.SrvCon )
+			if (a_oSrvCon is Dralevik.CORBA.Impl.SrvCon )
 			{
-				((Dralevik.CORBA.Impl.SrvCon)a_oNetWorkStream).send(getBuffer().getStream(), getBuffer().WriteCursorPos);
+				((Dralevik.CORBA.Impl.SrvCon)a_oSrvCon).send(getBuffer().getStream(), getBuffer().WriteCursorPos);
 			}else{
-				m_oORB.Loopback.sendInterORBMsgToClt(getBuffer().getStream(), (int)a_oNetWorkStream);
+				m_oORB.Loopback.sendInterORBMsgToClt(getBuffer().getStream(), (int)a_oSrvCon);
 			}
 		}
 
