@@ -70,33 +70,33 @@ namespace Dralevik.CORBA.Impl
 					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 1:
-					byte bIsBigEndian1_1;
+					byte bIsLittleEndian1_1;
 					if (BigEndianess) 
 					{
-						bIsBigEndian1_1 = 0;
+						bIsLittleEndian1_1 = 0;
 					} 
 					else 
 					{
-						bIsBigEndian1_1 = 1;
+						bIsLittleEndian1_1 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_1 = new Dralevik.GIOP.Version(1, 1);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsBigEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsLittleEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_1Helper.write(this, oMsgHdr1);
 					m_iPosGIOPMsgLen = 8;
 					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 2:
-					byte bIsBigEndian1_2;
+					byte bIsLittleEndian1_2;
 					if (BigEndianess) 
 					{
-						bIsBigEndian1_2 = 0;
+						bIsLittleEndian1_2 = 0;
 					} 
 					else 
 					{
-						bIsBigEndian1_2 = 1;
+						bIsLittleEndian1_2 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_2 = new Dralevik.GIOP.Version(1, 2);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsBigEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsLittleEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_2Helper.write(this, oMsgHdr2);
 					m_iPosGIOPMsgLen = 8;
 					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
