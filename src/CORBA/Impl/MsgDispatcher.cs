@@ -44,7 +44,7 @@ namespace Dralevik.CORBA.Impl
         ServerRequestImpl  oSrvReq	= new ServerRequestImpl(m_oOrb,oPDU);
 
         // route it in POA
-        rootRequestToPOA(oSrvReq);
+        routeRequestToPOA(oSrvReq);
 
 	  }
       catch(System.NullReferenceException )
@@ -158,7 +158,7 @@ namespace Dralevik.CORBA.Impl
       if (a_oMsg == null) return;
       if (a_oMsg.MsgType == SrvMsgType.MsgTyp.PoaRequest)
       {
-        rootRequestToPOA(a_oMsg.SrvReq);
+        routeRequestToPOA(a_oMsg.SrvReq);
         return;
       }
       if (!PDUTool.startsWithGIOP(a_oMsg.MsgStream))
@@ -205,7 +205,7 @@ namespace Dralevik.CORBA.Impl
           break;
       }
     }
-  public void rootRequestToPOA(ServerRequestImpl  a_oSrvReq)
+  public void routeRequestToPOA(ServerRequestImpl  a_oSrvReq)
   {
     // request ObjectKey-Alias
     Dralevik.CORBA.Impl.PortableServer.POAImpl oPOA = null;
