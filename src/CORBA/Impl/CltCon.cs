@@ -306,8 +306,8 @@ namespace Dralevik.CORBA.Impl {
 			//
 			//	* Empfangen des Nachrichtenkopfes
 			//
-			int m_iReceivedSize = recv(m_oBuffer, PDUTool.GIOPHeaderLen, 0);
-			if (m_iReceivedSize >= PDUTool.GIOPHeaderLen) {
+			int iReceivedSize = recv(m_oBuffer, PDUTool.GIOPHeaderLen, 0);
+			if (iReceivedSize >= PDUTool.GIOPHeaderLen) {
 				//  Prüft ob Giop Kennung im Nachrichtenkopf ist
 				// auch hier kann es passieren das Einstellungen im ORB nicht stimmen evelt.
 				// auf Little und Bigindien einstellungen überprüfen.
@@ -320,7 +320,7 @@ namespace Dralevik.CORBA.Impl {
 				// So wird fesgestellt wie lange der Array sein muß für den Empfang
 				// für die Rest-Nachricht
 				int iMsgSize = PDUTool.EvaluateMsgLength(m_oBuffer.getStream());
-				if (m_iReceivedSize == PDUTool.GIOPHeaderLen) {
+				if (iReceivedSize == PDUTool.GIOPHeaderLen) {
 					m_oBuffer.Length = iMsgSize + PDUTool.GIOPHeaderLen;
 					//mit den ermittelten Informationen wird die Nachricht komplettiert.
 					recv(m_oBuffer, iMsgSize, PDUTool.GIOPHeaderLen);
@@ -411,9 +411,9 @@ namespace Dralevik.CORBA.Impl {
 				ev.m_ReleaseEvent.Set();
 				throw ex;
 			}
-			Buffer a_Buffer = m_oBuffer;
+			Buffer oBuffer = m_oBuffer;
 			ev.m_ReleaseEvent.Set();
-			return a_Buffer;
+			return oBuffer;
 		}
 
 		public void AddToEventHash(Buffer a_Buffer, uint uiRequestId) {
