@@ -120,7 +120,7 @@ namespace Dralevik.CORBA.Impl
 			try
 			{
 				// time display
-				String a =  DateTime.Now.ToLongTimeString();
+				String strTime =  DateTime.Now.ToLongTimeString();
 				String msecs = DateTime.Now.Millisecond.ToString();
 				
 
@@ -138,9 +138,9 @@ namespace Dralevik.CORBA.Impl
 				}
 
 				if(a_strSubMsg==null || a_strSubMsg.Length == 0)
-					m_streamWriter.WriteLine("{0}-{1} [{2:6}] {3}  ", a , msecs, strThread, a_strMsg );
+					m_streamWriter.WriteLine("{0}-{1} [{2:6}] {3}  ", strTime , msecs, strThread, a_strMsg );
 				else
-					m_streamWriter.WriteLine("{0}-{1} [{2:6}] {3} \t[{4}] ", a , msecs, strThread, a_strMsg, a_strSubMsg );
+					m_streamWriter.WriteLine("{0}-{1} [{2:6}] {3} \t[{4}] ", strTime , msecs, strThread, a_strMsg, a_strSubMsg );
 
 
 				if(streamlen>0)
