@@ -197,24 +197,24 @@ namespace Dralevik.CORBA.Impl
 				if ((m_oCodeSetContext.char_data != 0) &&
 					(m_oCodeSetContext.char_data != PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set))
 				{
-					bool l_b = false;
+					bool l_bFound = false;
 					foreach(uint cdcs in PDUTool.NativeCodeSetComponentInfo.ForCharData.conversion_code_sets)
 					{
-						if (cdcs == m_oCodeSetContext.char_data) l_b = true;
+						if (cdcs == m_oCodeSetContext.char_data) l_bFound = true;
 					}
-					if (!l_b) throw new CODESET_INCOMPATIBLE();
+					if (!l_bFound) throw new CODESET_INCOMPATIBLE();
 				}
 				((SrvCon)m_oSrvCon).CharCodeSetId = m_oCodeSetContext.char_data;
 				if ((m_oCodeSetContext.wchar_data != 0) &&
 					(m_oCodeSetContext.wchar_data != 0) &&
 					(m_oCodeSetContext.wchar_data != PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set))
 				{
-					bool l_b = false;
+					bool l_bFound = false;
 					foreach(uint cdcs in PDUTool.NativeCodeSetComponentInfo.ForWcharData.conversion_code_sets)
 					{
-						if (cdcs == m_oCodeSetContext.wchar_data) l_b = true;
+						if (cdcs == m_oCodeSetContext.wchar_data) l_bFound = true;
 					}
-					if (!l_b) throw new CODESET_INCOMPATIBLE();
+					if (!l_bFound) throw new CODESET_INCOMPATIBLE();
 				}
 				((SrvCon)m_oSrvCon).WcharCodeSetId = m_oCodeSetContext.wchar_data;
 				((SrvCon)m_oSrvCon).CheckCodeSet = false;
