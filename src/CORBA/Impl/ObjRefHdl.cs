@@ -15,7 +15,7 @@ namespace Dralevik.CORBA.Impl
 	{
 		private ORBImpl m_oOrb;
 		private Dralevik.IOP.IOR m_oIOR;
-		private bool            m_oBigEndian;
+		private bool            m_bBigEndian;
 		private int             m_iIdxProfileBody = 0;
 		private ProfileBody_1_1 m_oBody;		
 		private bool            m_fBodyRead = false;
@@ -108,7 +108,7 @@ namespace Dralevik.CORBA.Impl
 		private void setORB(ORBImpl a_oOrb)
 		{
 			m_oOrb = a_oOrb;
-			m_oBigEndian = m_oOrb.prop.m_bRunBigEndianess;
+			m_bBigEndian = m_oOrb.prop.m_bRunBigEndianess;
 		}
 
 		/// <summary>
@@ -220,7 +220,7 @@ namespace Dralevik.CORBA.Impl
 		{
 			get
 			{
-				return m_oBigEndian;
+				return m_bBigEndian;
 			}
 		}
 		/// <summary>
