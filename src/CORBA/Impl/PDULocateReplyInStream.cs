@@ -37,7 +37,7 @@ namespace Dralevik.CORBA.Impl
 			get
 			{
 				if (m_oObj != null)
-					return (uint)m_oObj.object_reference().Connection.CharCodeSet;
+					return m_oObj.object_reference().Connection.CharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set;
 			}
@@ -48,7 +48,7 @@ namespace Dralevik.CORBA.Impl
 			get
 			{
 				if (m_oObj != null)
-					return (uint)m_oObj.object_reference().Connection.WcharCodeSet;
+					return m_oObj.object_reference().Connection.WcharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set;
 			}

@@ -39,9 +39,9 @@ namespace Dralevik.CORBA.Impl
 			{
 				if (m_oObj != null)
 					if (m_oObj.object_reference().Connection != null)
-						return (uint)m_oObj.object_reference().Connection.CharCodeSet;
+						return m_oObj.object_reference().Connection.CharCodeSet;
 					else
-						return (uint)m_oObj.object_reference().CharCodeSet;
+						return m_oObj.object_reference().CharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set;
 			}
@@ -53,9 +53,9 @@ namespace Dralevik.CORBA.Impl
 			{
 				if (m_oObj != null)
 					if (m_oObj.object_reference().Connection != null)
-						return (uint)m_oObj.object_reference().Connection.WcharCodeSet;
+						return m_oObj.object_reference().Connection.WcharCodeSet;
 					else
-						return (uint)m_oObj.object_reference().WcharCodeSet;
+						return m_oObj.object_reference().WcharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set;
 			}

@@ -54,7 +54,7 @@ namespace Dralevik.CORBA.Impl
 					}
 					else
 					{
-						return (uint) this.m_oObj.object_reference().CharCodeSet;
+						return this.m_oObj.object_reference().CharCodeSet;
 					}
 				}
 				else
@@ -76,7 +76,7 @@ namespace Dralevik.CORBA.Impl
 					}
 					else
 					{
-						return (uint) this.m_oObj.object_reference().WcharCodeSet;
+						return this.m_oObj.object_reference().WcharCodeSet;
 					}
 				}
 				else
