@@ -480,7 +480,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				ust = (ushort)(ust + 0x40);
 			}
-			Dralevik.SSLIOP.SSL ssl = new Dralevik.SSLIOP.SSL((ushort)us,(ushort)ust,a_usPort);
+			Dralevik.SSLIOP.SSL ssl = new Dralevik.SSLIOP.SSL(us,ust,a_usPort);
 			SSLHelper.write(oStream,ssl);
 			return oStream;
 		}

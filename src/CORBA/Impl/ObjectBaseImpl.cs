@@ -56,7 +56,7 @@ namespace Dralevik.CORBA.Impl
 			
 			try 
 			{
-				returnValue = (InputStream)poRequest.send();
+				returnValue = poRequest.send();
 			} 
 			catch (ForwardRequest fr) 
 			{
@@ -137,7 +137,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try 
 				{
-					OutputStream output = request(self, (String)"_is_a", true);
+					OutputStream output = request(self, "_is_a", true);
 					output.write_string(repositoryIdentifier);
 					InputStream input = invoke(self, output); 
 					bRes =  input.read_boolean();
@@ -223,7 +223,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try 
 				{
-					OutputStream output = request(self, (String)"_is_a", true);
+					OutputStream output = request(self, "_is_a", true);
 					output.write_string(repositoryIdentifier);
 					InputStream input = invoke(self, output); 
 					bRes =  input.read_boolean();
@@ -266,7 +266,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try 
 				{
-					OutputStream output = request(self, (String)"_non_existent", true);
+					OutputStream output = request(self, "_non_existent", true);
 					InputStream input = invoke(self, output);
 					value = input.read_boolean();
 				} 

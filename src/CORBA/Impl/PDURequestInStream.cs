@@ -124,7 +124,7 @@ namespace Dralevik.CORBA.Impl
 				{
 					m_oReply.send(m_oSrvCon);
 				}else{
-					m_oReply.send((int)m_iInterORBHdl);
+					m_oReply.send(m_iInterORBHdl);
 				}
 				m_oORB.Debug.WriteLine(5, "Reply sent");
 			}
