@@ -19,7 +19,7 @@ public class TcpClient
 
 	public void Connect(string a_strHostname, int a_iPort)
 	{
-		IPAddress ipadr = (IPAddress)Dns.Resolve(a_strHostname).AddressList[0];
+		IPAddress ipadr = Dns.Resolve(a_strHostname).AddressList[0];
 		Connect(ipadr, a_iPort);
 	}
 
