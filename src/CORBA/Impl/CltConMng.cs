@@ -140,8 +140,7 @@ namespace Dralevik.CORBA.Impl
 		}
 		public void disconnect(ObjectReference a_oObjRef)
 		{
-			string key = null;
-			key = a_oObjRef.HostName +":"+a_oObjRef.Port+","+a_oObjRef.ConType;
+			string key = a_oObjRef.HostName +":"+a_oObjRef.Port+","+a_oObjRef.ConType;
 			// remove connection
 			lock(this)
 			{

@@ -213,8 +213,7 @@ namespace Dralevik.CORBA.Impl
   
     if (m_oOrb.prop.m_hashObjKeyAlias.ContainsKey(oid))
     {
-      Encoding ae = Encoding.Latin1;
-      a_oSrvReq.setObjKey(ae.GetBytes((string)m_oOrb.prop.m_hashObjKeyAlias[oid]));
+      a_oSrvReq.setObjKey(Encoding.Latin1.GetBytes((string)m_oOrb.prop.m_hashObjKeyAlias[oid]));
     }
 	
     try

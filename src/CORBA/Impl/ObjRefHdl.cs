@@ -184,18 +184,14 @@ namespace Dralevik.CORBA.Impl
 		/// </summary>
 		public byte GIOPMinor
 		{
-			get{ 
-                IIOP.ProfileBody_1_1 body = this.InternetIOPBody;
-                return body.iiop_version.minor; }
+			get{ return InternetIOPBody.iiop_version.minor; }
 		}
 		/// <summary>
 		/// Get IIOP GIOP major 
 		/// </summary>
 		public byte GIOPMajor
 		{
-			get{
-                IIOP.ProfileBody_1_1 body = this.InternetIOPBody;
-                return body.iiop_version.major; }
+			get{ return InternetIOPBody.iiop_version.major; }
 		}
 
 

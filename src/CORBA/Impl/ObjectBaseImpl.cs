@@ -305,8 +305,7 @@ namespace Dralevik.CORBA.Impl
 
 		public override Request request(Object self, string operation)
 		{
-			Request poRequest = new DiiRequestImpl(this, operation);
-			return poRequest;
+			return new DiiRequestImpl(this, operation);
 		}
 
    }

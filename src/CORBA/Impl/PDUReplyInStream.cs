@@ -65,8 +65,7 @@ namespace Dralevik.CORBA.Impl
 		{
 			// Wait for the answer:
 			MsgType_1_1 msgtype = MsgType_1_1.Request;
-			Buffer l_oBuffer = new Buffer(BigEndianess);
-			l_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectedRequestId);
+			Buffer l_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectedRequestId);
 			bool l_bBigEndian = true;
 			PDUTool.scanGIOPHeader(m_oORB, l_oBuffer.getStream(), ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref l_bBigEndian, ref m_bFragment, ref msgtype);
 			BigEndianess = l_bBigEndian;
@@ -150,8 +149,7 @@ namespace Dralevik.CORBA.Impl
 			switch (m_uiReplyStatus)
 			{
 				case ReplyStatusType_1_2.SYSTEM_EXCEPTION:
-                    SystemException oSrvExe = SystemExceptionHelper.read(this, m_strExceptionDetailMessage);
-					throw oSrvExe;
+					throw SystemExceptionHelper.read(this, m_strExceptionDetailMessage);
 
 				case ReplyStatusType_1_2.LOCATION_FORWARD:
 					{

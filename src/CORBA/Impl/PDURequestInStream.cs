@@ -172,8 +172,7 @@ namespace Dralevik.CORBA.Impl
 							}
 							break;
 						case GLOBALS.ReferenceAddressingMode:
-						    ObjRefHdl objref;
-						    objref = new ObjRefHdl(srvRequestInfo_1_2.target.ior.ior, this.ORB);
+						    ObjRefHdl objref = new ObjRefHdl(srvRequestInfo_1_2.target.ior.ior, this.ORB);
 							m_oObjectKey		=objref.ObjectKey;
 							break;
 						default: throw new NO_IMPLEMENT("GIOP 1.2 Target unknown. " + srvRequestInfo_1_2.target.discriminator);
