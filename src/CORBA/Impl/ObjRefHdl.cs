@@ -474,7 +474,7 @@ namespace Dralevik.CORBA.Impl
 			ushort ust=38; //00100110
 			if (m_oOrb.prop.m_bMutAuth==true)
 			{
-				ust = (ushort)(ust + 0x40);
+				ust = (ushort)(ust + EstablishTrustInClient.value);
 			}
 			Dralevik.SSLIOP.SSL ssl = new Dralevik.SSLIOP.SSL(us,ust,a_usPort);
 			SSLHelper.write(oStream,ssl);

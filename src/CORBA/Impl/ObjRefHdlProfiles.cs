@@ -93,7 +93,7 @@ namespace Dralevik.CORBA.Impl
 			ushort ust=38; //00100110
 			if (m_oOrb.prop.m_bMutAuth==true)
 			{
-				ust = (ushort)(ust + 0x40);
+				ust = (ushort)(ust + EstablishTrustInClient.value);
 			}
 			TLS_SEC_TRANS tls = new TLS_SEC_TRANS(us,ust,new TransportAddress[]{new TransportAddress(a_strHost,a_usPort)});
 			TLS_SEC_TRANSHelper.write(oStream,tls);
