@@ -70,8 +70,8 @@ internal class CorbaLoc {
 		for (int i=0;key != null && i<key.Length;i++) {
 		  if(!legalChar((char)key[i])) {
 		    l_strKey += '%';
-		    l_strKey += hexDigit((byte)(((byte)key[i]) >> 4));
-		    l_strKey += hexDigit((byte)(((byte)key[i]) & (byte)15));
+		    l_strKey += hexDigit((byte)(key[i] >> 4));
+		    l_strKey += hexDigit((byte)(key[i] & (byte)15));
 		  } else {
 		    l_strKey += (char)key[i];
 		  }

@@ -83,7 +83,7 @@ namespace Dralevik.CORBA.Impl
 						m_oORB.Debug.WriteLine(10, "<---", l_oBuffer.getStream(), m_uiGIOPBodyLen + PDUTool.GIOPHeaderLen);
 						if (m_iGiopMinorVersion == 2)
 						{
-							m_iLastPos = (int)(m_uiGIOPBodyLen) + (int)PDUTool.GIOPHeaderLen;
+							m_iLastPos = (int)(m_uiGIOPBodyLen) + PDUTool.GIOPHeaderLen;
 							while (m_bCollectFragments == true)
 							{
 								receive();
