@@ -82,7 +82,7 @@ namespace Dralevik.CORBA.Impl {
 		/// <param name = "a_oConType"> Gibt den Verbindungstyp mit aus der CORBA Referenz, erlaubte Parameter sind
 		/// TCP, SSL oder TLS </param>
 		public CltCon(ORBImpl a_oOrbImp, string a_strHost, string a_strPort, ConType a_oConType, CodeSetComponentInfo a_oCodeSetComponentInfo) {
-			m_oOrbImp = a_oOrbImp as ORBImpl;
+			m_oOrbImp = a_oOrbImp;
 			m_oConType = a_oConType;
 			DetermineCodeSet(a_oCodeSetComponentInfo);
 			if (a_oConType == ConType.InterORB)
@@ -100,7 +100,7 @@ namespace Dralevik.CORBA.Impl {
 			#region char code set
 			m_uiCharCodeSetId = 0;
 			if (a_oCodeSetComponentInfo.ForCharData.native_code_set == 0)
-				m_uiCharCodeSetId = 0x00010001u; // ISO 8859-1
+				m_uiCharCodeSetId = PDUTool.CodeSetId.ISO8859_1;
 			else
 				if (a_oCodeSetComponentInfo.ForCharData.native_code_set != PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set) {
 					try {
@@ -134,7 +134,7 @@ namespace Dralevik.CORBA.Impl {
 					catch {
 					}
 					if (m_uiCharCodeSetId == 0)
-						m_uiCharCodeSetId = 0x05010001u; // UTF-8
+						m_uiCharCodeSetId = PDUTool.CodeSetId.UTF_8;
 				}
 				else {
 					m_uiCharCodeSetId = a_oCodeSetComponentInfo.ForCharData.native_code_set;
@@ -174,7 +174,7 @@ namespace Dralevik.CORBA.Impl {
 				catch {
 				}
 				if (m_uiWcharCodeSetId == 0)
-					m_uiWcharCodeSetId = 0x00010109u; // UTF-16
+					m_uiWcharCodeSetId = PDUTool.CodeSetId.UTF_16;
 			}
 			else
 				m_uiWcharCodeSetId = a_oCodeSetComponentInfo.ForWcharData.native_code_set;
@@ -306,8 +306,8 @@ namespace Dralevik.CORBA.Impl {
 			//
 			//	* Empfangen des Nachrichtenkopfes
 			//
-			int m_iReceivedSize = recv(m_oBuffer, 12, 0);
-			if (m_iReceivedSize >= 12) {
+			int iReceivedSize = recv(m_oBuffer, PDUTool.GIOPHeaderLen, 0);
+			if (iReceivedSize >= PDUTool.GIOPHeaderLen) {
 				//  Prüft ob Giop Kennung im Nachrichtenkopf ist
 				// auch hier kann es passieren das Einstellungen im ORB nicht stimmen evelt.
 				// auf Little und Bigindien einstellungen überprüfen.
@@ -320,10 +320,10 @@ namespace Dralevik.CORBA.Impl {
 				// So wird fesgestellt wie lange der Array sein muß für den Empfang
 				// für die Rest-Nachricht
 				int iMsgSize = PDUTool.EvaluateMsgLength(m_oBuffer.getStream());
-				if (m_iReceivedSize == 12) {
-					m_oBuffer.Length = iMsgSize + 12;
+				if (iReceivedSize == PDUTool.GIOPHeaderLen) {
+					m_oBuffer.Length = iMsgSize + PDUTool.GIOPHeaderLen;
 					//mit den ermittelten Informationen wird die Nachricht komplettiert.
-					recv(m_oBuffer, iMsgSize, 12);
+					recv(m_oBuffer, iMsgSize, PDUTool.GIOPHeaderLen);
 				}
 				return (MsgType_1_1)iMsgType;
 			}
@@ -411,9 +411,9 @@ namespace Dralevik.CORBA.Impl {
 				ev.m_ReleaseEvent.Set();
 				throw ex;
 			}
-			Buffer a_Buffer = m_oBuffer;
+			Buffer oBuffer = m_oBuffer;
 			ev.m_ReleaseEvent.Set();
-			return a_Buffer;
+			return oBuffer;
 		}
 
 		public void AddToEventHash(Buffer a_Buffer, uint uiRequestId) {

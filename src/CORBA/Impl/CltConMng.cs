@@ -48,7 +48,7 @@ namespace Dralevik.CORBA.Impl
 		public CltConMng(ORBImpl a_oORBImpl)
 		{
 			// create default PERORB connection container
-			this.m_oOrbImp = a_oORBImpl as ORBImpl;
+			this.m_oOrbImp = a_oORBImpl;
 			this.m_oCltHash = Hashtable.Synchronized(new Hashtable());
 			this.m_oConHash = Hashtable.Synchronized(new Hashtable());
 		}
@@ -140,8 +140,7 @@ namespace Dralevik.CORBA.Impl
 		}
 		public void disconnect(ObjectReference a_oObjRef)
 		{
-			string key = null;
-			key = a_oObjRef.HostName +":"+a_oObjRef.Port+","+a_oObjRef.ConType;
+			string key = a_oObjRef.HostName +":"+a_oObjRef.Port+","+a_oObjRef.ConType;
 			// remove connection
 			lock(this)
 			{

@@ -44,7 +44,7 @@ namespace Dralevik.CORBA.Impl
         ServerRequestImpl  oSrvReq	= new ServerRequestImpl(m_oOrb,oPDU);
 
         // route it in POA
-        rootRequestToPOA(oSrvReq);
+        routeRequestToPOA(oSrvReq);
 
 	  }
       catch(System.NullReferenceException )
@@ -118,18 +118,18 @@ namespace Dralevik.CORBA.Impl
       int i=0;
       int j=0;
       int orglen = orgMsg.MsgStream.Length;
-      byte[] newMsg = new byte[orglen + a_oMsg.MsgStream.Length - 12 - 4];
+      byte[] newMsg = new byte[orglen + a_oMsg.MsgStream.Length - PDUTool.GIOPHeaderLen - 4];
 
       for (i=0;i<orglen;i++)
       {
         newMsg[i] = orgMsg.MsgStream[i];
       }
 
-      orglen = a_oMsg.MsgStream.Length - 12 - 4;
+      orglen = a_oMsg.MsgStream.Length - PDUTool.GIOPHeaderLen - 4;
 
       for (j=0;j<orglen;j++)
       {
-        newMsg[i+j] = a_oMsg.MsgStream[j+12+4];
+        newMsg[i+j] = a_oMsg.MsgStream[j+PDUTool.GIOPHeaderLen+4];
       }
       orgMsg.MsgStream = newMsg;
       if (!PDUTool.isFragmentation(a_oMsg.MsgStream))
@@ -149,7 +149,7 @@ namespace Dralevik.CORBA.Impl
 
     private void NoGiopMsg(SrvMsg a_oMsg)
     {
-      m_oOrb.Debug.WriteLine(1,"ERROR: no GIOP Message  ", a_oMsg.MsgStream, 12);
+      m_oOrb.Debug.WriteLine(1,"ERROR: no GIOP Message  ", a_oMsg.MsgStream, PDUTool.GIOPHeaderLen);
     }
 
     //---------------------------------------  public     --------------------------------------------------
@@ -158,7 +158,7 @@ namespace Dralevik.CORBA.Impl
       if (a_oMsg == null) return;
       if (a_oMsg.MsgType == SrvMsgType.MsgTyp.PoaRequest)
       {
-        rootRequestToPOA(a_oMsg.SrvReq);
+        routeRequestToPOA(a_oMsg.SrvReq);
         return;
       }
       if (!PDUTool.startsWithGIOP(a_oMsg.MsgStream))
@@ -205,7 +205,7 @@ namespace Dralevik.CORBA.Impl
           break;
       }
     }
-  public void rootRequestToPOA(ServerRequestImpl  a_oSrvReq)
+  public void routeRequestToPOA(ServerRequestImpl  a_oSrvReq)
   {
     // request ObjectKey-Alias
     Dralevik.CORBA.Impl.PortableServer.POAImpl oPOA = null;
@@ -213,8 +213,7 @@ namespace Dralevik.CORBA.Impl
   
     if (m_oOrb.prop.m_hashObjKeyAlias.ContainsKey(oid))
     {
-      Encoding ae = Encoding.Latin1;
-      a_oSrvReq.setObjKey(ae.GetBytes((string)m_oOrb.prop.m_hashObjKeyAlias[oid]));
+      a_oSrvReq.setObjKey(Encoding.Latin1.GetBytes((string)m_oOrb.prop.m_hashObjKeyAlias[oid]));
     }
 	
     try

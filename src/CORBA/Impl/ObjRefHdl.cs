@@ -15,7 +15,7 @@ namespace Dralevik.CORBA.Impl
 	{
 		private ORBImpl m_oOrb;
 		private Dralevik.IOP.IOR m_oIOR;
-		private bool            m_oBigEndian;
+		private bool            m_bBigEndian;
 		private int             m_iIdxProfileBody = 0;
 		private ProfileBody_1_1 m_oBody;		
 		private bool            m_fBodyRead = false;
@@ -108,7 +108,7 @@ namespace Dralevik.CORBA.Impl
 		private void setORB(ORBImpl a_oOrb)
 		{
 			m_oOrb = a_oOrb;
-			m_oBigEndian = m_oOrb.prop.m_bRunBigEndianess;
+			m_bBigEndian = m_oOrb.prop.m_bRunBigEndianess;
 		}
 
 		/// <summary>
@@ -184,18 +184,14 @@ namespace Dralevik.CORBA.Impl
 		/// </summary>
 		public byte GIOPMinor
 		{
-			get{ 
-                IIOP.ProfileBody_1_1 body = this.InternetIOPBody;
-                return body.iiop_version.minor; }
+			get{ return InternetIOPBody.iiop_version.minor; }
 		}
 		/// <summary>
 		/// Get IIOP GIOP major 
 		/// </summary>
 		public byte GIOPMajor
 		{
-			get{
-                IIOP.ProfileBody_1_1 body = this.InternetIOPBody;
-                return body.iiop_version.major; }
+			get{ return InternetIOPBody.iiop_version.major; }
 		}
 
 
@@ -220,7 +216,7 @@ namespace Dralevik.CORBA.Impl
 		{
 			get
 			{
-				return m_oBigEndian;
+				return m_bBigEndian;
 			}
 		}
 		/// <summary>
@@ -292,10 +288,10 @@ namespace Dralevik.CORBA.Impl
 				{
 					return new CodeSetComponentInfo(
 						new CodeSetComponent(
-						0x00010001, // ISO 8859-1
+						PDUTool.CodeSetId.ISO8859_1,
 						null),
 						new CodeSetComponent(
-						0x00010109, // ISO UTF-16
+						PDUTool.CodeSetId.UTF_16,
 						null)
 						);
 				}
@@ -313,10 +309,10 @@ namespace Dralevik.CORBA.Impl
 					//Return null obj
 					return new CodeSetComponentInfo(
 						new CodeSetComponent(
-						0x00010001, // ISO 8859-1
+						PDUTool.CodeSetId.ISO8859_1,
 						null),
 						new CodeSetComponent(
-						0x00010109, // ISO UTF-16
+						PDUTool.CodeSetId.UTF_16,
 						null)
 						);
 				}
@@ -478,9 +474,9 @@ namespace Dralevik.CORBA.Impl
 			ushort ust=38; //00100110
 			if (m_oOrb.prop.m_bMutAuth==true)
 			{
-				ust = (ushort)(ust + 0x40);
+				ust = (ushort)(ust + EstablishTrustInClient.value);
 			}
-			Dralevik.SSLIOP.SSL ssl = new Dralevik.SSLIOP.SSL((ushort)us,(ushort)ust,a_usPort);
+			Dralevik.SSLIOP.SSL ssl = new Dralevik.SSLIOP.SSL(us,ust,a_usPort);
 			SSLHelper.write(oStream,ssl);
 			return oStream;
 		}

@@ -56,7 +56,7 @@ namespace Dralevik.CORBA.Impl
 			
 			try 
 			{
-				returnValue = (InputStream)poRequest.send();
+				returnValue = poRequest.send();
 			} 
 			catch (ForwardRequest fr) 
 			{
@@ -137,7 +137,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try 
 				{
-					OutputStream output = request(self, (String)"_is_a", true);
+					OutputStream output = request(self, "_is_a", true);
 					output.write_string(repositoryIdentifier);
 					InputStream input = invoke(self, output); 
 					bRes =  input.read_boolean();
@@ -161,7 +161,7 @@ namespace Dralevik.CORBA.Impl
 							Dralevik.CORBA.portable.ObjectImpl pi =(Dralevik.CORBA.portable.ObjectImpl) fr.forward_reference;
 							ObjectBaseImpl cb = (ObjectBaseImpl) pi._get_delegate();
 							m_ObjRef =cb.object_reference();
-							return(is_aForwardExecption(self, repositoryIdentifier));
+							return(is_aForwardException(self, repositoryIdentifier));
 						} 
 						catch (ForwardRequest fr2) 
 						{
@@ -183,7 +183,7 @@ namespace Dralevik.CORBA.Impl
 			return (bRes);
 		}
 
-		private bool is_aForwardExecption(Object self, String repositoryIdentifier)
+		private bool is_aForwardException(Object self, String repositoryIdentifier)
 		{
 			bool	bHasOneWayOrLocate = false;
 		
@@ -223,7 +223,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try 
 				{
-					OutputStream output = request(self, (String)"_is_a", true);
+					OutputStream output = request(self, "_is_a", true);
 					output.write_string(repositoryIdentifier);
 					InputStream input = invoke(self, output); 
 					bRes =  input.read_boolean();
@@ -266,7 +266,7 @@ namespace Dralevik.CORBA.Impl
 			{
 				try 
 				{
-					OutputStream output = request(self, (String)"_non_existent", true);
+					OutputStream output = request(self, "_non_existent", true);
 					InputStream input = invoke(self, output);
 					value = input.read_boolean();
 				} 
@@ -305,8 +305,7 @@ namespace Dralevik.CORBA.Impl
 
 		public override Request request(Object self, string operation)
 		{
-			Request poRequest = new DiiRequestImpl(this, operation);
-			return poRequest;
+			return new DiiRequestImpl(this, operation);
 		}
 
    }

@@ -7,7 +7,7 @@ namespace Dralevik.CORBA.Impl
 	/// </summary>
 	internal class PDULocateReplyInStream : CDRCodecInStream
 	{
-		private uint m_uiExpectetRequestId = 0;
+		private uint m_uiExpectedRequestId = 0;
 		private uint m_iGiopMinorVersion = 0;
 		private uint m_uiGIOPBodyLen = 0;
 		private uint m_uiRequestId = 0;
@@ -20,10 +20,10 @@ namespace Dralevik.CORBA.Impl
 		private Dralevik.GIOP.LocateStatusType_1_2 m_uiReplyStatus;
 		private bool m_bFragment;
 
-		public PDULocateReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectetRequestId)
+		public PDULocateReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectedRequestId)
 			: base(a_oObj.object_reference().getOrb(), a_oObj.object_reference().BigEndian , null)
 		{
-			m_uiExpectetRequestId = a_uiExpectetRequestId;
+			m_uiExpectedRequestId = a_uiExpectedRequestId;
 			m_oObj = a_oObj;
 		}
 
@@ -37,7 +37,7 @@ namespace Dralevik.CORBA.Impl
 			get
 			{
 				if (m_oObj != null)
-					return (uint)m_oObj.object_reference().Connection.CharCodeSet;
+					return m_oObj.object_reference().Connection.CharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set;
 			}
@@ -48,7 +48,7 @@ namespace Dralevik.CORBA.Impl
 			get
 			{
 				if (m_oObj != null)
-					return (uint)m_oObj.object_reference().Connection.WcharCodeSet;
+					return m_oObj.object_reference().Connection.WcharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set;
 			}
@@ -56,7 +56,7 @@ namespace Dralevik.CORBA.Impl
 
 		public void receive()
 		{
-			m_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectetRequestId);
+			m_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectedRequestId);
 			Dralevik.GIOP.MsgType_1_1 iMsgType = Dralevik.GIOP.MsgType_1_1.Request;
 			bool bBigEndianess = true;
 			PDUTool.scanGIOPHeader(m_oORB, m_oBuffer.getStream(), ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref bBigEndianess, ref m_bFragment, ref iMsgType);
@@ -73,13 +73,13 @@ namespace Dralevik.CORBA.Impl
 			}
 			if (iMsgType != Dralevik.GIOP.MsgType_1_1.LocateReply)
 			{
-				m_oORB.Debug.WriteLine(1, "Rec Msg ", m_oBuffer.getStream(), (uint)12);
+				m_oORB.Debug.WriteLine(1, "Rec Msg ", m_oBuffer.getStream(), (uint)PDUTool.GIOPHeaderLen);
 				throw new COMM_FAILURE("Caught Messagetype, Type-Id:" + iMsgType);
 			}
-			m_oBuffer.ReadCursorPos = 12;
+			m_oBuffer.ReadCursorPos = PDUTool.GIOPHeaderLen;
 			readReplyHeader();
 			m_oORB.Debug.WriteLine(5, "Rec LocateReply", "GIOP:1." + m_iGiopMinorVersion + " ID:" + m_uiRequestId + " BigEndian:" + BigEndianess + " Status:" + m_uiReplyStatus);
-			m_oORB.Debug.WriteLine(6, "<---", m_oBuffer.getStream(), (uint)(m_uiGIOPBodyLen + 12));
+			m_oORB.Debug.WriteLine(6, "<---", m_oBuffer.getStream(), (uint)(m_uiGIOPBodyLen + PDUTool.GIOPHeaderLen));
 			workupReplyStatus();
 		}
 
@@ -90,7 +90,7 @@ namespace Dralevik.CORBA.Impl
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_HERE:
 					return;
 				case Dralevik.GIOP.LocateStatusType_1_2.LOC_NEEDS_ADDRESSING_MODE:
-					m_oObj.object_reference().AdressingMode = this.read_short();
+					m_oObj.object_reference().AddressingMode = this.read_short();
 					return;
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_FORWARD_PERM:
 				case Dralevik.GIOP.LocateStatusType_1_2.OBJECT_FORWARD:

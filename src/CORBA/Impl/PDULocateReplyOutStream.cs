@@ -67,39 +67,39 @@ namespace Dralevik.CORBA.Impl
 					Dralevik.GIOP.MessageHeader_1_0 oMsgHdr0 = new Dralevik.GIOP.MessageHeader_1_0(m_arMagic, oVer1_0, bEnd, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_0Helper.write(this, oMsgHdr0);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 1:
-					byte bIsBigEndian1_1;
+					byte bIsLittleEndian1_1;
 					if (BigEndianess) 
 					{
-						bIsBigEndian1_1 = 0;
+						bIsLittleEndian1_1 = 0;
 					} 
 					else 
 					{
-						bIsBigEndian1_1 = 1;
+						bIsLittleEndian1_1 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_1 = new Dralevik.GIOP.Version(1, 1);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsBigEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsLittleEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_1Helper.write(this, oMsgHdr1);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 2:
-					byte bIsBigEndian1_2;
+					byte bIsLittleEndian1_2;
 					if (BigEndianess) 
 					{
-						bIsBigEndian1_2 = 0;
+						bIsLittleEndian1_2 = 0;
 					} 
 					else 
 					{
-						bIsBigEndian1_2 = 1;
+						bIsLittleEndian1_2 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_2 = new Dralevik.GIOP.Version(1, 2);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsBigEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsLittleEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_2Helper.write(this, oMsgHdr2);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				default:
 					throw new ApplicationException("Not supported GIOP Version 1." + m_iGiopMinorVersion);
@@ -129,7 +129,7 @@ namespace Dralevik.CORBA.Impl
 			}
 		}
 
-		public void send(object a_oNetWorkStream)
+		public void send(object a_oSrvCon)
 		{
 			int iCurPos = m_oBuffer.WriteCursorPos;
 			m_oBuffer.WriteCursorPos = m_iPosGIOPMsgLen;
@@ -137,13 +137,13 @@ namespace Dralevik.CORBA.Impl
 			m_oBuffer.WriteCursorPos = iCurPos;
 			m_oORB.Debug.WriteLine(5, "Send LocateReply", "GIOP:1." + m_iGiopMinorVersion + " ID:" + m_uiRequestId + " BigEndian:" + BigEndianess + " Status:" + m_iReplyStatus);
 			m_oORB.Debug.WriteLine(6, "--->" , m_oBuffer.getStream(), (uint)m_oBuffer.WriteCursorPos);
-			if (a_oNetWorkStream is Dralevik.CORBA.Impl.SrvCon)
+			if (a_oSrvCon is Dralevik.CORBA.Impl.SrvCon)
 			{
-				((Impl.SrvCon)a_oNetWorkStream).send(this.getBuffer().getStream(), this.getBuffer().WriteCursorPos);
+				((Impl.SrvCon)a_oSrvCon).send(this.getBuffer().getStream(), this.getBuffer().WriteCursorPos);
 			}
 			else
 			{
-				m_oORB.Loopback.sendInterORBMsgToClt(getBuffer().getStream(), (int)a_oNetWorkStream);
+				m_oORB.Loopback.sendInterORBMsgToClt(getBuffer().getStream(), (int)a_oSrvCon);
 			}
 		}
 	}

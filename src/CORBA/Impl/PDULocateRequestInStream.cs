@@ -53,7 +53,7 @@ namespace Dralevik.CORBA.Impl
 			bool bBigEndianess = true;
 			PDUTool.scanGIOPHeader(m_oORB, a_oStream, ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref bBigEndianess, ref m_bFragment, ref iMsgType);
 			this.BigEndianess = bBigEndianess;
-			m_oBuffer.ReadCursorPos = 12;
+			m_oBuffer.ReadCursorPos = PDUTool.GIOPHeaderLen;
 			this.readRequestHeader();
 			m_oORB.Debug.WriteLine(5, "Rec LocateRequest" , "GIOP:1." + m_iGiopMinorVersion + " BigEndian:" + BigEndianess);
 			m_oORB.Debug.WriteLine(6, "<---" , a_oStream, (uint)a_oStream.GetLength(0));
@@ -104,9 +104,9 @@ namespace Dralevik.CORBA.Impl
                     m_uiRequestId = oHeader2.request_id;
                     switch (oHeader2.target.discriminator)
                     {
-                        case 0: m_oObjectKey = oHeader2.target.object_key; break;
-                        case 1: m_oObjectKey = Dralevik.IIOP.ProfileBody_1_1Helper.read(new CDRCodecInStream(m_oORB, BigEndianess, oHeader2.target.profile.profile_data)).object_key; break;
-                        case 2: m_oObjectKey = new ObjRefHdl(oHeader2.target.ior.ior, this.ORB).ObjectKey; break;
+                        case GLOBALS.KeyAddressingMode: m_oObjectKey = oHeader2.target.object_key; break;
+                        case GLOBALS.ProfileAddressingMode: m_oObjectKey = Dralevik.IIOP.ProfileBody_1_1Helper.read(new CDRCodecInStream(m_oORB, BigEndianess, oHeader2.target.profile.profile_data)).object_key; break;
+                        case GLOBALS.ReferenceAddressingMode: m_oObjectKey = new ObjRefHdl(oHeader2.target.ior.ior, this.ORB).ObjectKey; break;
                     }
                     break;
                 default:

@@ -39,9 +39,9 @@ namespace Dralevik.CORBA.Impl
 			{
 				if (m_oObj != null)
 					if (m_oObj.object_reference().Connection != null)
-						return (uint)m_oObj.object_reference().Connection.CharCodeSet;
+						return m_oObj.object_reference().Connection.CharCodeSet;
 					else
-						return (uint)m_oObj.object_reference().CharCodeSet;
+						return m_oObj.object_reference().CharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set;
 			}
@@ -53,9 +53,9 @@ namespace Dralevik.CORBA.Impl
 			{
 				if (m_oObj != null)
 					if (m_oObj.object_reference().Connection != null)
-						return (uint)m_oObj.object_reference().Connection.WcharCodeSet;
+						return m_oObj.object_reference().Connection.WcharCodeSet;
 					else
-						return (uint)m_oObj.object_reference().WcharCodeSet;
+						return m_oObj.object_reference().WcharCodeSet;
 				else
 					return PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set;
 			}
@@ -94,39 +94,39 @@ namespace Dralevik.CORBA.Impl
 					Dralevik.GIOP.MessageHeader_1_0 oMsgHdr0 = new Dralevik.GIOP.MessageHeader_1_0(m_arMagic, oVer1_0, bEnd, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_0Helper.write(this, oMsgHdr0);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 1:
-					byte bIsBigEndian1_1;
+					byte bIsLittleEndian1_1;
 					if (BigEndianess) 
 					{
-						bIsBigEndian1_1 = 0;
+						bIsLittleEndian1_1 = 0;
 					} 
 					else 
 					{
-						bIsBigEndian1_1 = 1;
+						bIsLittleEndian1_1 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_1 = new Dralevik.GIOP.Version(1, 1);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsBigEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsLittleEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_1Helper.write(this, oMsgHdr1);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 2:
-					byte bIsBigEndian1_2;
+					byte bIsLittleEndian1_2;
 					if (BigEndianess) 
 					{
-						bIsBigEndian1_2 = 0;
+						bIsLittleEndian1_2 = 0;
 					} 
 					else 
 					{
-						bIsBigEndian1_2 = 1;
+						bIsLittleEndian1_2 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_2 = new Dralevik.GIOP.Version(1, 2);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsBigEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsLittleEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateRequest, (uint) 0);
 					Dralevik.GIOP.MessageHeader_1_2Helper.write(this, oMsgHdr2);
 					m_iPosGIOPMsgLen = 8;
-					m_iGIOPHeaderLen = 12;
+					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				default:
 					throw new ApplicationException("Not supported GIOP Version 1." + m_oObj.object_reference().GIOPMinor);
@@ -147,18 +147,18 @@ namespace Dralevik.CORBA.Impl
 					break;
 				case 2:
 					Dralevik.GIOP.TargetAddress oTargetAdd = new TargetAddress();
-					switch(m_oObj.object_reference().AdressingMode)
+					switch(m_oObj.object_reference().AddressingMode)
 					{
-						case(0):
+						case(GLOBALS.KeyAddressingMode):
 							oTargetAdd.object_key = m_oObj.object_reference().getObjKey();
 							break;
-						case(1):
+						case(GLOBALS.ProfileAddressingMode):
 							Dralevik.IIOP.ProfileBody_1_1 oProfileBody = m_oObj.object_reference().ProfileBody;
 							Dralevik.CORBA.Impl.CDRCodecOutStream oStream = new Dralevik.CORBA.Impl.CDRCodecOutStream(m_oORB, this.BigEndianess);
 							Dralevik.IIOP.ProfileBody_1_1Helper.write(oStream, oProfileBody);							
-							oTargetAdd.profile = new Dralevik.IOP.TaggedProfile(0, oStream.getBuffer().getStream(0));
+							oTargetAdd.profile = new Dralevik.IOP.TaggedProfile(Dralevik.IOP.TAG_INTERNET_IOP.value, oStream.getBuffer().getStream(0));
 							break;
-						case(2):
+						case(GLOBALS.ReferenceAddressingMode):
 							oTargetAdd.ior = new Dralevik.GIOP.IORAddressingInfo(0, m_oObj.object_reference().IOR);
 							break;
 					}

@@ -10,7 +10,7 @@ namespace Dralevik.CORBA.Impl
 
 	internal class PDUReplyInStream : CDRCodecInStream
 	{
-		uint m_uiExpectetRequestId = 0;
+		uint m_uiExpectedRequestId = 0;
 		uint m_iGiopMinorVersion = 0;
 		uint m_uiGIOPBodyLen = 0; // Tot message length in bytes
 		uint m_uiRequestId;
@@ -54,10 +54,10 @@ namespace Dralevik.CORBA.Impl
 		{
 		}
 
-		public PDUReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectetRequestId)
+		public PDUReplyInStream(ObjectBaseImpl a_oObj, uint a_uiExpectedRequestId)
 			: base(a_oObj.object_reference().getOrb(), a_oObj.object_reference().BigEndian, null)
 		{
-			m_uiExpectetRequestId = a_uiExpectetRequestId;
+			m_uiExpectedRequestId = a_uiExpectedRequestId;
 			m_oObj = a_oObj;
 		}
 
@@ -65,8 +65,7 @@ namespace Dralevik.CORBA.Impl
 		{
 			// Wait for the answer:
 			MsgType_1_1 msgtype = MsgType_1_1.Request;
-			Buffer l_oBuffer = new Buffer(BigEndianess);
-			l_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectetRequestId);
+			Buffer l_oBuffer = m_oORB.CltConMng.recv(m_oObj.object_reference(), m_uiExpectedRequestId);
 			bool l_bBigEndian = true;
 			PDUTool.scanGIOPHeader(m_oORB, l_oBuffer.getStream(), ref m_iGiopMinorVersion, ref m_uiGIOPBodyLen, ref l_bBigEndian, ref m_bFragment, ref msgtype);
 			BigEndianess = l_bBigEndian;
@@ -84,7 +83,7 @@ namespace Dralevik.CORBA.Impl
 						m_oORB.Debug.WriteLine(10, "<---", l_oBuffer.getStream(), m_uiGIOPBodyLen + PDUTool.GIOPHeaderLen);
 						if (m_iGiopMinorVersion == 2)
 						{
-							m_iLastPos = (int)(m_uiGIOPBodyLen) + (int)PDUTool.GIOPHeaderLen;
+							m_iLastPos = (int)(m_uiGIOPBodyLen) + PDUTool.GIOPHeaderLen;
 							while (m_bCollectFragments == true)
 							{
 								receive();
@@ -150,8 +149,7 @@ namespace Dralevik.CORBA.Impl
 			switch (m_uiReplyStatus)
 			{
 				case ReplyStatusType_1_2.SYSTEM_EXCEPTION:
-                    SystemException oSrvExe = SystemExceptionHelper.read(this, m_strExceptionDetailMessage);
-					throw oSrvExe;
+					throw SystemExceptionHelper.read(this, m_strExceptionDetailMessage);
 
 				case ReplyStatusType_1_2.LOCATION_FORWARD:
 					{

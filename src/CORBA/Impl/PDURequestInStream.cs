@@ -124,7 +124,7 @@ namespace Dralevik.CORBA.Impl
 				{
 					m_oReply.send(m_oSrvCon);
 				}else{
-					m_oReply.send((int)m_iInterORBHdl);
+					m_oReply.send(m_iInterORBHdl);
 				}
 				m_oORB.Debug.WriteLine(5, "Reply sent");
 			}
@@ -161,8 +161,8 @@ namespace Dralevik.CORBA.Impl
 					extractContextInfos(m_oORB, srvRequestInfo_1_2.service_context);
 					switch (srvRequestInfo_1_2.target.discriminator)
 					{
-						case 0: m_oObjectKey		= srvRequestInfo_1_2.target.object_key; break;
-						case 1: 
+						case GLOBALS.KeyAddressingMode: m_oObjectKey		= srvRequestInfo_1_2.target.object_key; break;
+						case GLOBALS.ProfileAddressingMode: 
 							if (srvRequestInfo_1_2.target.profile.tag != TAG_INTERNET_IOP.value) { throw new NO_IMPLEMENT("GIOP 1.2 profile.tag undef." + srvRequestInfo_1_2.target.profile.tag); }
 							else
 							{
@@ -171,9 +171,8 @@ namespace Dralevik.CORBA.Impl
 								m_oObjectKey		= profile_body.object_key;
 							}
 							break;
-						case 2:
-						    ObjRefHdl objref;
-						    objref = new ObjRefHdl(srvRequestInfo_1_2.target.ior.ior, this.ORB);
+						case GLOBALS.ReferenceAddressingMode:
+						    ObjRefHdl objref = new ObjRefHdl(srvRequestInfo_1_2.target.ior.ior, this.ORB);
 							m_oObjectKey		=objref.ObjectKey;
 							break;
 						default: throw new NO_IMPLEMENT("GIOP 1.2 Target unknown. " + srvRequestInfo_1_2.target.discriminator);
@@ -197,24 +196,24 @@ namespace Dralevik.CORBA.Impl
 				if ((m_oCodeSetContext.char_data != 0) &&
 					(m_oCodeSetContext.char_data != PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set))
 				{
-					bool l_b = false;
+					bool l_bFound = false;
 					foreach(uint cdcs in PDUTool.NativeCodeSetComponentInfo.ForCharData.conversion_code_sets)
 					{
-						if (cdcs == m_oCodeSetContext.char_data) l_b = true;
+						if (cdcs == m_oCodeSetContext.char_data) l_bFound = true;
 					}
-					if (!l_b) throw new CODESET_INCOMPATIBLE();
+					if (!l_bFound) throw new CODESET_INCOMPATIBLE();
 				}
 				((SrvCon)m_oSrvCon).CharCodeSetId = m_oCodeSetContext.char_data;
 				if ((m_oCodeSetContext.wchar_data != 0) &&
 					(m_oCodeSetContext.wchar_data != 0) &&
 					(m_oCodeSetContext.wchar_data != PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set))
 				{
-					bool l_b = false;
+					bool l_bFound = false;
 					foreach(uint cdcs in PDUTool.NativeCodeSetComponentInfo.ForWcharData.conversion_code_sets)
 					{
-						if (cdcs == m_oCodeSetContext.wchar_data) l_b = true;
+						if (cdcs == m_oCodeSetContext.wchar_data) l_bFound = true;
 					}
-					if (!l_b) throw new CODESET_INCOMPATIBLE();
+					if (!l_bFound) throw new CODESET_INCOMPATIBLE();
 				}
 				((SrvCon)m_oSrvCon).WcharCodeSetId = m_oCodeSetContext.wchar_data;
 				((SrvCon)m_oSrvCon).CheckCodeSet = false;

@@ -54,7 +54,7 @@ namespace Dralevik.CORBA.Impl
 					}
 					else
 					{
-						return (uint) this.m_oObj.object_reference().CharCodeSet;
+						return this.m_oObj.object_reference().CharCodeSet;
 					}
 				}
 				else
@@ -76,7 +76,7 @@ namespace Dralevik.CORBA.Impl
 					}
 					else
 					{
-						return (uint) this.m_oObj.object_reference().WcharCodeSet;
+						return this.m_oObj.object_reference().WcharCodeSet;
 					}
 				}
 				else
@@ -184,10 +184,10 @@ namespace Dralevik.CORBA.Impl
 					//GIOP::MessageHeader ver 1.0
 					bool bByteOrder = !this.BigEndianess;
 					Dralevik.GIOP.Version ver10 = new Dralevik.GIOP.Version(1, 0);
-					MessageHeader_1_0 hdr10 = new MessageHeader_1_0(m_arMagic, ver10, bByteOrder, 0, 0);
+					MessageHeader_1_0 hdr10 = new MessageHeader_1_0(m_arMagic, ver10, bByteOrder, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_0Helper.write(this, hdr10);
 					this.m_iPosGIOPMsgLen = 8;
-					this.m_iGIOPHeaderLen = 12;
+					this.m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 1:
 					//GIOP::MessageHeader ver 1.1
@@ -201,10 +201,10 @@ namespace Dralevik.CORBA.Impl
 						byteOrder11 = (byte) 1;
 					}
 					Dralevik.GIOP.Version ver11 = new Dralevik.GIOP.Version(1, 1);
-					MessageHeader_1_1 hdr11 = new MessageHeader_1_1(m_arMagic, ver11, byteOrder11, 0, 0);
+					MessageHeader_1_1 hdr11 = new MessageHeader_1_1(m_arMagic, ver11, byteOrder11, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_1Helper.write(this, hdr11);
 					this.m_iPosGIOPMsgLen = 8;
-					this.m_iGIOPHeaderLen = 12;
+					this.m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				case 2:
 					//GIOP::MessageHeader ver 1.2
@@ -218,10 +218,10 @@ namespace Dralevik.CORBA.Impl
 						byteOrder12 = (byte) 1;
 					}
 					Dralevik.GIOP.Version ver12 = new Dralevik.GIOP.Version(1, 2);
-					MessageHeader_1_1 hdr12 = new MessageHeader_1_1(m_arMagic, ver12, byteOrder12, 0, 0);
+					MessageHeader_1_1 hdr12 = new MessageHeader_1_1(m_arMagic, ver12, byteOrder12, (byte)MsgType_1_1.Request, 0);
 					MessageHeader_1_2Helper.write(this, hdr12);
 					this.m_iPosGIOPMsgLen = 8;
-					this.m_iGIOPHeaderLen = 12;
+					this.m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
 					break;
 				default:
 					throw new System.ApplicationException("Not supported GIOP Version 1." + this.m_oObj.object_reference().GIOPMinor);
@@ -265,23 +265,23 @@ namespace Dralevik.CORBA.Impl
 				case 2:
 					byte[] c1 = new byte[4]; //RESERVED FIELD
 					TargetAddress oTargetAddress = new TargetAddress();
-					switch (this.m_oObj.object_reference().AdressingMode)
+					switch (this.m_oObj.object_reference().AddressingMode)
 					{
-						case GLOBALS.KeyAdressingMode:
+						case GLOBALS.KeyAddressingMode:
 						{
 							oTargetAddress.object_key = this.m_oObj.object_reference().getObjKey();
 						}
 							break;
-						case GLOBALS.ProfileAdressingMode:
+						case GLOBALS.ProfileAddressingMode:
 						{
 							ProfileBody_1_1 profile = this.m_oObj.object_reference().ProfileBody;
 							// write profile body into buffer
 							CDRCodecOutStream oCodecOut = new CDRCodecOutStream(this.m_oORB, this.BigEndianess);
 							ProfileBody_1_1Helper.write(oCodecOut, profile);
-							oTargetAddress.profile = new TaggedProfile(0, oCodecOut.getBuffer().getStream(0));
+							oTargetAddress.profile = new TaggedProfile(TAG_INTERNET_IOP.value, oCodecOut.getBuffer().getStream(0));
 						}
 							break;
-						case GLOBALS.ReferenceAdressingMode:
+						case GLOBALS.ReferenceAddressingMode:
 						{
 							oTargetAddress.ior = new IORAddressingInfo(0, this.m_oObj.object_reference().IOR);
 						}

@@ -280,18 +280,18 @@ namespace Dralevik.CORBA.Impl
       int i=0;
       int j=0;
       int orglen = orgMsg.Length;
-      byte[] newMsg = new byte[orglen + a_oMsg.Length - 12 - 4];
+      byte[] newMsg = new byte[orglen + a_oMsg.Length - PDUTool.GIOPHeaderLen - 4];
 
       for (i=0;i<orglen;i++)
       {
         newMsg[i] = orgMsg[i];
       }
 
-      orglen = a_oMsg.Length - 12 - 4;
+      orglen = a_oMsg.Length - PDUTool.GIOPHeaderLen - 4;
 
       for (j=0;j<orglen;j++)
       {
-        newMsg[i+j] = a_oMsg[j+12+4];
+        newMsg[i+j] = a_oMsg[j+PDUTool.GIOPHeaderLen+4];
       }
       orgMsg = newMsg;
       m_oFragments[iReqId.ToString()] = orgMsg;
@@ -299,7 +299,7 @@ namespace Dralevik.CORBA.Impl
       if (!PDUTool.isFragmentation(a_oMsg))
       {
         // last fragment
-        byte iMsgType = orgMsg[7];
+        byte iMsgType = orgMsg[IGIOPMessageHeader_1_1.IDX_OF_MSGTYPE];
         if ( iMsgType != (byte)MsgType_1_1.Request )
           return;
         m_oFragments.Remove(iReqId.ToString());
