@@ -29,8 +29,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("equal", true);
         Dralevik.CORBA.TypeCodeHelper.write(_output, a_tc);
         _input = this._invoke(_output);
-        bool _result = _input.read_boolean();
-        return _result;
+        return _input.read_boolean();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return equal(  a_tc  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -50,8 +49,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("kind", true);
 
         _input = this._invoke(_output);
-        Dralevik.CORBA.TCKind _result = Dralevik.CORBA.TCKindHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.TCKindHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return kind(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -71,8 +69,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("equivalent", true);
         Dralevik.CORBA.TypeCodeHelper.write(_output, a_tc);
         _input = this._invoke(_output);
-        bool _result = _input.read_boolean();
-        return _result;
+        return _input.read_boolean();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return equivalent(  a_tc  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -92,8 +89,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("get_compact_typecode", true);
 
         _input = this._invoke(_output);
-        Dralevik.CORBA.TypeCode _result = Dralevik.CORBA.TypeCodeHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.TypeCodeHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return get_compact_typecode(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -113,8 +109,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("id", true);
 
         _input = this._invoke(_output);
-        string _result = Dralevik.CORBA.RepositoryIdHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.RepositoryIdHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return id(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -137,8 +132,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("name", true);
 
         _input = this._invoke(_output);
-        string _result = Dralevik.CORBA.IdentifierHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.IdentifierHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return name(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -161,8 +155,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("type_modifier", true);
 
         _input = this._invoke(_output);
-        short _result = _input.read_short();
-        return _result;
+        return _input.read_short();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return type_modifier(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -185,8 +178,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("member_count", true);
 
         _input = this._invoke(_output);
-        uint _result = _input.read_ulong();
-        return _result;
+        return _input.read_ulong();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return member_count(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -209,8 +201,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("member_name", true);
         _output.write_ulong(a_index);
         _input = this._invoke(_output);
-        string _result = Dralevik.CORBA.IdentifierHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.IdentifierHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return member_name(  a_index  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -235,8 +226,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("member_type", true);
         _output.write_ulong(a_index);
         _input = this._invoke(_output);
-        Dralevik.CORBA.TypeCode _result = Dralevik.CORBA.TypeCodeHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.TypeCodeHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return member_type(  a_index  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -261,8 +251,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("member_label", true);
         _output.write_ulong(a_index);
         _input = this._invoke(_output);
-        Dralevik.CORBA.Any _result = _input.read_any();
-        return _result;
+        return _input.read_any();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return member_label(  a_index  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -287,8 +276,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("member_visibility", true);
         _output.write_ulong(a_index);
         _input = this._invoke(_output);
-        short _result = _input.read_short();
-        return _result;
+        return _input.read_short();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return member_visibility(  a_index  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -313,8 +301,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("discriminator_type", true);
 
         _input = this._invoke(_output);
-        Dralevik.CORBA.TypeCode _result = Dralevik.CORBA.TypeCodeHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.TypeCodeHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return discriminator_type(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -337,8 +324,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("concrete_base_type", true);
 
         _input = this._invoke(_output);
-        Dralevik.CORBA.TypeCode _result = Dralevik.CORBA.TypeCodeHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.TypeCodeHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return concrete_base_type(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -361,8 +347,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("default_index", true);
 
         _input = this._invoke(_output);
-        int _result = _input.read_long();
-        return _result;
+        return _input.read_long();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return default_index(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -385,8 +370,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("length", true);
 
         _input = this._invoke(_output);
-        uint _result = _input.read_ulong();
-        return _result;
+        return _input.read_ulong();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return length(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -409,8 +393,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("content_type", true);
 
         _input = this._invoke(_output);
-        Dralevik.CORBA.TypeCode _result = Dralevik.CORBA.TypeCodeHelper.read(_input);
-        return _result;
+        return Dralevik.CORBA.TypeCodeHelper.read(_input);
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return content_type(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -433,8 +416,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("fixed_scale", true);
 
         _input = this._invoke(_output);
-        short _result = _input.read_short();
-        return _result;
+        return _input.read_short();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return fixed_scale(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
@@ -457,8 +439,7 @@ namespace Dralevik.CORBA
         Dralevik.CORBA.portable.OutputStream _output =  _request("fixed_digits", true);
 
         _input = this._invoke(_output);
-        ushort _result = _input.read_ushort();
-        return _result;
+        return _input.read_ushort();
       } catch (Dralevik.CORBA.portable.RemarshalException _rx) {
         return fixed_digits(  );
       } catch (Dralevik.CORBA.portable.ApplicationException _ax) {
