@@ -26,8 +26,7 @@ public class EventChannelHelper
 
 	public static Dralevik.CORBA.TypeCode create_type()
 	{
-		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(EventChannelHelper.id( ), "EventChannel");
-        return result;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc(EventChannelHelper.id( ), "EventChannel");
 	}
 
 

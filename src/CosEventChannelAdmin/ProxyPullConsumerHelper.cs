@@ -26,8 +26,7 @@ public class ProxyPullConsumerHelper
 
 	public static Dralevik.CORBA.TypeCode create_type()
 	{
-		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(ProxyPullConsumerHelper.id( ), "ProxyPullConsumer");
-        return result;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc(ProxyPullConsumerHelper.id( ), "ProxyPullConsumer");
 	}
 
 

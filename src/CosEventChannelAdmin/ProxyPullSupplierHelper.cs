@@ -26,8 +26,7 @@ public class ProxyPullSupplierHelper
 
 	public static Dralevik.CORBA.TypeCode create_type()
 	{
-		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(ProxyPullSupplierHelper.id( ), "ProxyPullSupplier");
-        return result;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc(ProxyPullSupplierHelper.id( ), "ProxyPullSupplier");
 	}
 
 

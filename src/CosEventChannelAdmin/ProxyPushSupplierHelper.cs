@@ -26,8 +26,7 @@ public class ProxyPushSupplierHelper
 
 	public static Dralevik.CORBA.TypeCode create_type()
 	{
-		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(ProxyPushSupplierHelper.id( ), "ProxyPushSupplier");
-        return result;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc(ProxyPushSupplierHelper.id( ), "ProxyPushSupplier");
 	}
 
 

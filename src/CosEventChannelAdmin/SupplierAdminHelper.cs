@@ -26,8 +26,7 @@ public class SupplierAdminHelper
 
 	public static Dralevik.CORBA.TypeCode create_type()
 	{
-		Dralevik.CORBA.TypeCode result = Dralevik.CORBA._ORB.ORB().create_interface_tc(SupplierAdminHelper.id( ), "SupplierAdmin");
-        return result;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc(SupplierAdminHelper.id( ), "SupplierAdmin");
 	}
 
 

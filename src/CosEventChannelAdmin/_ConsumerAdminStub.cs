@@ -16,8 +16,7 @@ using System;
             try {
                 Dralevik.CORBA.portable.OutputStream _out = this._request ("obtain_push_supplier", true);
                 _in = _invoke (_out);
-                ProxyPushSupplier _result = Dralevik.CosEventChannelAdmin.ProxyPushSupplierHelper.read (_in);
-                return _result;
+                return Dralevik.CosEventChannelAdmin.ProxyPushSupplierHelper.read (_in);
             } catch (Dralevik.CORBA.portable.RemarshalException) {
                 return obtain_push_supplier ();
             } catch (Dralevik.CORBA.portable.ApplicationException _ex ) {
@@ -34,8 +33,7 @@ using System;
             try {
                 Dralevik.CORBA.portable.OutputStream _out = this._request ("obtain_pull_supplier", true);
                 _in = _invoke (_out);
-                ProxyPullSupplier _result = Dralevik.CosEventChannelAdmin.ProxyPullSupplierHelper.read (_in);
-                return _result;
+                return Dralevik.CosEventChannelAdmin.ProxyPullSupplierHelper.read (_in);
             } catch (Dralevik.CORBA.portable.RemarshalException) {
                 return obtain_pull_supplier ();
             } catch (Dralevik.CORBA.portable.ApplicationException _ex ) {

@@ -16,8 +16,7 @@ using System;
             try {
                 Dralevik.CORBA.portable.OutputStream _out = this._request ("for_consumers", true);
                 _in = _invoke (_out);
-                ConsumerAdmin _result = Dralevik.CosEventChannelAdmin.ConsumerAdminHelper.read (_in);
-                return _result;
+                return Dralevik.CosEventChannelAdmin.ConsumerAdminHelper.read (_in);
             } catch (Dralevik.CORBA.portable.RemarshalException) {
                 return for_consumers ();
             } catch (Dralevik.CORBA.portable.ApplicationException _ex ) {
@@ -34,8 +33,7 @@ using System;
             try {
                 Dralevik.CORBA.portable.OutputStream _out = this._request ("for_suppliers", true);
                 _in = _invoke (_out);
-                SupplierAdmin _result = Dralevik.CosEventChannelAdmin.SupplierAdminHelper.read (_in);
-                return _result;
+                return Dralevik.CosEventChannelAdmin.SupplierAdminHelper.read (_in);
             } catch (Dralevik.CORBA.portable.RemarshalException) {
                 return for_suppliers ();
             } catch (Dralevik.CORBA.portable.ApplicationException _ex ) {

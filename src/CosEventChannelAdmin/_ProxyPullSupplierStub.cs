@@ -54,8 +54,7 @@ public class _ProxyPullSupplierStub : Dralevik.CORBA.portable.ObjectImpl, ProxyP
 				{
 					Dralevik.CORBA.portable.OutputStream outputStream = _request("pull", true);
 					inputStream = _invoke(outputStream);
-					Dralevik.CORBA.Any _result = inputStream.read_any();
-					return _result;
+					return inputStream.read_any();
 				}
 				catch(Dralevik.CORBA.portable.RemarshalException) 
 				{

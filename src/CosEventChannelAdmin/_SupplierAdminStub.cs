@@ -16,8 +16,7 @@ using System;
             try {
                 Dralevik.CORBA.portable.OutputStream _out = this._request ("obtain_push_consumer", true);
                 _in = _invoke (_out);
-                ProxyPushConsumer _result = Dralevik.CosEventChannelAdmin.ProxyPushConsumerHelper.read (_in);
-                return _result;
+                return Dralevik.CosEventChannelAdmin.ProxyPushConsumerHelper.read (_in);
             } catch (Dralevik.CORBA.portable.RemarshalException) {
                 return obtain_push_consumer ();
             } catch (Dralevik.CORBA.portable.ApplicationException _ex ) {
@@ -34,8 +33,7 @@ using System;
             try {
                 Dralevik.CORBA.portable.OutputStream _out = this._request ("obtain_pull_consumer", true);
                 _in = _invoke (_out);
-                ProxyPullConsumer _result = Dralevik.CosEventChannelAdmin.ProxyPullConsumerHelper.read (_in);
-                return _result;
+                return Dralevik.CosEventChannelAdmin.ProxyPullConsumerHelper.read (_in);
             } catch (Dralevik.CORBA.portable.RemarshalException) {
                 return obtain_pull_consumer ();
             } catch (Dralevik.CORBA.portable.ApplicationException _ex ) {

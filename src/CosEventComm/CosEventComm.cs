@@ -61,8 +61,7 @@ namespace Dralevik.CosEventComm
         {
             System.String discard;
             discard = inpStream.read_string();
-            Dralevik.CosEventComm.Disconnected _ret = new Dralevik.CosEventComm.Disconnected();
-            return _ret;
+            return new Dralevik.CosEventComm.Disconnected();
         }
     }
     public class PushConsumerHelper
@@ -85,8 +84,7 @@ namespace Dralevik.CosEventComm
         }
         public static Dralevik.CORBA.TypeCode create_type()
         {
-            Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PushConsumer");
-            return _ret;
+            return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PushConsumer");
         }
         public static void insert(Dralevik.CORBA.Any a, Dralevik.CosEventComm.PushConsumer s)
         {
@@ -140,8 +138,7 @@ namespace Dralevik.CosEventComm
         }
         public static Dralevik.CORBA.TypeCode create_type()
         {
-            Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PushSupplier");
-            return _ret;
+            return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PushSupplier");
         }
         public static void insert(Dralevik.CORBA.Any a, Dralevik.CosEventComm.PushSupplier s)
         {
@@ -195,8 +192,7 @@ namespace Dralevik.CosEventComm
         }
         public static Dralevik.CORBA.TypeCode create_type()
         {
-            Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PullSupplier");
-            return _ret;
+            return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PullSupplier");
         }
         public static void insert(Dralevik.CORBA.Any a, Dralevik.CosEventComm.PullSupplier s)
         {
@@ -250,8 +246,7 @@ namespace Dralevik.CosEventComm
         }
         public static Dralevik.CORBA.TypeCode create_type()
         {
-            Dralevik.CORBA.TypeCode _ret = Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PullConsumer");
-            return _ret;
+            return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "PullConsumer");
         }
         public static void insert(Dralevik.CORBA.Any a, Dralevik.CosEventComm.PullConsumer s)
         {
@@ -406,8 +401,7 @@ namespace Dralevik.CosEventComm
                     {
                         Dralevik.CORBA.portable.OutputStream _output = this._request("pull", true);
                         _input = this._invoke(_output);
-                        Dralevik.CORBA.Any _ret = _input.read_any();
-                        return _ret;
+                        return _input.read_any();
                     }
                     catch (Dralevik.CORBA.portable.RemarshalException _rx)
                     {

@@ -73,8 +73,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 	  public static InterfaceNotSupported read(Dralevik.CORBA.portable.InputStream inpStream)
 	  {
 		System.String _id =inpStream.read_string();
-		InterfaceNotSupported _s = new InterfaceNotSupported();
-		return _s; 
+		return new InterfaceNotSupported(); 
 	  } // read
     } // class InterfaceNotSupportedHelper
 
@@ -139,8 +138,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 	  public static NoSuchImplementation read(Dralevik.CORBA.portable.InputStream inpStream)
 	  {
 		System.String _id =inpStream.read_string();
-		NoSuchImplementation _s = new NoSuchImplementation();
-		return _s; 
+		return new NoSuchImplementation(); 
 	  } // read
 
 	} // class NoSuchImplementationHelper
@@ -193,8 +191,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 
       public static System.String read (Dralevik.CORBA.portable.InputStream inpStream)
       {
-		System.String _s =inpStream.read_string();
-		return _s; 
+		return inpStream.read_string(); 
       } // read
 
     } // class KeyHelper
@@ -222,8 +219,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
       } // type
 
       public static Dralevik.CORBA.TypeCode create_type(){
-		Dralevik.CORBA.TypeCode _ttc = Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedProxyPushConsumer");
-		return _ttc;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedProxyPushConsumer");
 	  } // create_type
 
 
@@ -291,8 +287,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
       } // type
 
       public static Dralevik.CORBA.TypeCode create_type(){
-		Dralevik.CORBA.TypeCode _ttc = Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedProxyPullSupplier");
-		return _ttc;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedProxyPullSupplier");
       } // create_type
 
 
@@ -362,8 +357,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
       } // type
 
       public static Dralevik.CORBA.TypeCode create_type(){
-		Dralevik.CORBA.TypeCode _ttc = Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedSupplierAdmin");
-		return _ttc;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedSupplierAdmin");
       } // create_type
 
 
@@ -433,8 +427,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
       } // type
 
       public static Dralevik.CORBA.TypeCode create_type(){
-		Dralevik.CORBA.TypeCode _ttc = Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedConsumerAdmin");
-		return _ttc;
+		return Dralevik.CORBA._ORB.ORB().create_interface_tc (id(), "TypedConsumerAdmin");
       } // create_type
 
 

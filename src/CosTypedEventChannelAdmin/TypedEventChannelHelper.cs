@@ -18,8 +18,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 		}
 
 		public static Dralevik.CORBA.TypeCode create_type() {
-			Dralevik.CORBA.TypeCode t = Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "TypedEventChannel");
-			return t;
+			return Dralevik.CORBA._ORB.ORB().create_interface_tc(id(), "TypedEventChannel");
 		}
 
 		public static void insert(Dralevik.CORBA.Any a, TypedEventChannel s) {

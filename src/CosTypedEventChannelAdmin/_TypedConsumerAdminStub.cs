@@ -18,8 +18,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 						OutputStream _output = _request("obtain_typed_pull_supplier", true);
 						KeyHelper.write(_output, a_supported_interface);
 						_input = _invoke(_output);
-						TypedProxyPullSupplier _result = TypedProxyPullSupplierHelper.read(_input);
-						return _result;
+						return TypedProxyPullSupplierHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -42,8 +41,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 						OutputStream _output = _request("obtain_typed_push_supplier", true);
 						KeyHelper.write(_output, a_uses_interface);
 						_input = _invoke(_output);
-						Dralevik.CosEventChannelAdmin.ProxyPushSupplier _result = Dralevik.CosEventChannelAdmin.ProxyPushSupplierHelper.read(_input);
-						return _result;
+						return Dralevik.CosEventChannelAdmin.ProxyPushSupplierHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -65,8 +63,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("obtain_push_supplier", true);
 						_input = _invoke(_output);
-						Dralevik.CosEventChannelAdmin.ProxyPushSupplier _result = Dralevik.CosEventChannelAdmin.ProxyPushSupplierHelper.read(_input);
-						return _result;
+						return Dralevik.CosEventChannelAdmin.ProxyPushSupplierHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -85,8 +82,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("obtain_pull_supplier", true);
 						_input = _invoke(_output);
-						Dralevik.CosEventChannelAdmin.ProxyPullSupplier _result = Dralevik.CosEventChannelAdmin.ProxyPullSupplierHelper.read(_input);
-						return _result;
+						return Dralevik.CosEventChannelAdmin.ProxyPullSupplierHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();

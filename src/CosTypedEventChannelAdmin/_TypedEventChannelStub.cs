@@ -17,8 +17,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("for_consumers", true);
 						_input = _invoke(_output);
-						TypedConsumerAdmin _result = TypedConsumerAdminHelper.read(_input);
-						return _result;
+						return TypedConsumerAdminHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -37,8 +36,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("for_suppliers", true);
 						_input = _invoke(_output);
-						TypedSupplierAdmin _result = TypedSupplierAdminHelper.read(_input);
-						return _result;
+						return TypedSupplierAdminHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();

@@ -40,8 +40,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("pull", true);
 						_input = _invoke(_output);
-						Dralevik.CORBA.Any _result = _input.read_any();
-						return _result;
+						return _input.read_any();
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -106,8 +105,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("get_typed_supplier", true);
 						_input = _invoke(_output);
-						Dralevik.CORBA.Object _result = _input.read_Object();
-						return _result;
+						return _input.read_Object();
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();

@@ -82,8 +82,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("get_typed_consumer", true);
 						_input = _invoke(_output);
-						Dralevik.CORBA.Object _result = _input.read_Object();
-						return _result;
+						return _input.read_Object();
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();

@@ -18,8 +18,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 						OutputStream _output = _request("obtain_typed_push_consumer", true);
 						KeyHelper.write(_output, a_supported_interface);
 						_input = _invoke(_output);
-						TypedProxyPushConsumer _result = TypedProxyPushConsumerHelper.read(_input);
-						return _result;
+						return TypedProxyPushConsumerHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -42,8 +41,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 						OutputStream _output = _request("obtain_typed_pull_consumer", true);
 						KeyHelper.write(_output, a_uses_interface);
 						_input = _invoke(_output);
-						Dralevik.CosEventChannelAdmin.ProxyPullConsumer _result = Dralevik.CosEventChannelAdmin.ProxyPullConsumerHelper.read(_input);
-						return _result;
+						return Dralevik.CosEventChannelAdmin.ProxyPullConsumerHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -65,8 +63,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("obtain_push_consumer", true);
 						_input = _invoke(_output);
-						Dralevik.CosEventChannelAdmin.ProxyPushConsumer _result = Dralevik.CosEventChannelAdmin.ProxyPushConsumerHelper.read(_input);
-						return _result;
+						return Dralevik.CosEventChannelAdmin.ProxyPushConsumerHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();
@@ -85,8 +82,7 @@ namespace Dralevik.CosTypedEventChannelAdmin {
 					try {
 						OutputStream _output = _request("obtain_pull_consumer", true);
 						_input = _invoke(_output);
-						Dralevik.CosEventChannelAdmin.ProxyPullConsumer _result = Dralevik.CosEventChannelAdmin.ProxyPullConsumerHelper.read(_input);
-						return _result;
+						return Dralevik.CosEventChannelAdmin.ProxyPullConsumerHelper.read(_input);
 					} catch(RemarshalException) {
 					} catch(Dralevik.CORBA.portable.ApplicationException _exception) {
 						String _exception_id = _exception.getId();

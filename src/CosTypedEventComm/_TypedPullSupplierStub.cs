@@ -24,8 +24,7 @@ namespace Dralevik.CosTypedEventComm
 		  { 
 		    Dralevik.CORBA.portable.OutputStream _output = _request("get_typed_supplier", true);
 		    _input = _invoke(_output);
-		    Dralevik.CORBA.Object _result = _input.read_Object();
-		    return _result;
+		    return _input.read_Object();
 		  }
 	      catch(Dralevik.CORBA.portable.RemarshalException) 
 		{ 
@@ -54,8 +53,7 @@ namespace Dralevik.CosTypedEventComm
 		  { 
 		    Dralevik.CORBA.portable.OutputStream _output = _request("pull", true);
 		    _input = _invoke(_output);
-		    Any _result = _input.read_any();
-		    return _result;
+		    return _input.read_any();
 		  }
 	      catch(Dralevik.CORBA.portable.RemarshalException) 
 		{ 
