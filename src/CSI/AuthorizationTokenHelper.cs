@@ -28,8 +28,7 @@ public class AuthorizationTokenHelper
 	{
 		TypeCode sqElemType = Dralevik.CSI.AuthorizationElementHelper.create_type();
 		sqElemType = Dralevik.CORBA._ORB.ORB().create_sequence_tc(0, sqElemType);
-		TypeCode myType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.AuthorizationTokenHelper.id(), "AuthorizationToken", sqElemType);
-		return myType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.AuthorizationTokenHelper.id(), "AuthorizationToken", sqElemType);
 	}
 
 	public static void insert(Any anAny, AuthorizationElement[] s)

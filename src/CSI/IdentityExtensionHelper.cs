@@ -28,8 +28,7 @@ public class IdentityExtensionHelper
 	{
 		TypeCode sqElemType = Dralevik.CORBA._ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_octet);
 		sqElemType = Dralevik.CORBA._ORB.ORB().create_sequence_tc(0, sqElemType);
-		TypeCode myType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.IdentityExtensionHelper.id(), "IdentityExtension", sqElemType);
-		return myType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.IdentityExtensionHelper.id(), "IdentityExtension", sqElemType);
 	}
 
 	public static void insert(Any anAny, byte[] s)

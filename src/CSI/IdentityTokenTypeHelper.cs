@@ -28,8 +28,7 @@ public class IdentityTokenTypeHelper
 	public static TypeCode create_type()
 	{
 		TypeCode originalType = Dralevik.CORBA._ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_ulong);
-		TypeCode typedefType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.IdentityTokenTypeHelper.id(), "IdentityTokenType", originalType);
-		return typedefType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.IdentityTokenTypeHelper.id(), "IdentityTokenType", originalType);
 	}
 
 	public static void insert(Any anAny, uint s)

@@ -26,8 +26,7 @@ public class StringOIDHelper: System.Object
 	public static TypeCode create_type()
 	{
 		TypeCode originalType = Dralevik.CORBA._ORB.ORB().create_string_tc(0);
-		TypeCode typedefType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.StringOIDHelper.id(), "StringOID", originalType);
-		return typedefType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSI.StringOIDHelper.id(), "StringOID", originalType);
 	}
 
 	public static void insert(Any anAny, string s)

@@ -28,8 +28,7 @@ public class AssociationOptionsHelper
 	public static TypeCode create_type()
 	{
 		TypeCode originalType = Dralevik.CORBA._ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_ushort);
-		TypeCode typedefType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.AssociationOptionsHelper.id(), "AssociationOptions", originalType);
-		return typedefType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.AssociationOptionsHelper.id(), "AssociationOptions", originalType);
 	}
 
 	public static void insert(Any anAny, ushort s)

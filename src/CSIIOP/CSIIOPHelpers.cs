@@ -82,8 +82,7 @@ namespace Dralevik.CSIIOP
 		{
 			TypeCode _int_typeCode = CompoundSecMechHelper.create_type();
 			TypeCode _seq_typeCode = _ORB.ORB().create_sequence_tc(0, _int_typeCode);
-			TypeCode _alias_typeCode = _ORB.ORB().create_alias_tc(id(), "CompoundSecMechanisms", _seq_typeCode);
-			return _alias_typeCode;
+			return _ORB.ORB().create_alias_tc(id(), "CompoundSecMechanisms", _seq_typeCode);
 		}
 
 		public static void insert(Any a, CompoundSecMech[] s)
@@ -250,8 +249,7 @@ namespace Dralevik.CSIIOP
 		{
 			TypeCode _int_typeCode = TransportAddressHelper.create_type();
 			TypeCode _seq_typeCode = _ORB.ORB().create_sequence_tc(0, _int_typeCode);
-			TypeCode _alias_typeCode = _ORB.ORB().create_alias_tc(id(), "TransportAddressList", _seq_typeCode);
-			return _alias_typeCode;
+			return _ORB.ORB().create_alias_tc(id(), "TransportAddressList", _seq_typeCode);
 		}
 
 		public static void insert(Any a, TransportAddress[] s)

@@ -30,8 +30,7 @@ public class ServiceConfigurationListHelper
 	{
 		TypeCode sqElemType = Dralevik.CSIIOP.ServiceConfigurationHelper.create_type();
 		sqElemType = Dralevik.CORBA._ORB.ORB().create_sequence_tc(0, sqElemType);
-		TypeCode myType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceConfigurationListHelper.id(), "ServiceConfigurationList", sqElemType);
-		return myType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceConfigurationListHelper.id(), "ServiceConfigurationList", sqElemType);
 	}
 
 	public static void insert(Any anAny, ServiceConfiguration[] s)

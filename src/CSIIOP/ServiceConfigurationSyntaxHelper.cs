@@ -28,8 +28,7 @@ public class ServiceConfigurationSyntaxHelper
 	public static TypeCode create_type()
 	{
 		TypeCode originalType = Dralevik.CORBA._ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_ulong);
-		TypeCode typedefType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceConfigurationSyntaxHelper.id(), "ServiceConfigurationSyntax", originalType);
-		return typedefType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceConfigurationSyntaxHelper.id(), "ServiceConfigurationSyntax", originalType);
 	}
 
 	public static void insert(Any anAny, uint s)

@@ -30,8 +30,7 @@ public class ServiceSpecificNameHelper
 	{
 		TypeCode sqElemType = Dralevik.CORBA._ORB.ORB().get_primitive_tc(Dralevik.CORBA.TCKind.tk_octet);
 		sqElemType = Dralevik.CORBA._ORB.ORB().create_sequence_tc(0, sqElemType);
-		TypeCode myType = Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceSpecificNameHelper.id(), "ServiceSpecificName", sqElemType);
-		return myType;
+		return Dralevik.CORBA._ORB.ORB().create_alias_tc(Dralevik.CSIIOP.ServiceSpecificNameHelper.id(), "ServiceSpecificName", sqElemType);
 	}
 
 	public static void insert(Any anAny, byte[] s)
