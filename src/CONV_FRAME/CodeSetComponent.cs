@@ -78,8 +78,7 @@ namespace Dralevik.CONV_FRAME
 		{
 			CodeSetComponent _result = new CodeSetComponent();
 			_result.native_code_set = CodeSetIdHelper.read(inpStream);
-			int _len = 0;
-			_len = inpStream.read_long();
+			int _len = inpStream.read_long();
 			if (_len == 0)
 			{
 			 _result.conversion_code_sets = null;

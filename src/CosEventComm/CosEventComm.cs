@@ -1108,20 +1108,17 @@ namespace Dralevik.CosNaming
         }
         public static Dralevik.CosNaming.NameComponent[] read(Dralevik.CORBA.portable.InputStream inpStream)
         {
-            Dralevik.CosNaming.NameComponent[] _ret = null;
-            System.Int32 _l_ret = 0;
-            _l_ret = inpStream.read_long();
-            if (_l_ret < 0)
+            System.Int32 _len = inpStream.read_long();
+            if (_len < 0)
             {
                 throw new Dralevik.CORBA.MARSHAL("Invalid sequence length");
             }
             System.Collections.Generic.List<Dralevik.CosNaming.NameComponent> _items = new System.Collections.Generic.List<Dralevik.CosNaming.NameComponent>();
-            for (System.Int32 i = 0; i < _l_ret; i++)
+            for (System.Int32 i = 0; i < _len; i++)
             {
                 _items.Add(Dralevik.CosNaming.NameComponentHelper.read(inpStream));
             }
-            _ret = _items.ToArray();
-            return _ret;
+            return _items.ToArray();
         }
     }
 }

@@ -66,8 +66,7 @@ namespace Dralevik.GIOP
  {
   LocateRequestHeader_1_0 _s = new LocateRequestHeader_1_0();
   _s.request_id = inpStream.read_ulong();
-  Int32 _len = 0;
-    _len = inpStream.read_long();
+  Int32 _len = inpStream.read_long();
     if (_len < 0) {
     throw new Dralevik.CORBA.BAD_PARAM();
     }

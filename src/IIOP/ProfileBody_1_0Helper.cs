@@ -70,8 +70,7 @@ namespace Dralevik.IIOP
   _s.iiop_version = VersionHelper.read(inpStream);
   _s.host = inpStream.read_string();
   _s.port = inpStream.read_ushort();
-  Int32 _len = 0;
-    _len = inpStream.read_long();
+  Int32 _len = inpStream.read_long();
     if (_len < 0) {
     throw new Dralevik.CORBA.BAD_PARAM();
     }

@@ -62,8 +62,7 @@ namespace Dralevik.IIOP {
       value.host = inpStream.read_string();
       value.port = inpStream.read_ushort();
       
-      int _object_key_len = 0;
-      _object_key_len = inpStream.read_long();
+      int _object_key_len = inpStream.read_long();
       if (_object_key_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
@@ -77,8 +76,7 @@ namespace Dralevik.IIOP {
         value.object_key = _object_key_data.ToArray();
       }
 
-      int _components_len = 0;
-      _components_len = inpStream.read_long();
+      int _components_len = inpStream.read_long();
       if (_components_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }

@@ -46,8 +46,7 @@ namespace Dralevik.IOP {
       IOR value = new IOR();
       
       value.type_id = inpStream.read_string();
-      int _len = 0;
-      _len = inpStream.read_long();
+      int _len = inpStream.read_long();
       if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }

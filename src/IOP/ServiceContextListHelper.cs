@@ -45,8 +45,7 @@ namespace Dralevik.IOP {
     }
     
     public static ServiceContext[] read(Dralevik.CORBA.portable.InputStream inpStream) {
-      int _len = 0;
-      _len = inpStream.read_long();
+      int _len = inpStream.read_long();
       if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }

@@ -51,8 +51,7 @@ namespace Dralevik.IOP {
       value.tag = ComponentIdHelper.read(inpStream);
       
       // Read component_data
-      int _len = 0;
-      _len = inpStream.read_long();
+      int _len = inpStream.read_long();
       if (_len < 0) {
         throw new Dralevik.CORBA.BAD_PARAM();
       }
