@@ -14,6 +14,7 @@ namespace Dralevik.CORBA.Impl
 	using Dralevik.CORBA;
 	using Dralevik.CONV_FRAME;
 	using Dralevik.GIOP;
+	using Dralevik.CSIIOP;
 
 	internal class ObjectReference : ObjectImpl
 	{
@@ -266,86 +267,86 @@ namespace Dralevik.CORBA.Impl
 				Console.WriteLine("\tPort:{0}", m_oObjRefHdl.SSL.port.ToString());
 
 				s= "";
-				if ((m_oObjRefHdl.SSL.target_supports & 1) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & NoProtection.value) != 0)
 				{
 					s += " NoProtection";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 2) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & Integrity.value) != 0)
 				{
 					s += " Integrity";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 4) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & Confidentiality.value) != 0)
 				{
 					s += " Confidentiality";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 8) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & DetectReplay.value) != 0)
 				{
 					s += " DetectReplay";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 16) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & DetectMisordering.value) != 0)
 				{
 					s += " DetectMisordering";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 64) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & EstablishTrustInClient.value) != 0)
 				{
 					s += " EstablishTrustInClient";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 32) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & EstablishTrustInTarget.value) != 0)
 				{
 					s += " EstablishTrustInTarget";
 				}	
-				if ((m_oObjRefHdl.SSL.target_supports & 128) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & NoDelegation.value) != 0)
 				{
 					s += " NoDelegation";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 256) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & SimpleDelegation.value) != 0)
 				{
 					s += " SimpleDelegation";
 				}
-				if ((m_oObjRefHdl.SSL.target_supports & 512) != 0)
+				if ((m_oObjRefHdl.SSL.target_supports & CompositeDelegation.value) != 0)
 				{
 					s += " CompositeDelegation";
 				}		
 				Console.WriteLine("\ttarget_supports: {0}", s);
 
 				s= "";
-				if ((m_oObjRefHdl.SSL.target_requires & 1) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & NoProtection.value) != 0)
 				{
 					s += " NoProtection";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 2) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & Integrity.value) != 0)
 				{
 					s += " Integrity";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 4) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & Confidentiality.value) != 0)
 				{
 					s += " Confidentiality";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 8) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & DetectReplay.value) != 0)
 				{
 					s += " DetectReplay";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 16) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & DetectMisordering.value) != 0)
 				{
 					s += " DetectMisordering";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 64) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & EstablishTrustInClient.value) != 0)
 				{
 					s += " EstablishTrustInClient";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 32) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & EstablishTrustInTarget.value) != 0)
 				{
 					s += " EstablishTrustInTarget";
 				}	
-				if ((m_oObjRefHdl.SSL.target_requires & 128) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & NoDelegation.value) != 0)
 				{
 					s += " NoDelegation";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 256) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & SimpleDelegation.value) != 0)
 				{
 					s += " SimpleDelegation";
 				}
-				if ((m_oObjRefHdl.SSL.target_requires & 512) != 0)
+				if ((m_oObjRefHdl.SSL.target_requires & CompositeDelegation.value) != 0)
 				{
 					s += " CompositeDelegation";
 				}		
