@@ -88,7 +88,7 @@ namespace Dralevik.CORBA.Impl
 
         private Hashtable m_oCodeBaseMap = new Hashtable();
 
-        private System.Text.UnicodeEncoding m_oBigEndiUnicodeEncoding =
+        private System.Text.UnicodeEncoding m_oBigEndianUnicodeEncoding =
             new System.Text.UnicodeEncoding(true,true);
 
         private System.Text.UnicodeEncoding m_oUnicodeEncoding =
@@ -349,14 +349,14 @@ namespace Dralevik.CORBA.Impl
                             cRetVal = m_oUnicodeEncoding.GetString(wcharByte, 2, wcharByte.Length - 2)[0];
                         }
                             // Big endian...
-                        else if (wcharByte[0] == m_oBigEndiUnicodeEncoding.GetPreamble()[0]
-                                 && wcharByte[1] == m_oBigEndiUnicodeEncoding.GetPreamble()[1])
+                        else if (wcharByte[0] == m_oBigEndianUnicodeEncoding.GetPreamble()[0]
+                                 && wcharByte[1] == m_oBigEndianUnicodeEncoding.GetPreamble()[1])
                         {
-                            cRetVal = m_oBigEndiUnicodeEncoding.GetString(wcharByte, 2, wcharByte.Length - 2)[0];
+                            cRetVal = m_oBigEndianUnicodeEncoding.GetString(wcharByte, 2, wcharByte.Length - 2)[0];
                         }
                         else
                         {
-                            cRetVal = m_oBigEndiUnicodeEncoding.GetString(wcharByte, 0, wcharByte.Length)[0];
+                            cRetVal = m_oBigEndianUnicodeEncoding.GetString(wcharByte, 0, wcharByte.Length)[0];
                         }
                     }
                     break;
@@ -476,14 +476,14 @@ namespace Dralevik.CORBA.Impl
                             {
                                 retVal = m_oUnicodeEncoding.GetString(wcharByte, 2, wcharByte.Length - 2);
                             }
-                            else if (wcharByte[0] == m_oBigEndiUnicodeEncoding.GetPreamble()[0]
-                                     && wcharByte[1] == m_oBigEndiUnicodeEncoding.GetPreamble()[1])
+                            else if (wcharByte[0] == m_oBigEndianUnicodeEncoding.GetPreamble()[0]
+                                     && wcharByte[1] == m_oBigEndianUnicodeEncoding.GetPreamble()[1])
                             {
-                                retVal = m_oBigEndiUnicodeEncoding.GetString(wcharByte, 2, wcharByte.Length - 2);
+                                retVal = m_oBigEndianUnicodeEncoding.GetString(wcharByte, 2, wcharByte.Length - 2);
                             }
                             else
                             {
-                                retVal = m_oBigEndiUnicodeEncoding.GetString(wcharByte, 0, wcharByte.Length);
+                                retVal = m_oBigEndianUnicodeEncoding.GetString(wcharByte, 0, wcharByte.Length);
                             }
                         }
                         break;
