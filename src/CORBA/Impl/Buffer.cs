@@ -241,7 +241,7 @@ namespace Dralevik.CORBA.Impl
 			byte ret = m_oStream[m_iRdCur++];
 			if (m_iChunkEndPos>0 && ChunkLimitExceeded())
 			{
-				return (byte)0;
+				return 0;
 			}
 			return ret;
 		}

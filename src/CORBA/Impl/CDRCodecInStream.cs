@@ -35,7 +35,7 @@ namespace Dralevik.CORBA.Impl
                 }
                 else
                 {
-                    return (uint) PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set;
+                    return PDUTool.NativeCodeSetComponentInfo.ForCharData.native_code_set;
                 }
             }
         }
@@ -49,7 +49,7 @@ namespace Dralevik.CORBA.Impl
                 }
                 else
                 {
-                    return (uint) PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set;
+                    return PDUTool.NativeCodeSetComponentInfo.ForWcharData.native_code_set;
                 }
             }
         }

@@ -71,7 +71,7 @@ internal class CorbaLoc {
 		  if(!legalChar((char)key[i])) {
 		    l_strKey += '%';
 		    l_strKey += hexDigit((byte)(key[i] >> 4));
-		    l_strKey += hexDigit((byte)(key[i] & (byte)15));
+		    l_strKey += hexDigit((byte)(key[i] & 15));
 		  } else {
 		    l_strKey += (char)key[i];
 		  }

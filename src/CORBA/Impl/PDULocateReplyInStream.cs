@@ -73,13 +73,13 @@ namespace Dralevik.CORBA.Impl
 			}
 			if (iMsgType != Dralevik.GIOP.MsgType_1_1.LocateReply)
 			{
-				m_oORB.Debug.WriteLine(1, "Rec Msg ", m_oBuffer.getStream(), (uint)PDUTool.GIOPHeaderLen);
+				m_oORB.Debug.WriteLine(1, "Rec Msg ", m_oBuffer.getStream(), PDUTool.GIOPHeaderLen);
 				throw new COMM_FAILURE("Caught Messagetype, Type-Id:" + iMsgType);
 			}
 			m_oBuffer.ReadCursorPos = PDUTool.GIOPHeaderLen;
 			readReplyHeader();
 			m_oORB.Debug.WriteLine(5, "Rec LocateReply", "GIOP:1." + m_iGiopMinorVersion + " ID:" + m_uiRequestId + " BigEndian:" + BigEndianess + " Status:" + m_uiReplyStatus);
-			m_oORB.Debug.WriteLine(6, "<---", m_oBuffer.getStream(), (uint)(m_uiGIOPBodyLen + PDUTool.GIOPHeaderLen));
+			m_oORB.Debug.WriteLine(6, "<---", m_oBuffer.getStream(), m_uiGIOPBodyLen + PDUTool.GIOPHeaderLen);
 			workupReplyStatus();
 		}
 

@@ -64,7 +64,7 @@ namespace Dralevik.CORBA.Impl
 				case 0:
 					bool bEnd = !BigEndianess;
 					Dralevik.GIOP.Version oVer1_0 = new Dralevik.GIOP.Version(1, 0);
-					Dralevik.GIOP.MessageHeader_1_0 oMsgHdr0 = new Dralevik.GIOP.MessageHeader_1_0(m_arMagic, oVer1_0, bEnd, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_0 oMsgHdr0 = new Dralevik.GIOP.MessageHeader_1_0(m_arMagic, oVer1_0, bEnd, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, 0);
 					Dralevik.GIOP.MessageHeader_1_0Helper.write(this, oMsgHdr0);
 					m_iPosGIOPMsgLen = 8;
 					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
@@ -80,7 +80,7 @@ namespace Dralevik.CORBA.Impl
 						bIsLittleEndian1_1 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_1 = new Dralevik.GIOP.Version(1, 1);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsLittleEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr1 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_1, bIsLittleEndian1_1, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, 0);
 					Dralevik.GIOP.MessageHeader_1_1Helper.write(this, oMsgHdr1);
 					m_iPosGIOPMsgLen = 8;
 					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;
@@ -96,7 +96,7 @@ namespace Dralevik.CORBA.Impl
 						bIsLittleEndian1_2 = 1;
 					}
 					Dralevik.GIOP.Version oVer1_2 = new Dralevik.GIOP.Version(1, 2);
-					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsLittleEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, (uint) 0);
+					Dralevik.GIOP.MessageHeader_1_1 oMsgHdr2 = new Dralevik.GIOP.MessageHeader_1_1(m_arMagic, oVer1_2, bIsLittleEndian1_2, (byte) Dralevik.GIOP.MsgType_1_1.LocateReply, 0);
 					Dralevik.GIOP.MessageHeader_1_2Helper.write(this, oMsgHdr2);
 					m_iPosGIOPMsgLen = 8;
 					m_iGIOPHeaderLen = PDUTool.GIOPHeaderLen;

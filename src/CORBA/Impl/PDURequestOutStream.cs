@@ -194,11 +194,11 @@ namespace Dralevik.CORBA.Impl
 					byte byteOrder11;
 					if (BigEndianess) 
 					{
-						byteOrder11 = (byte) 0;
+						byteOrder11 = 0;
 					}
 					else
 					{
-						byteOrder11 = (byte) 1;
+						byteOrder11 = 1;
 					}
 					Dralevik.GIOP.Version ver11 = new Dralevik.GIOP.Version(1, 1);
 					MessageHeader_1_1 hdr11 = new MessageHeader_1_1(m_arMagic, ver11, byteOrder11, (byte)MsgType_1_1.Request, 0);
@@ -211,11 +211,11 @@ namespace Dralevik.CORBA.Impl
 					byte byteOrder12;
 					if (BigEndianess) 
 					{
-						byteOrder12 = (byte) 0;
+						byteOrder12 = 0;
 					}
 					else
 					{
-						byteOrder12 = (byte) 1;
+						byteOrder12 = 1;
 					}
 					Dralevik.GIOP.Version ver12 = new Dralevik.GIOP.Version(1, 2);
 					MessageHeader_1_1 hdr12 = new MessageHeader_1_1(m_arMagic, ver12, byteOrder12, (byte)MsgType_1_1.Request, 0);

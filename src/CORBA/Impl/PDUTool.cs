@@ -39,12 +39,12 @@ namespace Dralevik.CORBA.Impl
 		{
 			if (a_oStream[0] != 0x47 || a_oStream[1] != 0x49 || a_oStream[2] != 0x4f || a_oStream[3] != 0x50) 
 			{
-				a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, (uint)GIOPHeaderLen);
+				a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, GIOPHeaderLen);
 				throw new System.SystemException("No GIOP Message");
 			}
             if (a_oStream[4] != 1)
             {
-                a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, (uint)GIOPHeaderLen);
+                a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, GIOPHeaderLen);
                 throw new System.SystemException("Wrong GIOP Version");
             };
 			switch(a_oStream[5])
@@ -81,7 +81,7 @@ namespace Dralevik.CORBA.Impl
 					a_iGiopMinorVersion = 2;
 					break;
 				default:
-					a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, (uint)GIOPHeaderLen);
+					a_oOrb.Debug.WriteLine(6, "Rec Msg ", a_oStream, GIOPHeaderLen);
 					throw new System.SystemException("Wrong GIOP Version");
 			}
 			a_iMsgType = (Dralevik.GIOP.MsgType_1_1)a_oStream[IGIOPMessageHeader_1_1.IDX_OF_MSGTYPE];

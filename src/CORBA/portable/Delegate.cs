@@ -41,7 +41,7 @@ namespace Dralevik.CORBA.portable
 		}
 		
 		public bool equals( Object self, System.Object obj ){
-			return ( (System.Object)self == obj );
+			return ( self == obj );
 		}
 	}
 }
